@@ -1,0 +1,13 @@
+namespace OBMEVAN.ConfigManager
+{
+    /// <summary>
+    /// Database kinds the tool can be configured to use.
+    /// </summary>
+    public enum DataType
+    {
+        Access,
+        SqlServer,
+        MySql,
+        Oracle
+    }
+}
