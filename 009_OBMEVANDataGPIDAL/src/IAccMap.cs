@@ -1,0 +1,15 @@
+using System.Data;
+using OBMEVAN.Data.GPModel;
+
+namespace OBMEVAN.Data.GPIDAL
+{
+    /// <summary>
+    /// 接口层门禁地图
+    /// </summary>
+    public interface IAccMap
+    {
+        bool Delete(int id);
+        AccMap DataConvert(DataRow dr);
+        DataSet GetList(string strWhere);
+    }
+}

@@ -1,0 +1,17 @@
+using System.Data;
+using OBMEVAN.Data.GPModel;
+
+namespace OBMEVAN.Data.GPIDAL
+{
+    /// <summary>
+    /// 接口层角色
+    /// </summary>
+    public interface IAuthGroup
+    {
+        int Add(AuthGroup model);
+        bool Update(AuthGroup model);
+        AuthGroup DataConvert(DataRow dr);
+        AuthGroup GetModel(int id);
+        DataSet GetList(string strWhere);
+    }
+}

@@ -1,0 +1,12 @@
+namespace OBMEVAN.Data.GPIDAL
+{
+    /// <summary>
+    /// 接口层人员
+    /// </summary>
+    public interface IUserInfo
+    {
+        bool ExistsDept(int DEPTID);
+        bool ExistsCardNo(string CardNo);
+        int GetUserID(string Badgenumber);
+    }
+}
