@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using OBMEVAN.Utils;
-using GPWHROP.BLL;
-using GPModel;
 using OBMEVAN.ConfigManager;
 using OBMEVAN.Data.GPBLL;
 

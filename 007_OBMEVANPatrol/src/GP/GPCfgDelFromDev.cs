@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Threading;
 using OBMEVAN.Utils;
 using OBMEVAN.Interactive;
-using Framework;
 using OBMEVAN.Data.GPBLL;
 using OBMEVAN.ConfigManager;
 
