@@ -18,6 +18,9 @@ namespace OBMEVAN.Interactive
         private const byte USB_CONNECT = 1;
         private const byte USBCOM_CONNECT = 2;
 
+        // 通讯方式：encs_485为无线巡检器（RadioSDK）连接
+        public enum eConvertStyle { encs_485 = USBCOM_CONNECT }
+
         //enumOption 
         static int cmd_LoadingDevTab = 39;   // 装载设备表
         static int cmd_DeleteDevTab = 41;   // 删除设备表
