@@ -8,6 +8,7 @@ namespace OBMEVAN.ConfigManager
         Access,
         SqlServer,
         MySql,
-        Oracle
+        Oracle,
+        MSACCESS = Access, MsSql = SqlServer, MSSQLSERVER = SqlServer, SQLSERVER = SqlServer
     }
 }

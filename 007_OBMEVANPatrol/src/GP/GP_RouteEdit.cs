@@ -357,9 +357,9 @@ namespace OBMEVAN.Patrol.GP
             {
                 this.mt_AllTag.Rows.Clear();
                 string filter = string.Empty;
-                // Access stores the Active flag as a number, so it is compared with 1. Other back
-                // ends compare it with true.
-                if (OBMEVAN.ConfigManager.AppSite.Instance.DataType == OBMEVAN.ConfigManager.DataType.IntranetAccess)
+                // SQL Server stores the Active flag as a bit, so it is compared with 1. Access keeps
+                // True as -1 and compares it with true.
+                if (OBMEVAN.ConfigManager.AppSite.Instance.DataType == OBMEVAN.ConfigManager.DataType.MSSQLSERVER)
                 {
                     filter = "Active = 1";
                 }
