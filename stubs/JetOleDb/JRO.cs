@@ -1,5 +1,5 @@
-// Stands in for JRO (Jet and Replication Objects), whose JetEngine compacts a Jet database into a
-// new file; here an SQLite VACUUM INTO does that.
+// Stands in for the Jet OLE DB provider's compaction through JRO (Jet and Replication Objects):
+// JetEngine.CompactDatabase copies a database into a new compact file, here by SQLite's VACUUM INTO.
 using Mono.Data.Sqlite;
 
 namespace JRO

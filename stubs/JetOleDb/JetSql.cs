@@ -1,4 +1,4 @@
-// Stands in for the Jet database engine's SQL dialect: turns a Jet statement into SQLite ones and
+// Stands in for the Jet OLE DB provider's SQL engine: turns a Jet statement into SQLite ones and
 // registers the Jet functions the SQL calls (Now, Date, CDate, CStr, DateAdd, DateDiff, Weekday,
 // Mid, Format, Int; IIf is SQLite's own). Dates are kept as sortable text "yyyy-MM-dd HH:mm:ss",
 // True as -1.
@@ -96,10 +96,10 @@ internal static class JetSql
                     t[w[k]] = "INTEGER PRIMARY KEY AUTOINCREMENT";
                 }
         int set = Enumerable.Range(0, w.Count).FirstOrDefault(k => W(k) == "SET");
-        if (W(0) == "UPDATE" && set > 0 && Enumerable.Range(1, set).Any(k => W(k) == ","))
+        int comma = Enumerable.Range(1, set).FirstOrDefault(k => W(k) == ",");
+        if (W(0) == "UPDATE" && comma > 0)
         {
             // UPDATE a X, b Y SET X.f = ... WHERE ...  =>  UPDATE a AS X SET f = ... FROM b Y WHERE ...
-            int comma = Enumerable.Range(1, set).First(k => W(k) == ",");
             int where = Enumerable.Range(set, w.Count - set).FirstOrDefault(k => W(k) == "WHERE");
             string target = string.Concat(t.Skip(w[1]).Take(w[comma] - w[1])).Trim();
             if (comma == 3)
