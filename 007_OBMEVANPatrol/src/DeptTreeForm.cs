@@ -6,6 +6,7 @@ using DevComponents.DotNetBar.Controls;
 using OBMEVAN.ConfigManager;
 using OBMEVAN.Data.GPBLL;
 using OBMEVAN.Data.GPModel;
+using OBMEVAN.Utils;
 
 using ZK.Utils;
 namespace OBMEVAN.Patrol

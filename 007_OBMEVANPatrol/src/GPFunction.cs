@@ -544,7 +544,7 @@ namespace OBMEVAN.Patrol
                         {
                             int iDeleteRecordCount = 0;
 
-                            GP_Config bll = new GP_Config(MainForm._ia);
+                            OBMEVAN.Data.GPBLL.GP_Config bll = new OBMEVAN.Data.GPBLL.GP_Config(MainForm._ia);
                             WaitForm wait = WaitForm.Instance;
                             wait.ShowEx();
                             //待删除的ID列表

@@ -1502,7 +1502,7 @@ namespace OBMEVAN.Patrol
             }
             enbaled(sender, false);
             // The statistics view is constructed with the "all" argument.
-            GP_RecordLog cs = new GP_RecordLog("all");
+            GP.GP_RecordLog cs = new GP.GP_RecordLog("all");
             switchover(cs);
             cs.MenuPanelEx.Parent = MenuPanelEx;
             cs.pnl_Interlock.Parent = pnl_type;

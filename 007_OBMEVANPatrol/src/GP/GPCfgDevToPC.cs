@@ -59,7 +59,7 @@ namespace OBMEVAN.Patrol.GP
         private int m_RecordCount;
         private int m_VSNeed;
         private int m_DataStyle;
-        private readonly GP_Config ConfigBll = new GP_Config(MainForm._ia);
+        private readonly OBMEVAN.Data.GPBLL.GP_Config ConfigBll = new OBMEVAN.Data.GPBLL.GP_Config(MainForm._ia);
 
         private readonly GPOnlineOP m_online = new GPOnlineOP();
         private int m_TopOffset = 23;
@@ -587,13 +587,13 @@ namespace OBMEVAN.Patrol.GP
             m_EventList.Clear();
             int iDeviceID = m_online.GetDeviceID(bufOut);
             DateTime dtMax = GetMaxTimeFromDB(conn, rs, iDeviceID);
-            List<GP_RecordLog> lstRecord = new List<GP_RecordLog>();
+            List<OBMEVAN.Data.GPModel.GP_RecordLog> lstRecord = new List<OBMEVAN.Data.GPModel.GP_RecordLog>();
 
             for (int i = 1; i < lines; i++)
             {
                 if (!string.IsNullOrEmpty(bufOut[i]))
                 {
-                    GP_RecordLog record = new GP_RecordLog();
+                    OBMEVAN.Data.GPModel.GP_RecordLog record = new OBMEVAN.Data.GPModel.GP_RecordLog();
                     // VSNeed comes from the terminal parameters read in MachineTOPC and is set
                     // before the line is parsed.
                     record.VSNeed = m_VSNeed;
@@ -646,7 +646,7 @@ namespace OBMEVAN.Patrol.GP
             rs.Open("GP_Record", conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdTable);
             int recordCount = lstRecord.Count;
             ShowMsgInfo(GetMsgInfo("SSavingData"));
-            foreach (GP_RecordLog record in lstRecord)
+            foreach (OBMEVAN.Data.GPModel.GP_RecordLog record in lstRecord)
             {
                 try
                 {
@@ -1288,9 +1288,9 @@ namespace OBMEVAN.Patrol.GP
             return tmp;
         }
 
-        private GP_RecordLog GetRecordModel(int ReaderID, int RouteID, string CardNo, DateTime dtTime)
+        private OBMEVAN.Data.GPModel.GP_RecordLog GetRecordModel(int ReaderID, int RouteID, string CardNo, DateTime dtTime)
         {
-            GP_RecordLog record = new GP_RecordLog();
+            OBMEVAN.Data.GPModel.GP_RecordLog record = new OBMEVAN.Data.GPModel.GP_RecordLog();
             record.ReaderID = ReaderID;
             record.RouteID = RouteID;
             record.CardNumber = CardNo;
@@ -1329,7 +1329,7 @@ namespace OBMEVAN.Patrol.GP
 
             DateTime dtMax = GetMaxTimeFromDB(conn, rs, deviceid);
 
-            List<GP_RecordLog> lstRecord = new List<GP_RecordLog>();
+            List<OBMEVAN.Data.GPModel.GP_RecordLog> lstRecord = new List<OBMEVAN.Data.GPModel.GP_RecordLog>();
 
             for (int i = 1; i <= lines; i++)
             {
@@ -1382,7 +1382,7 @@ namespace OBMEVAN.Patrol.GP
                             failedrecord++;//无效卡号
                             break;
                         case 1:
-                            GP_RecordLog record = GetRecordModel(deviceid, routeid, cardno, dtRecord);
+                            OBMEVAN.Data.GPModel.GP_RecordLog record = GetRecordModel(deviceid, routeid, cardno, dtRecord);
 
                             if (bFirst)
                             {
@@ -1459,7 +1459,7 @@ namespace OBMEVAN.Patrol.GP
             int recordCount = lstRecord.Count;
             int OKrecord = 0;
             ShowMsgInfo(GetMsgInfo("SSavingData"));
-            foreach (GP_RecordLog record in lstRecord)
+            foreach (OBMEVAN.Data.GPModel.GP_RecordLog record in lstRecord)
             {
                 try
                 {

@@ -30,7 +30,7 @@ namespace OBMEVAN.Patrol.GP
             try
             {
                 OBMEVAN.ConfigManager.initLang.LocaleForm(this, Name);
-                GPFunction.InitImageList(DataView, "column_Checked");
+                DevExpressHelper.InitImageList(DataView, "column_Checked");
                 lbl_SeledRoute.Tag = lbl_SeledRoute.Text;
 
                 OBMEVAN.Data.GPModel.GP_Config model = new OBMEVAN.Data.GPModel.GP_Config();
@@ -974,7 +974,7 @@ namespace OBMEVAN.Patrol.GP
                         {
 
                             IsUploaded = false;
-                            string strtemp = OBMEVAN.Utils.SysDialogs.GetText("SRecordOverFlow", OBMEVAN.Utils.SysDialogs.GetText("SFingerTemplate"), m_online.m_UserRecordCount, m_online.m_MaxTempCount);
+                            string strtemp = OBMEVAN.Utils.SysDialogs.GetText("SRecordOverFlow", OBMEVAN.Utils.SysDialogs.GetText("SFingerTemplate"), m_online.m_TempRecordCount, m_online.m_MaxTempCount);
                             ShowMsgInfo(strtemp);
                         }
                         else if (ret == 0)

@@ -13,6 +13,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using OBMEVAN.Data;
+using OBMEVAN.Utils;
 #endregion
 
 namespace OBMEVAN.Patrol.GP
@@ -27,7 +28,7 @@ namespace OBMEVAN.Patrol.GP
         /// <summary>
         /// 初始地图对象
         /// </summary>
-        private MapInfo m_MapInfo = null;
+        private MapInfo m_MapInfo;
         /// <summary>
         /// 编码块尺寸
         /// </summary>

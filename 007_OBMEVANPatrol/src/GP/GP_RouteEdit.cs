@@ -221,7 +221,7 @@ namespace OBMEVAN.Patrol.GP
             }
             if (checkedTagCount <= 0)
             {
-                OBMEVAN.Utils.GPFunction.SetColumnHeaderChecked(this.ATagView, -1);
+                OBMEVAN.Patrol.GPFunction.SetColumnHeaderChecked(this.ATagView, -1);
             }
             int checkedRouteTagCount = 0;
             if (this.grd_RTagView.Tag != null)
@@ -230,7 +230,7 @@ namespace OBMEVAN.Patrol.GP
             }
             if (checkedRouteTagCount <= 0)
             {
-                OBMEVAN.Utils.GPFunction.SetColumnHeaderChecked(this.RTagView, -1);
+                OBMEVAN.Patrol.GPFunction.SetColumnHeaderChecked(this.RTagView, -1);
             }
             if (this.mt_Event.Rows.Count < 1)
             {
@@ -246,7 +246,7 @@ namespace OBMEVAN.Patrol.GP
                 }
                 if (checkedEventCount <= 0)
                 {
-                    OBMEVAN.Utils.GPFunction.SetColumnHeaderChecked(this.EventView, -1);
+                    OBMEVAN.Patrol.GPFunction.SetColumnHeaderChecked(this.EventView, -1);
                 }
                 this.EventBand.Caption = this.EventBand.Tag.ToString() + checkedEventCount.ToString();
                 // A route may hold at most 32 events. CheckData enforces the same limit when
@@ -567,7 +567,7 @@ namespace OBMEVAN.Patrol.GP
             {
                 if (this.mt_Event.Rows.Count > 0)
                 {
-                    int[] checkedRows = OBMEVAN.Utils.GPFunction.GetCheckedRows(this.EventView, false);
+                    int[] checkedRows = OBMEVAN.Patrol.GPFunction.GetCheckedRows(this.EventView, false);
                     if (checkedRows != null && checkedRows.Length > 0)
                     {
                         bool inRange = checkedRows[0] >= 0 && checkedRows[0] < this.mt_Event.Rows.Count;
@@ -774,12 +774,12 @@ namespace OBMEVAN.Patrol.GP
         }
         private void ATagView_Click(object sender, EventArgs e)
         {
-            OBMEVAN.Utils.GPFunction.DevGridViewClick(sender);
+            OBMEVAN.Patrol.GPFunction.DevGridViewClick(sender);
             this.CheckPermission();
         }
         private void ATagView_ColumnFilterChanged(object sender, EventArgs e)
         {
-            OBMEVAN.Utils.GPFunction.ColumnFilterChanged(sender);
+            OBMEVAN.Patrol.GPFunction.ColumnFilterChanged(sender);
             this.CheckPermission();
         }
         /// <summary>
@@ -788,7 +788,7 @@ namespace OBMEVAN.Patrol.GP
         /// </summary>
         private void ATagView_DoubleClick(object sender, EventArgs e)
         {
-            if (OBMEVAN.Utils.GPFunction.DevGridViewDoubleClick(sender))
+            if (OBMEVAN.Patrol.GPFunction.DevGridViewDoubleClick(sender))
             {
                 return;
             }
@@ -813,7 +813,7 @@ namespace OBMEVAN.Patrol.GP
         /// </summary>
         private void RTagView_DoubleClick(object sender, EventArgs e)
         {
-            if (OBMEVAN.Utils.GPFunction.DevGridViewDoubleClick(sender))
+            if (OBMEVAN.Patrol.GPFunction.DevGridViewDoubleClick(sender))
             {
                 return;
             }
@@ -886,7 +886,7 @@ namespace OBMEVAN.Patrol.GP
         {
             try
             {
-                int[] checkedRows = OBMEVAN.Utils.GPFunction.GetCheckedRows(this.ATagView, true);
+                int[] checkedRows = OBMEVAN.Patrol.GPFunction.GetCheckedRows(this.ATagView, true);
                 this.mt_AllTag.BeginLoadData();
                 this.mt_RouteTag.BeginLoadData();
                 for (int i = 0; i < checkedRows.Length; i++)
@@ -917,7 +917,7 @@ namespace OBMEVAN.Patrol.GP
                 int checkedCount = (this.grd_ATagView.Tag == null) ? 0 : int.Parse(this.grd_ATagView.Tag.ToString());
                 if (checkedCount > 0)
                 {
-                    int[] checkedRows = OBMEVAN.Utils.GPFunction.GetCheckedRows(this.ATagView, false);
+                    int[] checkedRows = OBMEVAN.Patrol.GPFunction.GetCheckedRows(this.ATagView, false);
                     this.mt_AllTag.BeginLoadData();
                     this.mt_RouteTag.BeginLoadData();
                     for (int i = 0; i < checkedRows.Length; i++)
@@ -1036,7 +1036,7 @@ namespace OBMEVAN.Patrol.GP
                 int checkedCount = (this.grd_RTagView.Tag == null) ? 0 : int.Parse(this.grd_RTagView.Tag.ToString());
                 if (checkedCount > 0)
                 {
-                    int[] checkedRows = OBMEVAN.Utils.GPFunction.GetCheckedRows(this.RTagView, false);
+                    int[] checkedRows = OBMEVAN.Patrol.GPFunction.GetCheckedRows(this.RTagView, false);
                     this.mt_AllTag.BeginLoadData();
                     this.mt_RouteTag.BeginLoadData();
                     for (int i = 0; i < checkedRows.Length; i++)
@@ -1066,7 +1066,7 @@ namespace OBMEVAN.Patrol.GP
         {
             try
             {
-                int[] checkedRows = OBMEVAN.Utils.GPFunction.GetCheckedRows(this.RTagView, true);
+                int[] checkedRows = OBMEVAN.Patrol.GPFunction.GetCheckedRows(this.RTagView, true);
                 this.mt_AllTag.BeginLoadData();
                 this.mt_RouteTag.BeginLoadData();
                 for (int i = 0; i < checkedRows.Length; i++)
@@ -1152,7 +1152,7 @@ namespace OBMEVAN.Patrol.GP
                 int checkedCount = (this.grd_RTagView.Tag == null) ? 0 : int.Parse(this.grd_RTagView.Tag.ToString());
                 if (checkedCount > 0)
                 {
-                    int[] checkedRows = OBMEVAN.Utils.GPFunction.GetCheckedRows(this.RTagView, false);
+                    int[] checkedRows = OBMEVAN.Patrol.GPFunction.GetCheckedRows(this.RTagView, false);
                     for (int i = 0; i < checkedRows.Length - 1; i++)
                     {
                         if (checkedRows[i] + 1 != checkedRows[i + 1])

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using OBMEVAN.Data.GPModel;
 using DevComponents.DotNetBar;
-using OBMEVAN.Data.GPBLL;
 using OBMEVAN.Utils;
 using System.Data;
 using OBMEVAN.WorkPublic;

@@ -22,7 +22,7 @@ namespace OBMEVAN.Patrol.GP
         DataTable mt_Door = new DataTable();
 
         Data.GPBLL.GP_Tag TagBll = new Data.GPBLL.GP_Tag(MainForm._ia);
-        GP.GPOnlineOP m_online = new GP.GPOnlineOP();
+        GPOnlineOP m_online = new GPOnlineOP();
         string strLabelCard = string.Empty;
 
         int m_id;

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using System.IO;
 using OBMEVAN.Data.GPBLL;
+using OBMEVAN.Utils;
 
 namespace OBMEVAN.Patrol.GP
 {

@@ -91,7 +91,7 @@ namespace OBMEVAN.Patrol.GP
             {
                 try
                 {
-                    OBMEVAN.Data.GPBLL.GP_Task bllTask = new OBMEVAN.Data.GPBLL.GP_Task(MainForm.Instance);
+                    OBMEVAN.Data.GPBLL.GP_Task bllTask = new OBMEVAN.Data.GPBLL.GP_Task(MainForm._ia);
 
                     GP_Task model = new GP_Task();
                     model = bllTask.GetModel("TaskID = " + TaskID.ToString());
@@ -405,7 +405,7 @@ namespace OBMEVAN.Patrol.GP
             //查询时间包含
             if (!m_Route.IsBatch)
             {
-                OBMEVAN.Data.GPBLL.GP_Task bllTask = new OBMEVAN.Data.GPBLL.GP_Task(MainForm.Instance);
+                OBMEVAN.Data.GPBLL.GP_Task bllTask = new OBMEVAN.Data.GPBLL.GP_Task(MainForm._ia);
                 int totalMin = m_Route.BeforeMin + m_Route.AfterMin;
                 // Existing tasks on the route are checked for overlap with the before+after margin
                 // added. This check runs only for routes that are not IsBatch.
@@ -432,7 +432,7 @@ namespace OBMEVAN.Patrol.GP
             bool isOK = false;
             try
             {
-                OBMEVAN.Data.GPBLL.GP_Task bllTask = new OBMEVAN.Data.GPBLL.GP_Task(MainForm.Instance);
+                OBMEVAN.Data.GPBLL.GP_Task bllTask = new OBMEVAN.Data.GPBLL.GP_Task(MainForm._ia);
                 List<GP_Task> lstTask = GetTaskList();
                 // A batch span too short for even one task produces an empty list, which is
                 // reported instead of saved.
@@ -486,7 +486,7 @@ namespace OBMEVAN.Patrol.GP
 
             try
             {
-                OBMEVAN.Data.GPBLL.GP_Task bllTask = new OBMEVAN.Data.GPBLL.GP_Task(MainForm.Instance);
+                OBMEVAN.Data.GPBLL.GP_Task bllTask = new OBMEVAN.Data.GPBLL.GP_Task(MainForm._ia);
                 // Editing skips CheckSelectData. The time pickers are disabled in edit mode, so
                 // only the weekdays can change here.
                 if (m_id > 0)

@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using OBMEVAN.Utils;
 
 namespace OBMEVAN.Patrol.GP
 {
