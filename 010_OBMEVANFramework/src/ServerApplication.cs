@@ -10,6 +10,16 @@ namespace OBMEVAN.Framework
     {
         private readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
 
+        /// <summary>
+        /// 最后创建的应用对象(OperationLog由此取得服务)
+        /// </summary>
+        public static IApplication Instance { get; private set; }
+
+        public ServerApplication()
+        {
+            Instance = this;
+        }
+
         public object GetService(Type serviceType)
         {
             object service;

@@ -56,6 +56,9 @@ namespace DevExpress.XtraPrinting
 
         public PrintableComponentLink(PrintingSystem ps) { }
 
+        /// <summary>Gives the preview's own texts, by number and default, their shown wording.</summary>
+        public static Func<int, string, string> Localizer { get; set; } = (id, text) => text;
+
         public IComponent Component { get; set; }
         public bool Landscape { get; set; }
         public object PageHeaderFooter { get; } = new PageHeaderFooter();
@@ -89,7 +92,7 @@ namespace DevExpress.XtraPrinting
                     number.Text = (page + 1) + " / " + count;
                 };
                 ToolStrip bar = new ToolStrip();
-                bar.Items.Add("Print", null, (s, e) => Print());
+                bar.Items.Add(Localizer(0, "Print"), null, (s, e) => Print());
                 bar.Items.Add("<", null, (s, e) => { if (page > 0) { page--; show(); } });
                 bar.Items.Add(number);
                 bar.Items.Add(">", null, (s, e) => { if (page < count - 1) { page++; show(); } });
