@@ -73,17 +73,24 @@ namespace OBMEVAN.Utils
         }
 
         /// <summary>
-        /// 在界面线程上显示，工作线程调用时转到打开的窗口所在线程，以当前活动窗口为父窗口
+        /// 在界面线程上显示，以当前活动窗口为父窗口
         /// </summary>
         private static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            Form ui = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
-            if (ui != null && ui.InvokeRequired)
+            return OnUiThread(() =>
             {
-                return (DialogResult)ui.Invoke(new Func<DialogResult>(() => Show(text, caption, buttons, icon)));
-            }
-            Form owner = Form.ActiveForm;
-            return owner != null ? MessageBox.Show(owner, text, caption, buttons, icon) : MessageBox.Show(text, caption, buttons, icon);
+                Form owner = Form.ActiveForm;
+                return owner != null ? MessageBox.Show(owner, text, caption, buttons, icon) : MessageBox.Show(text, caption, buttons, icon);
+            });
+        }
+
+        /// <summary>
+        /// 在界面线程(第一个打开的窗口所在线程)上执行，工作线程调用时等它执行完
+        /// </summary>
+        internal static T OnUiThread<T>(Func<T> func)
+        {
+            Form ui = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            return ui != null && ui.InvokeRequired ? (T)ui.Invoke(func) : func();
         }
         #endregion
     }

@@ -15,7 +15,7 @@ namespace OBMEVAN.Utils
         private TextBox txt_Infos;
 
         /// <summary>
-        /// 取得实例，在第一次取得它的线程(界面线程)上创建
+        /// 取得实例，在界面线程上创建
         /// </summary>
         public static WaitForm Instance
         {
@@ -23,7 +23,7 @@ namespace OBMEVAN.Utils
             {
                 if (m_Instance == null || m_Instance.IsDisposed)
                 {
-                    m_Instance = new WaitForm();
+                    m_Instance = SysDialogs.OnUiThread(() => new WaitForm());
                 }
                 return m_Instance;
             }
@@ -55,7 +55,7 @@ namespace OBMEVAN.Utils
         }
 
         /// <summary>
-        /// 在窗口线程上执行，并立即重绘(调用线程可能正忙而不处理消息)
+        /// 在窗口线程上执行，并立即重绘窗口和其中的控件(调用线程可能正忙而不处理消息)
         /// </summary>
         private void Run(Action action)
         {
@@ -67,7 +67,12 @@ namespace OBMEVAN.Utils
             action();
             if (Visible)
             {
-                Refresh();
+                Invalidate(true);
+                Update();
+                foreach (Control control in Controls)
+                {
+                    control.Update();
+                }
             }
         }
 
