@@ -1,3 +1,4 @@
+using OBMEVAN.Data.GPModel;
 using OBMEVAN.Data.GPIDAL;
 using OBMEVAN.Framework;
 
@@ -41,6 +42,30 @@ namespace OBMEVAN.Data.GPBLL
         public int GetUserID(string Badgenumber)
         {
             return dal.GetUserID(Badgenumber);
+        }
+
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        public int Add(UserInfo model)
+        {
+            return dal.Add(model);
+        }
+
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        public bool Update(UserInfo model)
+        {
+            return dal.Update(model);
+        }
+
+        /// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        public UserInfo GetModel(int USERID)
+        {
+            return dal.GetModel(USERID);
         }
     }
 }

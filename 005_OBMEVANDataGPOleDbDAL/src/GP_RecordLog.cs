@@ -294,10 +294,10 @@ namespace OBMEVAN.Data.GPOleDbDAL
             strSql.Append("AND (FinishTime > @StartTime or FinishTime is null) ");
             strSql.Append("ORDER BY TagID,StartTime ");
             OleDbParameter[] parameters = {
-					new OleDbParameter("@StartTime", OleDbType.Date),
-					new OleDbParameter("@FinishTime", OleDbType.Date)};
-            parameters[0].Value = dtStart;
-            parameters[1].Value = dtFinish;
+					new OleDbParameter("@FinishTime", OleDbType.Date),
+					new OleDbParameter("@StartTime", OleDbType.Date)};
+            parameters[0].Value = dtFinish;
+            parameters[1].Value = dtStart;
             return DbHelperOleDb.Query(strSql.ToString(), parameters);
         }
 
@@ -313,10 +313,10 @@ namespace OBMEVAN.Data.GPOleDbDAL
             }
             strSql.Append("ORDER BY EventID,StartTime ");
             OleDbParameter[] parameters = {
-					new OleDbParameter("@StartTime", OleDbType.Date),
-					new OleDbParameter("@FinishTime", OleDbType.Date)};
-            parameters[0].Value = dtStart;
-            parameters[1].Value = dtFinish;
+					new OleDbParameter("@FinishTime", OleDbType.Date),
+					new OleDbParameter("@StartTime", OleDbType.Date)};
+            parameters[0].Value = dtFinish;
+            parameters[1].Value = dtStart;
             return DbHelperOleDb.Query(strSql.ToString(), parameters);
         }
 

@@ -1,3 +1,5 @@
+using OBMEVAN.Data.GPModel;
+
 namespace OBMEVAN.Data.GPIDAL
 {
     /// <summary>
@@ -8,5 +10,8 @@ namespace OBMEVAN.Data.GPIDAL
         bool ExistsDept(int DEPTID);
         bool ExistsCardNo(string CardNo);
         int GetUserID(string Badgenumber);
+        int Add(UserInfo model);
+        bool Update(UserInfo model);
+        UserInfo GetModel(int USERID);
     }
 }
