@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using OBMEVAN.Data.DBUtility;
+using Xunit;
+using B = OBMEVAN.Data.GPBLL;
+using M = OBMEVAN.Data.GPModel;
+
+namespace OBMEVAN.Tests.Data
+{
+    /// <summary>
+    /// Each job's base data through its BLL, as the edit screens save and read it.
+    /// </summary>
+    [Collection("Database")]
+    public class BasicDataTests : IClassFixture<DatabaseFixture>
+    {
+        private readonly DatabaseFixture db;
+
+        public BasicDataTests(DatabaseFixture db)
+        {
+            this.db = db;
+        }
+
+        [Fact]
+        public void Tag_is_added_found_by_card_and_edited()
+        {
+            var bll = new B.GP_Tag(db.App);
+            Assert.True(bll.Add(new M.GP_Tag { TagName = "Gate", TagSN = "7001", Active = true }));
+            int id = bll.GetID("TagSN", "7001");
+            Assert.True(bll.Update(new M.GP_Tag { TagID = id, TagName = "Gate B", TagSN = "7001", Style = 1, Active = true }));
+            M.GP_Tag tag = bll.GetModel("TagID = " + id);
+            Assert.Equal(new object[] { "Gate B", 1, true }, new object[] { tag.TagName, tag.Style, tag.Active });
+            Assert.Contains(bll.GetModelList("Active = true"), t => t.TagID == id);
+        }
+
+        [Fact]
+        public void Event_is_added_found_by_name_and_edited()
+        {
+            var bll = new B.GP_Event(db.App);
+            Assert.True(bll.Add(new M.GP_Event { EventName = "Fire", EventCard = "8001", Remark = "r" }));
+            int id = bll.GetID("EventName", "Fire");
+            Assert.Equal(id, bll.GetID("EventCard", "8001"));
+            Assert.True(bll.Update(new M.GP_Event { EventID = id, EventName = "Fire", EventCard = "8002", Remark = "x" }));
+            Assert.Equal("8002", bll.GetModel(id).EventCard);
+        }
+
+        [Fact]
+        public void Route_keeps_its_tags_and_times_and_reports_first_and_last_tag()
+        {
+            var bll = new B.GP_Route(db.App);
+            var route = new M.GP_Route { RouteName = "North", Tags = "4,7,9", Events = "1", Intervals = "0,5,5", Errors = "2,2,2", RoundMin = 30, BeforeMin = 10, AfterMin = 15, IsBatch = true };
+            Assert.True(bll.Add(route));
+            route.RouteID = bll.GetID("RouteName", "North");
+            route.AfterMin = 20;
+            Assert.True(bll.Update(route));
+            M.GP_Route back = bll.GetModelList("RouteID = " + route.RouteID).Single();
+            Assert.Equal(new object[] { "4,7,9", 20, true, 4, 9 }, new object[] { back.Tags, back.AfterMin, back.IsBatch, back.StartTag, back.FinishTag });
+        }
+
+        [Fact]
+        public void Person_is_added_edited_and_made_patrol_staff()
+        {
+            var users = new B.UserInfoBll(db.App);
+            Assert.Equal(1, users.Add(new M.UserInfo { Badgenumber = "501", Name = "Li", CardNo = "9001", DefaultDeptID = 1 }));
+            int userId = users.GetUserID("501");
+            Assert.True(userId > 0);
+            Assert.Equal(0, users.GetUserID("502"));
+            M.UserInfo person = users.GetModel(userId);
+            person.Name = "Li Ming";
+            Assert.True(users.Update(person));
+            Assert.True(users.ExistsCardNo("9001") && users.ExistsDept(1));
+
+            var patrol = new B.GP_User(db.App);
+            Assert.Contains(patrol.GetUserList("").Tables[0].Rows.Cast<System.Data.DataRow>(), r => r["Pin2"].ToString() == "501");
+            Assert.True(patrol.AddPatrol(501));
+            Assert.True(patrol.AppUserTemplate(userId, 3, Convert.ToBase64String(new byte[] { 1, 2 })));
+            M.GP_User staff = patrol.GetModelList("").Single(u => u.Pin2 == 501);
+            Assert.Equal(new object[] { "Li Ming", "9001" }, new object[] { staff.Name, staff.CardNo });
+            Assert.Empty(patrol.GetUserList("").Tables[0].Select("Pin2 = '501'"));
+        }
+
+        [Fact]
+        public void Downloaded_templates_are_added_then_updated_and_offered_for_upload()
+        {
+            var users = new B.UserInfoBll(db.App);
+            users.Add(new M.UserInfo { Badgenumber = "601", Name = "Wu" });
+            new B.GP_User(db.App).AddPatrol(601);
+            var template = new M.Template { USERID = users.GetUserID("601"), FINGERID = 6, TEMPLATE4 = new byte[] { 5 }, Valid = 1, Flag = 1, create_time = DateTime.Now };
+            var bll = new B.TemplateBll(db.App);
+            Assert.True(bll.Add(new List<M.Template> { template }));
+            var sync = new B.GP_Config(db.App);
+            template.TEMPLATEID = Convert.ToInt32(sync.GetRecordData("select TEMPLATEID from TEMPLATE where FingerID = 6").Tables[0].Rows[0][0]);
+            template.TEMPLATE4 = new byte[] { 8, 9 };
+            Assert.True(bll.Update(new List<M.Template> { template }));
+            Assert.Equal(new byte[] { 8, 9 }, sync.GetSyncTemplateList("T.FingerID = 6").Tables[0].Rows[0]["Template4"]);
+        }
+
+        [Fact]
+        public void Device_is_added_then_its_settings_and_routes_are_updated()
+        {
+            var bll = new B.GP_Config(db.App);
+            int readerId = bll.GetMaxID();
+            Assert.True(bll.DeviceAdd(new M.GP_Config { ReaderID = readerId, SerialNumber = "SN-1", Routes = "", VSSite = true, IdleMinute = 5 }));
+            M.GP_Config device = bll.GetDeivceModel("SN-1");
+            device.VSMode = 2;
+            device.VSSite = false;
+            Assert.True(bll.DeviceUpdate(device, 2, true));
+            device.Routes = "3,4";
+            Assert.True(bll.DeviceUpdate(device, 1, false));
+            M.GP_Config back = bll.GetModelList("").Single(d => d.SerialNumber == "SN-1");
+            Assert.Equal(new object[] { readerId, 2, false, 5, "3,4" }, new object[] { back.ReaderID, back.VSMode, back.VSSite, back.IdleMinute, back.Routes });
+            Assert.Equal(readerId, bll.GetReaderID("SN-1"));
+        }
+
+        [Fact]
+        public void Map_sites_and_lines_are_saved_and_removed_with_the_map()
+        {
+            DbHelperOleDb.ExecuteSql("insert into acc_map(map_name, map_path, width, height) values ('Yard', 'yard.png', 800, 600)");
+            var maps = new B.AccMapBll(db.App);
+            int map = maps.GetModelList("map_name = 'Yard'").Single().id;
+            var tags = new B.GP_Tag(db.App);
+            tags.Add(new M.GP_Tag { TagName = "A", TagSN = "7101", Active = true });
+            tags.Add(new M.GP_Tag { TagName = "B", TagSN = "7102", Active = true });
+            int a = tags.GetID("TagSN", "7101"), b = tags.GetID("TagSN", "7102");
+            var bll = new B.GP_ElecMap(db.App);
+            Assert.True(bll.Add(new M.GP_ElecMap { MapID = map, TagID = a, PointX = 1, PointY = 2 }));
+            Assert.True(bll.Add(new M.GP_ElecMap { MapID = map, TagID = b, PointX = 3, PointY = 4 }));
+            Assert.True(bll.Update(new M.GP_ElecMap { MapID = map, TagID = b, PointX = 30, PointY = 40 }));
+            Assert.True(bll.AddLine(map, a, b));
+            Assert.Equal(bll.GetLineID(map, a, b), bll.GetLineID(map, b, a));
+            M.GP_ElecMap site = bll.GetModelList("MapID = " + map).Single(s => s.TagID == b);
+            Assert.Equal(new object[] { "B", 30, 40 }, new object[] { site.TagName, site.PointX, site.PointY });
+
+            // Deleting a site takes its lines along; deleting the map takes every site.
+            Assert.True(bll.DeleteList(map, a.ToString()));
+            Assert.Empty(bll.GetLines("MapID = " + map).Tables[0].Rows);
+            Assert.True(bll.DeleteList(map, ""));
+            Assert.True(maps.Delete(map));
+            Assert.Empty(bll.GetModelList("MapID = " + map));
+            Assert.Empty(maps.GetModelList(""));
+        }
+
+        [Fact]
+        public void Role_and_operator_are_added_edited_and_counted()
+        {
+            var roles = new B.AuthGroupBll(db.App);
+            Assert.Equal(1, roles.Add(new M.AuthGroup { name = "guards", Permission = "1", Remark = "r" }));
+            M.AuthGroup role = roles.GetModelList("name = 'guards'").Single();
+            role.Permission = "3";
+            Assert.True(roles.Update(role));
+
+            var users = new B.AuthUserBll(db.App);
+            Assert.Equal(1, users.Add(new M.AuthUser { username = "bob", password = "pw", RoleID = role.id, last_login = new DateTime(2024, 5, 6, 7, 8, 9) }));
+            M.AuthUser user = users.GetModel(users.GetID("username", "bob"));
+            Assert.Equal(new object[] { "pw", role.id, new DateTime(2024, 5, 6, 7, 8, 9) }, new object[] { user.password, user.RoleID, user.last_login });
+            user.password = "pw2";
+            Assert.True(users.Update(user));
+            Assert.Equal("pw2", users.GetModel(user.id).password);
+            Assert.Contains(users.GetAllList().Tables[0].Rows.Cast<System.Data.DataRow>(), r => r["username"].ToString() == "admin");
+            Assert.Equal(1, new B.GP_Config(db.App).GetExistsCount("auth_group", role.id, ""));
+        }
+
+        [Fact]
+        public void Department_tree_reads_its_parent_name()
+        {
+            var bll = new B.DepartmentsBll(db.App);
+            bll.Add(new M.Departments { DEPTNAME = "HQ", code = "1" });
+            int hq = bll.GetModelList("DEPTNAME = 'HQ'").Single().DEPTID;
+            bll.Add(new M.Departments { DEPTNAME = "Gate", SUPDEPTID = hq, code = "2" });
+            M.Departments gate = bll.GetModelList("DEPTNAME = 'Gate'").Single();
+            Assert.Equal("HQ", gate.SupDeptName);
+            gate.DEPTNAME = "Gate 2";
+            Assert.True(bll.Update(gate));
+            Assert.True(bll.Delete(gate.DEPTID));
+            Assert.Null(bll.GetModel(gate.DEPTID));
+        }
+
+        [Fact]
+        public void Parameter_is_stored_and_the_shipped_database_needs_no_upgrade()
+        {
+            var bll = new B.AttParamBll(db.App);
+            Assert.False(bll.IsUpdateDB());
+            bll.Add(new M.AttParam { PARANAME = "IsECardTong", PARATYPE = "1", PARAVALUE = "0" });
+            Assert.True(bll.Update(new M.AttParam { PARANAME = "IsECardTong", PARATYPE = "1", PARAVALUE = "1" }));
+            Assert.Equal("1", bll.GetModel("IsECardTong").PARAVALUE);
+            Assert.True(bll.UpdateDB());
+            Assert.Equal("2", bll.GetModel("DBVersionPatrol").PARAVALUE);
+        }
+    }
+}
