@@ -390,6 +390,37 @@ namespace OBMEVAN.ConfigManager
                 m_dic.Add("SIsUpdateFirmware", "确定需要升级固件吗");
                 m_dic.Add("SIsDeleteSelTermRecord", "确定要清除所选条件的数据记录吗");
                 m_dic.Add("SIsDeleteAllRecord", "确定要清空该数据表所有数据记录吗");
+                m_dic.Add("STask", "任务");
+                m_dic.Add("SLine", "连线");
+                m_dic.Add("SGrouping", "分组");
+                m_dic.Add("SExport", "导出");
+                m_dic.Add("SPrint", "打印");
+                m_dic.Add("SOutputDetail", "是否{0}明细数据");
+                m_dic.Add("SPrintMachineErr", "没有可用的打印机");
+                m_dic.Add("SNoLoadMap", "未加载地图");
+                m_dic.Add("SMorePoint", "多巡");
+                m_dic.Add("SRepPatrol", "重复巡更");
+                m_dic.Add("SIntervalNoLimit", "间隔无限制");
+                m_dic.Add("SIntervalAverage", "间隔平均化");
+                m_dic.Add("SIntervalCustom", "自定义间隔");
+                m_dic.Add("SAllNotSort", "全部无序");
+                m_dic.Add("SExcepFirst", "除首点外无序");
+                m_dic.Add("SExcepLast", "除末点外无序");
+                m_dic.Add("SExcepFirstAndLast", "除首末点外无序");
+                m_dic.Add("SAvgIntervalIsZero", "限时为0或只有一个地点，不能平均间隔，是否改为间隔无限制");
+                m_dic.Add("SAloneIntervalIsZero", "限时为0或只有一个地点，不能自定义间隔，是否改为间隔无限制");
+                m_dic.Add("SAloneErrorOverflow", "地点{0}的误差超出范围({1}-{2})，是否改为最大值");
+                m_dic.Add("SSiteTogether", "选中的地点必须相邻");
+                m_dic.Add("SRoundGreater", "限时({1}分钟)不能大于该路线最短的任务时长({0}分钟)");
+                m_dic.Add("SSumGreater", "前后误差之和({1}分钟)必须小于该路线最短的任务间隔({0}分钟)");
+                m_dic.Add("SIntervalGreater", "间隔时间必须大于前后误差之和({0}分钟)");
+                m_dic.Add("SCannotContainsTaskedTime", "该时间段与已有任务重叠");
+                m_dic.Add("SDateFormat", "日期格式");
+                m_dic.Add("SSiteVSPerson", "巡更地点人员验证");
+                m_dic.Add("SRouteCount", "路线数量");
+                m_dic.Add("SRecordOverFlow", "{0}数量({1})超出设备容量({2})");
+                m_dic.Add("SSaveingData", "正在保存{0}...");
+                m_dic.Add("SUploadDateTimeSuccessed", "同步设备时间成功");
 
                 // If the ShowMsgInfos node is not available, the built-in Chinese texts stay in
                 // use and nothing is written back.
