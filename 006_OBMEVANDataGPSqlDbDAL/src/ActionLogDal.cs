@@ -1,0 +1,227 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Data.SqlClient;
+using System.Collections.Generic;
+using OBMEVAN.Data.GPIDAL;
+using OBMEVAN.Data.DBUtility;
+using OBMEVAN.Data.GPModel;
+
+namespace OBMEVAN.Data.GPSqlDbDAL
+{
+	/// <summary>
+	/// 数据访问类:ActionLogDal
+	/// </summary>
+	public class ActionLogDal : IActionLog
+	{
+		public ActionLogDal()
+		{ }
+
+		/// <summary>
+		/// 取得表的最大记录
+		/// </summary>
+		public int GetMaxId()
+		{
+			return DbHelperSQL.GetMaxID("id", "action_log");
+		}
+
+		/// <summary>
+		/// 是否存在该记录
+		/// </summary>
+		public bool Exists(int id)
+		{
+			StringBuilder strSql = new StringBuilder();
+			strSql.Append("select count(1) from action_log");
+			strSql.Append(" where id=@p_id");
+			SqlParameter[] parameters = {
+					new SqlParameter("@p_id", SqlDbType.Int,4)			};
+			parameters[0].Value = id;
+
+			return DbHelperSQL.Exists(strSql.ToString(), parameters);
+		}
+
+		/// <summary>
+		/// 增加一条数据
+		/// </summary>
+		public int Add(ActionLog model)
+		{
+			StringBuilder strSql = new StringBuilder();
+			strSql.Append("insert into action_log(");
+			strSql.Append("action_time,user_id,content_type_id,object_id,object_repr,action_flag,change_message)");
+			strSql.Append(" values (");
+			strSql.Append("@p_action_time,@p_user_id,@p_content_type_id,@p_object_id,@p_object_repr,@p_action_flag,@p_change_message)");
+			SqlParameter[] parameters = Parameters(model);
+
+			return DbHelperSQL.ExecuteSql(strSql.ToString(), parameters);
+		}
+
+		/// <summary>
+		/// 更新一条数据
+		/// </summary>
+		public bool Update(ActionLog model)
+		{
+			StringBuilder strSql = new StringBuilder();
+			strSql.Append("update action_log set ");
+			strSql.Append("action_time=@p_action_time,");
+			strSql.Append("user_id=@p_user_id,");
+			strSql.Append("content_type_id=@p_content_type_id,");
+			strSql.Append("object_id=@p_object_id,");
+			strSql.Append("object_repr=@p_object_repr,");
+			strSql.Append("action_flag=@p_action_flag,");
+			strSql.Append("change_message=@p_change_message");
+			strSql.Append(" where id=@p_id");
+			SqlParameter[] parameters = Parameters(model);
+
+			return DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0;
+		}
+
+		/// <summary>
+		/// 新增和更新共用的参数
+		/// </summary>
+		private static SqlParameter[] Parameters(ActionLog model)
+		{
+			SqlParameter[] parameters = {
+					new SqlParameter("@p_action_time", SqlDbType.DateTime),
+					new SqlParameter("@p_user_id", SqlDbType.Int,4),
+					new SqlParameter("@p_content_type_id", SqlDbType.Int,4),
+					new SqlParameter("@p_object_id", SqlDbType.Int,4),
+					new SqlParameter("@p_object_repr", SqlDbType.VarChar,50),
+					new SqlParameter("@p_action_flag", SqlDbType.Int,4),
+					new SqlParameter("@p_change_message", SqlDbType.VarChar,50),
+					new SqlParameter("@p_id", SqlDbType.Int,4)};
+			parameters[0].Value = model.action_time;
+			parameters[1].Value = model.user_id;
+			parameters[2].Value = model.content_type_id;
+			parameters[3].Value = model.object_id;
+			parameters[4].Value = (object)model.object_repr ?? DBNull.Value;
+			parameters[5].Value = model.action_flag;
+			parameters[6].Value = (object)model.change_message ?? DBNull.Value;
+			parameters[7].Value = model.id;
+			return parameters;
+		}
+
+		/// <summary>
+		/// 删除一条数据
+		/// </summary>
+		public bool Delete(int id)
+		{
+			StringBuilder strSql = new StringBuilder();
+			strSql.Append("delete from action_log ");
+			strSql.Append(" where id=@p_id");
+			SqlParameter[] parameters = {
+					new SqlParameter("@p_id", SqlDbType.Int,4)			};
+			parameters[0].Value = id;
+
+			return DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0;
+		}
+
+		/// <summary>
+		/// 批量删除数据
+		/// </summary>
+		public bool DeleteList(string idlist)
+		{
+			List<SqlParameter> parameters = new List<SqlParameter>();
+			string ids = IdList.ToParams(idlist, parameters);
+			if (ids == "")
+			{
+				return false;
+			}
+			StringBuilder strSql = new StringBuilder();
+			strSql.Append("delete from action_log ");
+			strSql.Append(" where id in (" + ids + ")  ");
+			return DbHelperSQL.ExecuteSql(strSql.ToString(), parameters.ToArray()) > 0;
+		}
+
+		/// <summary>
+		/// 数据条数转换为实体
+		/// </summary>
+		public ActionLog DataConvert(DataRow dr)
+		{
+			ActionLog model = new ActionLog();
+			if (dr["id"] != null && dr["id"].ToString() != "")
+			{
+				model.id = int.Parse(dr["id"].ToString());
+			}
+			if (dr["action_time"] != null && dr["action_time"].ToString() != "")
+			{
+				model.action_time = DateTime.Parse(dr["action_time"].ToString());
+			}
+			if (dr["user_id"] != null && dr["user_id"].ToString() != "")
+			{
+				model.user_id = int.Parse(dr["user_id"].ToString());
+			}
+			if (dr["content_type_id"] != null && dr["content_type_id"].ToString() != "")
+			{
+				model.content_type_id = int.Parse(dr["content_type_id"].ToString());
+			}
+			if (dr["object_id"] != null && dr["object_id"].ToString() != "")
+			{
+				model.object_id = int.Parse(dr["object_id"].ToString());
+			}
+			if (dr["object_repr"] != null && dr["object_repr"].ToString() != "")
+			{
+				model.object_repr = dr["object_repr"].ToString();
+			}
+			if (dr["action_flag"] != null && dr["action_flag"].ToString() != "")
+			{
+				model.action_flag = int.Parse(dr["action_flag"].ToString());
+			}
+			if (dr["change_message"] != null && dr["change_message"].ToString() != "")
+			{
+				model.change_message = dr["change_message"].ToString();
+			}
+			return model;
+		}
+
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		public ActionLog GetModel(int id)
+		{
+			StringBuilder strSql = new StringBuilder();
+			strSql.Append("select  ");
+			strSql.Append(" id,action_time,user_id,content_type_id,object_id,object_repr,action_flag,change_message ");
+			strSql.Append(" from action_log ");
+			strSql.Append(" where id=@p_id");
+			SqlParameter[] parameters = {
+					new SqlParameter("@p_id", SqlDbType.Int,4)			};
+			parameters[0].Value = id;
+			DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+			if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
+			{
+				return DataConvert(ds.Tables[0].Rows[0]);
+			}
+			else
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public DataSet GetList(string strWhere)
+		{
+			StringBuilder strSql = new StringBuilder();
+			strSql.Append("select id,action_time,");
+			strSql.Append("user_id,content_type_id,object_id,object_repr,action_flag,change_message ");
+			strSql.Append(" FROM action_log ");
+			if (strWhere.Trim() != "")
+			{
+				strSql.Append(" where " + strWhere);
+			}
+			strSql.Append(" order by action_time desc  ");
+			return DbHelperSQL.Query(strSql.ToString());
+		}
+
+		/// <summary>
+		/// 初始化成新的表数据(主要系统安装时，可以用此方法清除临时表中的演示数据)
+		/// </summary>
+		public void InitTable()
+		{
+			StringBuilder strSql = new StringBuilder();
+			strSql.Append("truncate table action_log");
+			DbHelperSQL.ExecuteSql(strSql.ToString());
+		}
+	}
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace OBMEVAN.Data.GPSqlDbDAL
+{
+	/// <summary>
+	/// 逗号分隔的ID列表变为 in (...) 的参数，非整数的项略过
+	/// </summary>
+	internal static class IdList
+	{
+		/// <summary>
+		/// 返回 "@id0,@id1,..."（列表中没有整数时返回空串），参数加入parameters
+		/// </summary>
+		public static string ToParams(string idlist, List<SqlParameter> parameters)
+		{
+			List<string> names = new List<string>();
+			foreach (string part in (idlist ?? "").Split(','))
+			{
+				int id;
+				if (int.TryParse(part.Trim(), out id))
+				{
+					string name = "@id" + names.Count;
+					SqlParameter parameter = new SqlParameter(name, SqlDbType.Int, 4);
+					parameter.Value = id;
+					parameters.Add(parameter);
+					names.Add(name);
+				}
+			}
+			return string.Join(",", names);
+		}
+	}
+}
