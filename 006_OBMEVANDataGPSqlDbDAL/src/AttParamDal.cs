@@ -321,6 +321,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
 				"[OutOfDay] [bit] NOT NULL," +
 				"[Weeks] [varchar](50) COLLATE Chinese_PRC_CI_AS NULL," +
 				"[Flag] [tinyint] NULL," +
+				"[CreateTime] [datetime] NULL," +
 				"PRIMARY KEY CLUSTERED " +
 				"(" +
 				"[TaskID] ASC" +

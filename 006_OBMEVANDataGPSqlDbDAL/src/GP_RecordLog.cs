@@ -332,7 +332,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
         public DataSet GetExceptTask(DateTime time, int PlanID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT G.TagID,T.TagName,G.ReadingTime,G.VSNeed,G.VSReal,P.Pin AS Pin2,P.Name,P.LastName ");
+            strSql.Append("SELECT G.TagID,T.TagName,G.ReadingTime,G.VSNeed,G.VSReal,P.Pin2,P.Name,P.LastName ");
             strSql.Append("FROM GP_Record G, GP_HisTag T, GP_HisPersonnel P ");
             strSql.Append("WHERE G.PlanID = @PlanID AND G.TagID = T.TagID ");
             strSql.Append("AND @Time >= T.StartTime AND (@Time < T.FinishTime or T.FinishTime is null) ");
