@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
-using System.Collections.Generic;
 using OBMEVAN.Data.GPIDAL;
 using OBMEVAN.Data.DBUtility;
 using OBMEVAN.Data.GPModel;
@@ -120,16 +119,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
 		/// </summary>
 		public bool DeleteList(string idlist)
 		{
-			List<SqlParameter> parameters = new List<SqlParameter>();
-			string ids = IdList.ToParams(idlist, parameters);
-			if (ids == "")
-			{
-				return false;
-			}
-			StringBuilder strSql = new StringBuilder();
-			strSql.Append("delete from action_log ");
-			strSql.Append(" where id in (" + ids + ")  ");
-			return DbHelperSQL.ExecuteSql(strSql.ToString(), parameters.ToArray()) > 0;
+			return IdList.Delete("action_log", "id", idlist);
 		}
 
 		/// <summary>

@@ -209,16 +209,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
 
 		public bool DelLines(string IDList)
 		{
-			List<SqlParameter> parameters = new List<SqlParameter>();
-			string ids = IdList.ToParams(IDList, parameters);
-			if (ids == "")
-			{
-				return false;
-			}
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("delete from GP_MapLine ");
-			strSql.Append("where ID in (" + ids + ")");
-			return DbHelperSQL.ExecuteSql(strSql.ToString(),parameters.ToArray()) > 0;
+			return IdList.Delete("GP_MapLine", "ID", IDList);
 		}
 
 		public DataSet GetLines(string strWhere)

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using System.Collections.Generic;
 using OBMEVAN.Data.GPIDAL;
 using OBMEVAN.Data.DBUtility;
 
@@ -149,16 +148,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
 		/// </summary>
 		public bool DeleteList(string RouteIDlist )
 		{
-			List<SqlParameter> parameters = new List<SqlParameter>();
-			string ids = IdList.ToParams(RouteIDlist, parameters);
-			if(ids == "")
-			{
-				return false;
-			}
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("delete from GP_Route ");
-			strSql.Append("where RouteID in ("+ids + ")");
-			return DbHelperSQL.ExecuteSql(strSql.ToString(),parameters.ToArray())>0;
+			return IdList.Delete("GP_Route", "RouteID", RouteIDlist);
 		}
 
 		/// <summary>

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using OBMEVAN.Data.DBUtility;
 
 namespace OBMEVAN.Data.GPSqlDbDAL
 {
@@ -28,6 +29,20 @@ namespace OBMEVAN.Data.GPSqlDbDAL
 				}
 			}
 			return string.Join(",", names);
+		}
+
+		/// <summary>
+		/// delete from table where field in (idlist)；列表中没有整数时不删除，返回false
+		/// </summary>
+		public static bool Delete(string table, string field, string idlist)
+		{
+			List<SqlParameter> parameters = new List<SqlParameter>();
+			string ids = ToParams(idlist, parameters);
+			if (ids == "")
+			{
+				return false;
+			}
+			return DbHelperSQL.ExecuteSql("delete from " + table + " where " + field + " in (" + ids + ")", parameters.ToArray()) > 0;
 		}
 	}
 }
