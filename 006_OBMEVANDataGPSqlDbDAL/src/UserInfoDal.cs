@@ -61,6 +61,97 @@ namespace OBMEVAN.Data.GPSqlDbDAL
 			return DbHelperSQL.GetID(strSql.ToString(),parameters);
 		}
 
+		/// <summary>
+		/// 增加一条数据，其余字段取人员的缺省值
+		/// </summary>
+		public int Add(UserInfo model)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("insert into USERINFO(");
+			strSql.Append("Badgenumber,Name,CardNo,DefaultDeptID,privilege,SSN,Gender,Birthday,Hiredday,Holiday,status,AccGroup,morecard_group_id,hiretype,emptype)");
+			strSql.Append(" values (");
+			strSql.Append("@Badgenumber,@Name,@CardNo,@DefaultDeptID,0,'0','M',Cast(getdate() as date),Cast(getdate() as date),1,0,0,0,0,0)");
+
+			return DbHelperSQL.ExecuteSql(strSql.ToString(),Parameters(model));
+		}
+
+		/// <summary>
+		/// 更新一条数据
+		/// </summary>
+		public bool Update(UserInfo model)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("update USERINFO set ");
+			strSql.Append("Badgenumber=@Badgenumber,");
+			strSql.Append("Name=@Name,");
+			strSql.Append("CardNo=@CardNo,");
+			strSql.Append("DefaultDeptID=@DefaultDeptID");
+			strSql.Append(" where USERID=@USERID");
+
+			return DbHelperSQL.ExecuteSql(strSql.ToString(),Parameters(model)) > 0;
+		}
+
+		/// <summary>
+		/// 新增和更新共用的参数
+		/// </summary>
+		private static SqlParameter[] Parameters(UserInfo model)
+		{
+			SqlParameter[] parameters = {
+					new SqlParameter("@Badgenumber", SqlDbType.VarChar,24),
+					new SqlParameter("@Name", SqlDbType.VarChar,40),
+					new SqlParameter("@CardNo", SqlDbType.VarChar,24),
+					new SqlParameter("@DefaultDeptID", SqlDbType.Int,4),
+					new SqlParameter("@USERID", SqlDbType.Int,4)};
+			parameters[0].Value = (object)model.Badgenumber ?? DBNull.Value;
+			parameters[1].Value = (object)model.Name ?? DBNull.Value;
+			parameters[2].Value = (object)model.CardNo ?? DBNull.Value;
+			parameters[3].Value = model.DefaultDeptID;
+			parameters[4].Value = model.USERID;
+			return parameters;
+		}
+
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		public UserInfo DataConvert(DataRow dr)
+		{
+			UserInfo model=new UserInfo();
+			if(dr["USERID"]!=null && dr["USERID"].ToString()!="")
+			{
+				model.USERID=int.Parse(dr["USERID"].ToString());
+			}
+			model.Badgenumber=dr["Badgenumber"].ToString();
+			model.Name=dr["Name"].ToString();
+			model.CardNo=dr["CardNo"].ToString();
+			if(dr["DefaultDeptID"]!=null && dr["DefaultDeptID"].ToString()!="")
+			{
+				model.DefaultDeptID=int.Parse(dr["DefaultDeptID"].ToString());
+			}
+			return model;
+		}
+
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		public UserInfo GetModel(int USERID)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("select USERID,Badgenumber,Name,CardNo,DefaultDeptID from USERINFO ");
+			strSql.Append(" where USERID=@USERID");
+			SqlParameter[] parameters = {
+					new SqlParameter("@USERID", SqlDbType.Int,4)			};
+			parameters[0].Value = USERID;
+			DataSet ds=DbHelperSQL.Query(strSql.ToString(),parameters);
+			if(ds!=null && ds.Tables.Count>0 && ds.Tables[0].Rows.Count>0)
+			{
+				return DataConvert(ds.Tables[0].Rows[0]);
+			}
+			else
+			{
+				return null;
+			}
+		}
+
 		#endregion  BasicMethod
 	}
 }

@@ -3,12 +3,14 @@ using System.Linq;
 using OBMEVAN.Data.DBUtility;
 using OBMEVAN.Data.GPIDAL;
 using OBMEVAN.Data.GPOleDbDAL;
-using OBMEVAN.Data.GPSqlDbDAL;
+using Sql = OBMEVAN.Data.GPSqlDbDAL;
 using OBMEVAN.Framework;
 using Xunit;
 
 namespace OBMEVAN.Tests.Data
 {
+    // Loading the Access plugin sets the Jet helper's static connection string (kept as it is here).
+    [Collection("Database")]
     public class GPSqlDbDALPlugTests
     {
         // Port 1 on loopback refuses at once, should anything try to reach the server.
@@ -18,18 +20,18 @@ namespace OBMEVAN.Tests.Data
         public void LoadRegistersWhatTheAccessPluginRegistersAndUnLoadRemovesIt()
         {
             Type[] interfaces = typeof(IGP_Tag).Assembly.GetTypes().Where(t => t.IsInterface && t.IsPublic).ToArray();
-            ServerApplication ole = new ServerApplication();
-            new GPOleDbDALPlug { Application = ole }.Load();
             ServerApplication sql = new ServerApplication { ConnectionString = NoServer };
-            GPSqlDbDALPlug plug = new GPSqlDbDALPlug { Application = sql };
+            Sql.GPSqlDbDALPlug plug = new Sql.GPSqlDbDALPlug { Application = sql };
             plug.Load();
+            ServerApplication ole = new ServerApplication { ConnectionString = DbHelperOleDb.ConnectionString };
+            new GPOleDbDALPlug { Application = ole }.Load();
 
             Assert.Equal(NoServer, DbHelperSQL.ConnectionString);
             Assert.Contains(interfaces, t => ole.GetService(t) != null);
             foreach (Type t in interfaces.Where(t => ole.GetService(t) != null))
             {
                 Assert.IsAssignableFrom(t, sql.GetService(t));
-                Assert.Equal(typeof(GPSqlDbDALPlug).Assembly, sql.GetService(t).GetType().Assembly);
+                Assert.Equal(typeof(Sql.GPSqlDbDALPlug).Assembly, sql.GetService(t).GetType().Assembly);
             }
             Assert.All(interfaces.Where(t => ole.GetService(t) == null), t => Assert.Null(sql.GetService(t)));
 
@@ -41,10 +43,10 @@ namespace OBMEVAN.Tests.Data
         public void IdListsWithoutIntegersDeleteNothingAndNeverReachTheServer()
         {
             DbHelperSQL.ConnectionString = NoServer;
-            Assert.False(new ActionLogDal().DeleteList("a,"));
-            Assert.False(new GP_Route().DeleteList(""));
-            Assert.False(new GP_ElecMap().DeleteList(1, "x"));
-            Assert.False(new GP_ElecMap().DelLines(" ,"));
+            Assert.False(new Sql.ActionLogDal().DeleteList("a,"));
+            Assert.False(new Sql.GP_Route().DeleteList(""));
+            Assert.False(new Sql.GP_ElecMap().DeleteList(1, "x"));
+            Assert.False(new Sql.GP_ElecMap().DelLines(" ,"));
         }
     }
 }
