@@ -1,8 +1,11 @@
 // Stands in for ADO (the ADODB COM library): Connection with its transaction events, Recordset
 // opened on SQL or on a table with AddNew/Fields/Update/UpdateBatch, Field, Parameter and the
-// enums that DbHelperADODB and the record savers use. It runs over the Jet OLE DB stand-in.
+// enums that DbHelperADODB and the record savers use. It runs over the Jet OLE DB stand-in, or over
+// SqlClient for a SQLOLEDB (SQL Server) connection string.
 using System;
 using System.Data;
+using System.Data.Common;
+using System.Data.SqlClient;
 using System.Linq;
 
 namespace ADODB
@@ -45,10 +48,12 @@ namespace ADODB
     {
         internal OleDbConnection Db;
         internal OleDbTransaction Tx;
+        internal SqlConnection Sql;
+        internal SqlTransaction SqlTx;
 
         public string ConnectionString { get; set; }
 
-        public int State => (int)(Db?.State == ConnectionState.Open ? ObjectStateEnum.adStateOpen : ObjectStateEnum.adStateClosed);
+        public int State => (int)((Sql != null ? Sql.State : Db?.State) == ConnectionState.Open ? ObjectStateEnum.adStateOpen : ObjectStateEnum.adStateClosed);
 
         public event ConnectionEvents_BeginTransCompleteEventHandler BeginTransComplete;
         public event ConnectionEvents_TransCompleteEventHandler CommitTransComplete;
@@ -56,40 +61,61 @@ namespace ADODB
 
         public void Open(string ConnectionString, string UserID, string Password, int Options)
         {
-            Db = new OleDbConnection(string.IsNullOrEmpty(ConnectionString) ? this.ConnectionString : ConnectionString);
+            var cs = new DbConnectionStringBuilder { ConnectionString = string.IsNullOrEmpty(ConnectionString) ? this.ConnectionString : ConnectionString };
+            if (cs.TryGetValue("Provider", out object provider) && provider.ToString().Equals("SQLOLEDB", StringComparison.OrdinalIgnoreCase))
+            {
+                cs.Remove("Provider");
+                Sql = new SqlConnection(cs.ConnectionString);
+                Sql.Open();
+                return;
+            }
+            Db = new OleDbConnection(cs.ConnectionString);
             Db.Open();
         }
 
         public void Close()
         {
             Tx = null;
-            Db.Close();
+            SqlTx = null;
+            Sql?.Close();
+            Db?.Close();
         }
 
         public void Execute(string CommandText, out object RecordsAffected, int Options)
         {
-            RecordsAffected = Command(CommandText).ExecuteNonQuery();
+            RecordsAffected = Sql != null ? new SqlCommand(CommandText, Sql, SqlTx).ExecuteNonQuery() : Command(CommandText).ExecuteNonQuery();
         }
 
         public void BeginTrans()
         {
-            Tx = Db.BeginTransaction();
+            if (Sql != null)
+                SqlTx = Sql.BeginTransaction();
+            else
+                Tx = Db.BeginTransaction();
             EventStatusEnum status = EventStatusEnum.adStatusOK;
             BeginTransComplete?.Invoke(1, null, ref status, this);
         }
 
         public void CommitTrans()
         {
-            Tx.Commit();
+            if (Sql != null)
+                SqlTx.Commit();
+            else
+                Tx.Commit();
             Tx = null;
+            SqlTx = null;
             EventStatusEnum status = EventStatusEnum.adStatusOK;
             CommitTransComplete?.Invoke(null, ref status, this);
         }
 
         public void RollbackTrans()
         {
-            Tx.Rollback();
+            if (Sql != null)
+                SqlTx.Rollback();
+            else
+                Tx.Rollback();
             Tx = null;
+            SqlTx = null;
             EventStatusEnum status = EventStatusEnum.adStatusOK;
             RollbackTransComplete?.Invoke(null, ref status, this);
         }
@@ -160,7 +186,11 @@ namespace ADODB
             conn = (Connection)ActiveConnection;
             table = Options == (int)CommandTypeEnum.adCmdTable ? (string)Source : null;
             var ds = new DataSet();
-            new OleDbDataAdapter(conn.Command(table != null ? "SELECT * FROM [" + table + "] WHERE 1 = 0" : (string)Source)).Fill(ds, "rs");
+            string sql = table != null ? "SELECT * FROM [" + table + "] WHERE 1 = 0" : (string)Source;
+            if (conn.Sql != null)
+                new SqlDataAdapter(new SqlCommand(sql, conn.Sql, conn.SqlTx)).Fill(ds, "rs");
+            else
+                new OleDbDataAdapter(conn.Command(sql)).Fill(ds, "rs");
             Table = ds.Tables[0];
             pos = 0;
         }
@@ -186,11 +216,22 @@ namespace ADODB
             foreach (DataRow row in Table.Rows.Cast<DataRow>().Where(r => r.RowState == DataRowState.Added))
             {
                 DataColumn[] cols = Table.Columns.Cast<DataColumn>().Where(c => !(row[c] is DBNull)).ToArray();
-                OleDbCommand cmd = conn.Command("INSERT INTO [" + table + "] (" + string.Join(",", cols.Select(c => "[" + c.ColumnName + "]"))
-                    + ") VALUES (" + string.Join(",", cols.Select(c => "@" + c.ColumnName)) + ")");
-                foreach (DataColumn c in cols)
-                    cmd.Parameters.Add(new OleDbParameter("@" + c.ColumnName, OleDbType.VarChar) { Value = row[c] });
-                cmd.ExecuteNonQuery();
+                string sql = "INSERT INTO [" + table + "] (" + string.Join(",", cols.Select(c => "[" + c.ColumnName + "]"))
+                    + ") VALUES (" + string.Join(",", cols.Select(c => "@" + c.ColumnName)) + ")";
+                if (conn.Sql != null)
+                {
+                    SqlCommand sqlCmd = new SqlCommand(sql, conn.Sql, conn.SqlTx);
+                    foreach (DataColumn c in cols)
+                        sqlCmd.Parameters.AddWithValue("@" + c.ColumnName, row[c]);
+                    sqlCmd.ExecuteNonQuery();
+                }
+                else
+                {
+                    OleDbCommand cmd = conn.Command(sql);
+                    foreach (DataColumn c in cols)
+                        cmd.Parameters.Add(new OleDbParameter("@" + c.ColumnName, OleDbType.VarChar) { Value = row[c] });
+                    cmd.ExecuteNonQuery();
+                }
                 row.AcceptChanges();
             }
         }
