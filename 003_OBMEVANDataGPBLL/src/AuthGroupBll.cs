@@ -58,5 +58,13 @@ namespace OBMEVAN.Data.GPBLL
             }
             return list;
         }
+
+        /// <summary>
+        /// 按字段值得到ID，没有时返回0
+        /// </summary>
+        public int GetID(string Field, string Value)
+        {
+            return dal.GetID(Field, Value);
+        }
     }
 }

@@ -8,6 +8,7 @@ namespace OBMEVAN.Data.GPIDAL
     /// </summary>
     public interface IAuthGroup
     {
+        int GetID(string Field, string Value);
         int Add(AuthGroup model);
         bool Update(AuthGroup model);
         AuthGroup DataConvert(DataRow dr);
