@@ -66,6 +66,19 @@ namespace OBMEVAN.Patrol
             return i == 0 ? 1 : (i < 3 ? i + 5 : i + 9);
         }
 
+        /// <summary>
+        /// A name is given and no other record (otherId, the id found for it) has it.
+        /// </summary>
+        internal static bool CheckName(TextBox txt, int otherId, int id)
+        {
+            string key = txt.Text.Trim() == "" ? "SCannotIsNull" : (otherId > 0 && otherId != id ? "SDataHaved" : null);
+            if (key == null)
+                return true;
+            SysDialogs.WarningEx(key, "SName");
+            txt.Focus();
+            return false;
+        }
+
         private void tv_Permission_AfterCheck(object sender, TreeViewEventArgs e)
         {
             // A click on an entry sets both of its boxes; changes made here raise no further work.
@@ -82,19 +95,8 @@ namespace OBMEVAN.Patrol
             try
             {
                 string name = txt_Name.Text.Trim();
-                if (name == "")
-                {
-                    SysDialogs.WarningEx("SCannotIsNull", "SName");
-                    txt_Name.Focus();
+                if (!CheckName(txt_Name, gbll.GetID("name", name), m_id))
                     return;
-                }
-                int other = gbll.GetID("name", name);
-                if (other > 0 && other != m_id)
-                {
-                    SysDialogs.WarningEx("SDataHaved", "SName");
-                    txt_Name.Focus();
-                    return;
-                }
 
                 AuthGroup model = m_id > 0 ? gbll.GetModel(m_id) : new AuthGroup();
                 // Digits that no entry reads are kept; a new role starts from the administrator

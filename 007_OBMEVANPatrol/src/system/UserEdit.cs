@@ -58,19 +58,8 @@ namespace OBMEVAN.Patrol.system
             try
             {
                 string name = txt_Name.Text.Trim();
-                if (name == "")
-                {
-                    SysDialogs.WarningEx("SCannotIsNull", "SName");
-                    txt_Name.Focus();
+                if (!RoleEdit.CheckName(txt_Name, bll.GetID("username", name), m_id))
                     return;
-                }
-                int other = bll.GetID("username", name);
-                if (other > 0 && other != m_id)
-                {
-                    SysDialogs.WarningEx("SDataHaved", "SName");
-                    txt_Name.Focus();
-                    return;
-                }
                 if (!ModifyPasswordForm.CheckPassword(txt_Pwd, txt_PwdConfirm))
                     return;
                 if (cbo_Role.SelectedIndex < 0)
