@@ -23,11 +23,35 @@ namespace OBMEVAN.Data.GPBLL
         }
 
         /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        public int Add(AccMap model)
+        {
+            return dal.Add(model);
+        }
+
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        public bool Update(AccMap model)
+        {
+            return dal.Update(model);
+        }
+
+        /// <summary>
         /// 删除一条数据
         /// </summary>
         public bool Delete(int id)
         {
             return dal.Delete(id);
+        }
+
+        /// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        public AccMap GetModel(int id)
+        {
+            return dal.GetModel(id);
         }
 
         /// <summary>

@@ -8,7 +8,10 @@ namespace OBMEVAN.Data.GPIDAL
     /// </summary>
     public interface IAccMap
     {
+        int Add(AccMap model);
+        bool Update(AccMap model);
         bool Delete(int id);
+        AccMap GetModel(int id);
         AccMap DataConvert(DataRow dr);
         DataSet GetList(string strWhere);
     }

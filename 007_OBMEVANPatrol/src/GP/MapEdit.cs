@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using OBMEVAN.ConfigManager;
+using OBMEVAN.Data.GPBLL;
+using OBMEVAN.Data.GPModel;
+using OBMEVAN.Utils;
+
+namespace OBMEVAN.Patrol.GP
+{
+    /// <summary>
+    /// 地图编辑: a map's name and background image; mapId 0 adds a map. RefreshDataEvent's sender is the
+    /// saved AccMap.
+    /// </summary>
+    public partial class MapEdit : DevComponents.DotNetBar.Office2007Form
+    {
+        public event EventHandler RefreshDataEvent;
+        private AccMapBll bll = new AccMapBll(MainForm._ia);
+        private List<AccMap> m_Maps;
+        private AccMap m_Model;
+        private int m_id;
+
+        public MapEdit(int mapId)
+        {
+            InitializeComponent();
+            try
+            {
+                initLang.LocaleForm(this, this.Name);
+                m_id = mapId;
+                m_Maps = bll.GetModelList("");
+                m_Model = mapId > 0 ? bll.GetModel(mapId) : new AccMap();
+                txt_Name.Text = m_Model.map_name;
+                txt_Path.Text = m_Model.map_path;
+            }
+            catch (Exception ex)
+            {
+                SysDialogs.Except(ex.Message);
+            }
+        }
+
+        private void btn_Browse_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dlg = new OpenFileDialog())
+            {
+                dlg.Filter = "Image files (*.jpg;*.jpeg;*.png;*.bmp;*.gif)|*.jpg;*.jpeg;*.png;*.bmp;*.gif";
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    txt_Path.Text = dlg.FileName;
+                }
+            }
+        }
+
+        private void btn_OK_Click(object sender, EventArgs e)
+        {
+            string name = txt_Name.Text.Trim();
+            if (name == "")
+            {
+                SysDialogs.WarningEx("SCannotIsNull", "SName");
+                txt_Name.Focus();
+                return;
+            }
+            if (txt_Path.Text == "")
+            {
+                SysDialogs.WarningEx("SCannotIsNull", "SFilePath");
+                return;
+            }
+            // Names are unique, so a new map is found again by its name.
+            if (m_Maps.Exists(m => m.id != m_id && string.Equals(m.map_name, name, StringComparison.OrdinalIgnoreCase)))
+            {
+                SysDialogs.WarningEx("SDataHaved", "SName");
+                txt_Name.Focus();
+                return;
+            }
+            try
+            {
+                m_Model.map_name = name;
+                m_Model.map_path = txt_Path.Text;
+                if (m_id > 0 ? !bll.Update(m_Model) : bll.Add(m_Model) <= 0)
+                {
+                    SysDialogs.Warning("SSaveDataFailure");
+                    return;
+                }
+                if (m_id == 0)
+                {
+                    m_Model = bll.GetModelList("").Find(m => string.Equals(m.map_name, name, StringComparison.OrdinalIgnoreCase));
+                }
+                OperationLog.SaveOperationLog("ID:" + m_Model.id, m_id > 0 ? EnumLog.Edit : EnumLog.Add, "AccMap");
+                if (RefreshDataEvent != null)
+                {
+                    RefreshDataEvent(m_Model, EventArgs.Empty);
+                }
+                this.Close();
+            }
+            catch (Exception ex)
+            {
+                SysDialogs.Except(ex.Message);
+            }
+        }
+
+        private void btn_cancel_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+    }
+}
