@@ -12,9 +12,12 @@ namespace OBMEVAN.Patrol
     {
         public PageSettings PageSettings { get; set; } = new PageSettings();
 
+        /// <summary>
+        /// Pages are laid out for a printer, so printing needs one installed.
+        /// </summary>
         public bool IsPrintingAvailable
         {
-            get { return PrintHelper.IsPrintingAvailable; }
+            get { return PrintHelper.IsPrintingAvailable && PageSettings.PrinterSettings.IsValid; }
         }
 
         /// <summary>

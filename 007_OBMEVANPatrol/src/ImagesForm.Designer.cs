@@ -15,18 +15,7 @@ namespace OBMEVAN.Patrol
 
         private void InitializeComponent()
         {
-            this.lab_Wait = new System.Windows.Forms.Label();
             this.SuspendLayout();
-            // 
-            // lab_Wait
-            // 
-            this.lab_Wait.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lab_Wait.Font = new System.Drawing.Font("SimSun", 12F, System.Drawing.FontStyle.Bold);
-            this.lab_Wait.ForeColor = System.Drawing.Color.White;
-            this.lab_Wait.Name = "lab_Wait";
-            this.lab_Wait.TabIndex = 0;
-            this.lab_Wait.Text = "正在处理，请稍候...";
-            this.lab_Wait.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // ImagesForm
             // 
@@ -34,15 +23,14 @@ namespace OBMEVAN.Patrol
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.DimGray;
             this.ClientSize = new System.Drawing.Size(300, 120);
-            this.Controls.Add(this.lab_Wait);
+            this.Font = new System.Drawing.Font("SimSun", 12F, System.Drawing.FontStyle.Bold);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "ImagesForm";
             this.Opacity = 0.6D;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "正在处理，请稍候...";
             this.ResumeLayout(false);
         }
-
-        private System.Windows.Forms.Label lab_Wait;
     }
 }

@@ -1,11 +1,13 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using OBMEVAN.ConfigManager;
 
 namespace OBMEVAN.Patrol
 {
     /// <summary>
-    /// 窗口遮罩层: shown over the active window while work runs on the UI thread.
+    /// 窗口遮罩层: shown over the active window, with its title in the middle, while work runs on
+    /// the UI thread.
     /// </summary>
     public partial class ImagesForm : Form
     {
@@ -24,6 +26,12 @@ namespace OBMEVAN.Patrol
                 this.Bounds = active.Bounds;
             }
             base.OnVisibleChanged(e);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            TextRenderer.DrawText(e.Graphics, this.Text, this.Font, this.ClientRectangle, Color.White, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }
     }
 }
