@@ -1,4 +1,3 @@
-using System;
 using System.Drawing.Printing;
 using DevExpress.XtraGrid;
 using DevExpress.XtraPrinting;
@@ -6,32 +5,26 @@ using DevExpress.XtraPrinting;
 namespace OBMEVAN.Patrol
 {
     /// <summary>
-    /// 打印预览: shows a grid's rows in a print preview, laid out on PageSettings' orientation.
+    /// 打印预览: shows a grid's rows in a print preview.
     /// </summary>
     public class DynamicPrintHelper
     {
+        /// <summary>
+        /// The page setup the caller prepares. Reading it needs an installed printer, so the preview
+        /// takes its orientation from ShowPreview.
+        /// </summary>
         public PageSettings PageSettings { get; set; } = new PageSettings();
 
-        /// <summary>
-        /// Pages are laid out for a printer, so printing needs one installed.
-        /// </summary>
         public bool IsPrintingAvailable
         {
-            get { return PrintHelper.IsPrintingAvailable && PageSettings.PrinterSettings.IsValid; }
+            get { return PrintHelper.IsPrintingAvailable; }
         }
 
-        /// <summary>
-        /// showPrintTime puts the time of printing in each page's footer.
-        /// </summary>
-        public void ShowPreview(GridControl grid, bool showPrintTime)
+        public void ShowPreview(GridControl grid, bool landscape)
         {
             PrintableComponentLink link = new PrintableComponentLink(new PrintingSystem());
             link.Component = grid;
-            link.Landscape = PageSettings.Landscape;
-            if (showPrintTime)
-            {
-                (link.PageHeaderFooter as PageHeaderFooter).Footer.Content.AddRange(new string[] { "", string.Format("{0:g}", DateTime.Now), "" });
-            }
+            link.Landscape = landscape;
             link.CreateDocument();
             link.ShowPreview();
         }
