@@ -21,10 +21,12 @@ namespace OBMEVAN.Utils
 
         #region 文字
         /// <summary>
-        /// 取键的文字，有参数时按{0}、{1}...填入
+        /// 取键的文字，有参数时按{0}、{1}...填入；没有键(如报表中未置的状态)时为空
         /// </summary>
         public static string GetText(string key, params object[] args)
         {
+            if (string.IsNullOrEmpty(key))
+                return string.Empty;
             string text = ShowMsgInfos.GetInfo(key);
             return args == null || args.Length == 0 ? text : string.Format(text, args);
         }
