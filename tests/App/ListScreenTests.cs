@@ -101,7 +101,6 @@ namespace OBMEVAN.Tests.App
         public void DeptEditAddsASubDepartmentThatTheTreeShows()
         {
             DepartmentsBll bll = new DepartmentsBll(db.App);
-            bll.Add(new Departments { DEPTNAME = "HQ" });
             using (Form host = Host(new DeptUC()))
             {
                 DeptTreeForm tree = host.Controls[0].Controls.OfType<DeptTreeForm>().Single();
@@ -111,7 +110,7 @@ namespace OBMEVAN.Tests.App
                 Departments sales = bll.GetModelList("").Single(d => d.DEPTNAME == "Sales");
                 TreeNode node = Assert.Single(tree.tview_department.Nodes[0].Nodes.Cast<TreeNode>());
                 Assert.Equal(sales.DEPTID + "-Sales", node.Text);
-                Assert.Equal(bll.GetModelList("").Single(d => d.DEPTNAME == "HQ").DEPTID, sales.SUPDEPTID);
+                Assert.Equal(1, sales.SUPDEPTID);
             }
         }
 
@@ -119,13 +118,13 @@ namespace OBMEVAN.Tests.App
         public void DeptEditOffersNoParentBelowTheDepartment()
         {
             DepartmentsBll bll = new DepartmentsBll(db.App);
-            bll.Add(new Departments { DEPTNAME = "HQ" });
             bll.Add(new Departments { DEPTNAME = "Sales", SUPDEPTID = 1 });
             bll.Add(new Departments { DEPTNAME = "Shop", SUPDEPTID = 2 });
+            bll.Add(new Departments { DEPTNAME = "Stock", SUPDEPTID = 1 });
             using (DeptEdit edit = new DeptEdit(2, 0))
             {
                 ComboBox parents = Get<ComboBox>(edit, "cmb_Parent");
-                Assert.Equal(new[] { "HQ" }, parents.Items.Cast<Departments>().Select(d => d.DEPTNAME));
+                Assert.Equal(new[] { 1, 4 }, parents.Items.Cast<Departments>().Select(d => d.DEPTID));
                 Assert.True(parents.Enabled);
             }
         }
