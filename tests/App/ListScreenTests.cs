@@ -26,6 +26,9 @@ namespace OBMEVAN.Tests.App
     [Collection("Database")]
     public class ListScreenTests : IDisposable
     {
+        // The screens write their captions to the language file beside the test host, and may
+        // write AppSite.Xml there; what a test finds missing it removes again.
+        readonly bool hadLanguages = Directory.Exists(ExeDir.LangDir), hadAppSite = File.Exists(ExeDir.AppSiteFile);
         readonly DatabaseFixture db = new DatabaseFixture();
 
         public ListScreenTests()
@@ -38,6 +41,14 @@ namespace OBMEVAN.Tests.App
         public void Dispose()
         {
             db.Dispose();
+            if (!hadLanguages)
+            {
+                Directory.Delete(ExeDir.LangDir, true);
+            }
+            if (!hadAppSite)
+            {
+                File.Delete(ExeDir.AppSiteFile);
+            }
         }
 
         static T Get<T>(object owner, string field)
