@@ -226,8 +226,8 @@ namespace OBMEVAN.Data.GPSqlDbDAL
             strSql.Append("where ReadingTime >= @SinceTime ");
             strSql.Append("and ReadingTime <= @TillTime ");
             SqlParameter[] parameters = {
-					new SqlParameter("@SinceTime", SqlDbType.Date),
-					new SqlParameter("@TillTime", SqlDbType.Date)			};
+					new SqlParameter("@SinceTime", SqlDbType.DateTime),
+					new SqlParameter("@TillTime", SqlDbType.DateTime)			};
             parameters[0].Value = SinceTime;
             parameters[1].Value = TillTime;
             return DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0;
