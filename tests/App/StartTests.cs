@@ -43,7 +43,7 @@ namespace OBMEVAN.Tests.App
         }
 
         // Runs the action and closes any message box it shows; gives the box's caption or null.
-        private static string Boxed(Action action)
+        internal static string Boxed(Action action)
         {
             string caption = null;
             List<Form> before = Application.OpenForms.Cast<Form>().ToList();
