@@ -195,7 +195,7 @@ namespace OBMEVAN.Data.GPOleDbDAL
         public int GetRouteID(string SerialNumber)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select RouteID from GP_Device ");
+            strSql.Append("select Routes as RouteID from GP_Device ");
             strSql.Append("where SerialNumber=@SerialNumber ");
             OleDbParameter[] parameters = {
 					new OleDbParameter("@SerialNumber", OleDbType.VarChar)

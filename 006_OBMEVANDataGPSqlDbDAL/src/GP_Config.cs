@@ -86,7 +86,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
         public int GetRouteID(string SerialNumber)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select RouteID from GP_Device ");
+            strSql.Append("select Routes as RouteID from GP_Device ");
             strSql.Append("where SerialNumber=@SerialNumber ");
             SqlParameter[] parameters = {
 					new SqlParameter("@SerialNumber", SqlDbType.VarChar)};

@@ -322,7 +322,7 @@ namespace OBMEVAN.Patrol
                         iLength = 40 * iRecord + 30;
                         break;
                     default:
-                        iLength = 30 * iRecord + 30;
+                        iLength = 100 * iRecord + 30;
                         break;
                 }
 

@@ -22,8 +22,9 @@ static int bcd(int v)
     return (v / 10) << 4 | v % 10;
 }
 
-/* Counts the reads in the records file, or writes up to max of them to out; -1 with no file. */
-static int records(unsigned char *out, int max)
+/* Counts the reads in the records file, or writes up to max of them after the first skip to out;
+   -1 with no file. */
+static int records(unsigned char *out, int max, int skip)
 {
     char *text = read_file(RECORDS), *line, *save;
     unsigned card, y, M, d, h, m, s;
@@ -31,7 +32,7 @@ static int records(unsigned char *out, int max)
     if (!text)
         return -1;
     for (line = strtok_r(text, "\r\n", &save); line && !(out && n == max); line = strtok_r(NULL, "\r\n", &save)) {
-        if (sscanf(line, "%u,%u-%u-%u %u:%u:%u", &card, &y, &M, &d, &h, &m, &s) != 7 || !(card & 0xFFFFFF))
+        if (sscanf(line, "%u,%u-%u-%u %u:%u:%u", &card, &y, &M, &d, &h, &m, &s) != 7 || !(card & 0xFFFFFF) || skip-- > 0)
             continue;
         if (out) {
             put32(out + n * 9, card & 0xFFFFFF);
@@ -59,25 +60,31 @@ EXPORT int Radio_Port_Close(void)
 
 EXPORT int Radio_Card_ReadRecordCount(int *count)
 {
-    if (!port_open || (last_count = records(NULL, 0)) < 0)
+    if (!port_open || (last_count = records(NULL, 0, 0)) < 0)
         return ERR_DEVICE;
     *count = last_count;
     return 0;
 }
 
-/* Fills the caller's buffer, which holds as many records as the last count said. */
+/* Fills the caller's buffer, which holds as many records as the last count said. With *len 1 on
+   entry only the reads that no such call has given yet (the parameter RadioLogRead counts them). */
 EXPORT int Radio_Card_GetData(unsigned char *buf, int *len)
 {
-    int n;
-    if (!port_open || (n = records(buf, last_count)) < 0)
+    char read[16];
+    int n, from = *len == 1 && get_param("RadioLogRead", read, sizeof read) ? atoi(read) : 0;
+    if (!port_open || (n = records(buf, last_count, from)) < 0)
         return ERR_DEVICE;
+    if (*len == 1) {
+        snprintf(read, sizeof read, "%d", from + n);
+        set_param("RadioLogRead", read);
+    }
     *len = n * 9;
     return 0;
 }
 
 EXPORT int Radio_Card_DelAllRecords(void)
 {
-    return port_open && write_file(RECORDS, "", 0) ? 0 : ERR_DEVICE;
+    return port_open && write_file(RECORDS, "", 0) && set_param("RadioLogRead", "0") ? 0 : ERR_DEVICE;
 }
 
 EXPORT int Radio_Card_GetSerinalNum(unsigned char *data)

@@ -612,9 +612,7 @@ namespace OBMEVAN.Patrol.GP
                     bool bExist = record.ReadingTime > dtMax;
                     if (!bExist)
                     {
-                        string sTmp = record.ReadingTime.Date.ToString().Replace(".", "-");
-                        string[] strTimes = sTmp.Split(' ');
-                        string dt = strTimes[0] + " " + string.Format("{0:HH:mm:ss}", record.ReadingTime);
+                        string dt = record.ReadingTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                         rs.Open(string.Format(strSql, record.ReaderID, dt), conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, 1);
                         if (rs.BOF && rs.EOF)
                         {
@@ -1021,9 +1019,7 @@ namespace OBMEVAN.Patrol.GP
                 mk = "'";
             }
 
-            string sTmp = dtTime.Date.ToString().Replace(".", "-");
-            string[] strTimes = sTmp.Split(' ');
-            string dt = strTimes[0] + " " + string.Format("{0:HH:mm:ss}", dtTime);
+            string dt = dtTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             // Loads only periods still open after dtTime or without a FinishTime. Ordering by
             // EventID, StartTime puts the earliest period of each ID into the dictionary.
             string strSql = "SELECT EventID,EventName,StartTime,FinishTime from GP_HisEvent Where " +
@@ -1077,8 +1073,8 @@ namespace OBMEVAN.Patrol.GP
                     GetEventsFromDB(conn, rs, dtTime);
                 }
 
-                string[] values = strEvent.Split(',');
-                for (int i = 0; i < values.Length - 1; i++)
+                string[] values = Events.Split(',');
+                for (int i = 0; i < values.Length; i++)
                 {
                     int iEventID = int.Parse(values[i].ToString());
 
@@ -1170,7 +1166,7 @@ namespace OBMEVAN.Patrol.GP
                 ShowMsgInfo(GetMsgInfo("SDownloadingData", "SPatrolRecord"));
 
                 ShowProgress(6);
-                iRet = OnlineOP.GetDeviceData(iDeviceID, iRouteID, ref strRecord, !chk_Data.Checked);
+                iRet = OnlineOP.GetDeviceData(iDeviceID, iRouteID, ref strRecord, rbt_New.Checked);
 
                 if (iRet >= 0)
                 {
@@ -1348,12 +1344,8 @@ namespace OBMEVAN.Patrol.GP
                     continue;
                 }
                 
-                // The date part is written with the current culture, dots are turned into dashes
-                // and it is cut at the first space, then HH:mm:ss is appended. The result is
-                // placed in the date literal of the duplicate and card queries.
-                string sTmp = dtRecord.Date.ToString().Replace(".", "-");
-                string[] strTimes = sTmp.Split(' ');
-                recordTime = strTimes[0] + " " + string.Format("{0:HH:mm:ss}", dtRecord);
+                // The time goes into the date literal of the duplicate and card queries.
+                recordTime = dtRecord.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 
                 // bExist true here means the read is not stored yet and will be saved. A read
                 // newer than dtMax skips the query. Otherwise an empty exact-time lookup keeps it,

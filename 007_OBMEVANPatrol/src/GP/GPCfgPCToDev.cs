@@ -56,7 +56,7 @@ namespace OBMEVAN.Patrol.GP
                 if (OBMEVAN.Interactive.OnlineOP.CheckConnect(2, true))
                 {
                     lbl_Param.Visible = label2.Visible = cmb_Validate.Visible = chk_Validate.Visible
-                        = label1.Visible = cmb_Validate.Visible = label4.Visible = txt_Dormancy.Visible = chk_Param.Visible = chk_User.Visible = false;
+                        = label1.Visible = cmb_DateFmt.Visible = label4.Visible = txt_Dormancy.Visible = chk_Param.Visible = chk_User.Visible = false;
                     chk_Param.Checked = chk_User.Checked = false;
                     lb_Sync.Visible = column_Checked.Visible = false;
 
