@@ -141,7 +141,6 @@ namespace OBMEVAN.Tests.App
         public void DownloadStoresNewReadsOnceWithPersonTagRouteAndEventAndTakesStaff()
         {
             int[] ids = SeedPatrol();
-            Register(ids[0]);
             string read = "101," + ids[1] + ",1,{0},{1},2," + ids[0] + ",0,0,0\r\n";
             using (Reader reader = new Reader())
             using (GPCfgDevToPC dialog = new GPCfgDevToPC())
@@ -150,6 +149,9 @@ namespace OBMEVAN.Tests.App
                 reader["template.txt"] = "Size,PIN,FingerID,Valid,Template\r\n3,1,6,1,AQID\r\n";
                 reader["routelog.txt"] = RouteLog + "1," + string.Format(read, 782550489, ids[2]);
                 dialog.Show();
+                Assert.Contains(SysDialogs.GetText("SNoDeviceExists"), Run(dialog, "btn_Down"));
+                Assert.Empty(Records());
+                Register(ids[0]);
                 Get<CheckBox>(dialog, "chk_User").Checked = true;
                 Run(dialog, "btn_Down");
                 File.AppendAllText(Path.Combine(reader.Dir, "routelog.txt"), "2," + string.Format(read, 782550600, 0));
