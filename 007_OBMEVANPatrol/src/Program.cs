@@ -249,7 +249,8 @@ namespace OBMEVAN.Patrol
         public static System.Diagnostics.Process RunningInstance()
         {
             System.Diagnostics.Process current = System.Diagnostics.Process.GetCurrentProcess();
-            System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcesses();
+            // By name: a process that ends while the list is read is left out instead of throwing.
+            System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcessesByName(current.ProcessName);
 
             //遍历正在有的进程
             foreach (System.Diagnostics.Process process in processes)

@@ -735,6 +735,7 @@ namespace OBMEVAN.Patrol.GP
                 frm.Text = btn_edit.Text;
                 frm.ShowDialog();
                 frm.RefreshDataEvent -= this.RefreshMapPictureEvent;
+                CheckPermission();
             }
             else 
             {
@@ -803,6 +804,9 @@ namespace OBMEVAN.Patrol.GP
             frm.Text = btn_AddSite.Text;
             frm.ShowDialog();
             frm.RefreshDataEvent -= this.RefreshAddMapTagEvent;
+            // Under Mono this control reads as disabled while a dialog is open, so the button
+            // states the dialog's event set are worked out again once it has closed.
+            CheckPermission();
             frmSub = false;
         }
 
@@ -819,6 +823,7 @@ namespace OBMEVAN.Patrol.GP
             frm.Text = btn_DelSite.Text;
             frm.ShowDialog();
             frm.RefreshDataEvent -= this.RefreshDelMapTagEvent;
+            CheckPermission();
             frmSub = false;
         }
 
@@ -838,6 +843,7 @@ namespace OBMEVAN.Patrol.GP
                 frm.Text = btn_AddLine.Text;
                 frm.ShowDialog();
                 frm.RefreshDataEvent -= this.RefreshAddMapLineEvent;
+                CheckPermission();
             }
             frmSub = false;
         }
@@ -854,6 +860,7 @@ namespace OBMEVAN.Patrol.GP
                 frm.Text = btn_DelLine.Text;
                 frm.ShowDialog();
                 frm.RefreshDataEvent -= this.RefreshDelMapLineEvent;
+                CheckPermission();
             }
             frmSub = false;
         }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using OBMEVAN.ConfigManager;
 using OBMEVAN.Data.GPBLL;
@@ -75,6 +77,15 @@ namespace OBMEVAN.Patrol.GP
             {
                 m_Model.map_name = name;
                 m_Model.map_path = txt_Path.Text;
+                // The map keeps its image's size: GP_MapSite lays new sites out in rows across it.
+                if (File.Exists(txt_Path.Text))
+                {
+                    using (Image image = Image.FromFile(txt_Path.Text))
+                    {
+                        m_Model.width = image.Width;
+                        m_Model.height = image.Height;
+                    }
+                }
                 if (m_id > 0 ? !bll.Update(m_Model) : bll.Add(m_Model) <= 0)
                 {
                     SysDialogs.Warning("SSaveDataFailure");
