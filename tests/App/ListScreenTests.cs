@@ -24,7 +24,7 @@ namespace OBMEVAN.Tests.App
     /// the dialog's modal loop.
     /// </summary>
     [Collection("Database")]
-    public class ListScreenTests : IDisposable
+    public partial class ListScreenTests : IDisposable
     {
         // The screens write their captions to the language file beside the test host, and may
         // write AppSite.Xml there; what a test finds missing it removes again.
