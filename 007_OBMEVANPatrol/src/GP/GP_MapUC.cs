@@ -735,6 +735,8 @@ namespace OBMEVAN.Patrol.GP
                 frm.Text = btn_edit.Text;
                 frm.ShowDialog();
                 frm.RefreshDataEvent -= this.RefreshMapPictureEvent;
+                // Under Mono this control reads as disabled while a dialog is open, so the button
+                // states that the dialog's event set are worked out again once it has closed.
                 CheckPermission();
             }
             else 
@@ -804,8 +806,6 @@ namespace OBMEVAN.Patrol.GP
             frm.Text = btn_AddSite.Text;
             frm.ShowDialog();
             frm.RefreshDataEvent -= this.RefreshAddMapTagEvent;
-            // Under Mono this control reads as disabled while a dialog is open, so the button
-            // states the dialog's event set are worked out again once it has closed.
             CheckPermission();
             frmSub = false;
         }
