@@ -557,9 +557,11 @@ namespace OBMEVAN.Data.GPOleDbDAL
             StringBuilder strSql = new StringBuilder();
 
             strSql.Append(string.Format("SELECT {0} FROM {1} ", strField, strTable));
-            strSql.Append(string.Format("WHERE ({0} like '%,{1},%' ", strField, ID));
-            strSql.Append(string.Format("or {0} like '{1},%' ", strField, ID));
-            strSql.Append(string.Format("or {0} like '%,{1}') ", strField, ID));
+            // Groups are joined by ';', so an id may sit between ',' and ';' or alone in the list.
+            strSql.Append(string.Format("WHERE (',' + {0} + ',' like '%,{1},%' ", strField, ID));
+            strSql.Append(string.Format("or ',' + {0} + ',' like '%;{1},%' ", strField, ID));
+            strSql.Append(string.Format("or ',' + {0} + ',' like '%,{1};%' ", strField, ID));
+            strSql.Append(string.Format("or ',' + {0} + ',' like '%;{1};%') ", strField, ID));
 
             if (strWhere.Trim() != "")
             {

@@ -254,7 +254,8 @@ namespace OBMEVAN.Patrol
                         // The id is read before the node is removed, while SelectedNode still
                         // points at it.
                         deleteId = int.Parse(tview_department.SelectedNode.Tag.ToString());
-                        this.tview_department.Nodes.Remove(tview_department.SelectedNode);
+                        // The node is taken from its own parent (Mono's Nodes.Remove ignores a node of another level).
+                        tview_department.SelectedNode.Remove();
                     }
                 }
                 // Listeners are only told when a delete really happened, because deleteId stays 0

@@ -13,6 +13,9 @@ namespace OBMEVAN.Utils
         private Label lbl_Wait;
         private ProgressBar pb_Progress;
         private TextBox txt_Infos;
+        private Timer tmr_Close = new Timer { Interval = 1000 };
+        private int m_Seconds;
+        private bool m_Close;
 
         /// <summary>
         /// 取得实例，在界面线程上创建
@@ -32,6 +35,7 @@ namespace OBMEVAN.Utils
         private WaitForm()
         {
             InitializeComponent();
+            tmr_Close.Tick += tmr_Close_Tick;
             // The handle ties the form to this thread, so calls from other threads can be invoked here.
             CreateHandle();
         }
@@ -80,6 +84,8 @@ namespace OBMEVAN.Utils
         {
             Run(() =>
             {
+                tmr_Close.Stop();
+                lbl_Wait.Text = SysDialogs.GetText("SPleaseWaiting");
                 pb_Progress.Value = 0;
                 txt_Infos.Clear();
                 Show();
@@ -106,13 +112,20 @@ namespace OBMEVAN.Utils
         }
 
         /// <summary>
-        /// 隐藏窗口，bClose为true时关闭(下次取Instance时重建)
+        /// 隐藏窗口，bClose为true时关闭(下次取Instance时重建)；有信息时倒数几秒后再隐藏，信息可读
         /// </summary>
         public void HideEx(bool bClose)
         {
             Run(() =>
             {
-                if (bClose)
+                if (Visible && txt_Infos.TextLength > 0)
+                {
+                    m_Seconds = 5;
+                    m_Close = bClose;
+                    lbl_Wait.Text = SysDialogs.GetText("SWaitForm_FormClosing", m_Seconds);
+                    tmr_Close.Start();
+                }
+                else if (bClose)
                 {
                     Close();
                 }
@@ -121,6 +134,18 @@ namespace OBMEVAN.Utils
                     Hide();
                 }
             });
+        }
+
+        private void tmr_Close_Tick(object sender, EventArgs e)
+        {
+            if (--m_Seconds > 0)
+            {
+                lbl_Wait.Text = SysDialogs.GetText("SWaitForm_FormClosing", m_Seconds);
+                return;
+            }
+            tmr_Close.Stop();
+            txt_Infos.Clear();
+            HideEx(m_Close);
         }
     }
 }

@@ -369,7 +369,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
             grid.CurrentCellChanged += (s, e) => OnFocus();
             grid.CellBeginEdit += OnBeginEdit;
-            grid.CellClick += (s, e) => { if (e.RowIndex >= 0 && CanEdit(ColumnOf(e.ColumnIndex))) grid.BeginEdit(true); };
+            // The options are read at each click, as code may change them after the columns were made;
+            // ShowingEditor (in OnBeginEdit) may still make the cell read-only.
+            grid.CellClick += (s, e) =>
+            {
+                GridColumn c = ColumnOf(e.ColumnIndex);
+                if (e.RowIndex < 0 || c == null || !OptionsBehavior.Editable || !c.OptionsColumn.AllowEdit) return;
+                grid.Columns[e.ColumnIndex].ReadOnly = false;
+                grid.BeginEdit(true);
+            };
             grid.CurrentCellDirtyStateChanged += (s, e) => { if (grid.CurrentCell is DataGridViewCheckBoxCell) grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             grid.CellValueChanged += (s, e) => { if (e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs()); };
             grid.EditingControlShowing += (s, e) =>

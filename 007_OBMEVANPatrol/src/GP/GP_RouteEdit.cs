@@ -1013,11 +1013,13 @@ namespace OBMEVAN.Patrol.GP
         {
             if (this.mt_RouteTag.Rows.Count > 0)
             {
-                int error = int.Parse(this.mt_RouteTag.Rows[0]["Error"].ToString());
-                int interval = int.Parse(this.mt_RouteTag.Rows[0]["Interval"].ToString());
+                // A cleared cell is empty and counts as 0.
+                int error, interval;
+                int.TryParse(this.mt_RouteTag.Rows[0]["Error"].ToString(), out error);
+                int.TryParse(this.mt_RouteTag.Rows[0]["Interval"].ToString(), out interval);
                 if (error != 0 || interval != 0)
                 {
-                    bool errorIsZero = int.Parse(this.mt_RouteTag.Rows[0]["Error"].ToString()) == 0;
+                    bool errorIsZero = error == 0;
                     if (!errorIsZero)
                     {
                         this.mt_RouteTag.Rows[0].BeginEdit();
@@ -1502,8 +1504,9 @@ namespace OBMEVAN.Patrol.GP
                         tags = tags + ";" + this.mt_RouteTag.Rows[j]["TagID"].ToString();
                         groupId = int.Parse(this.mt_RouteTag.Rows[j]["Group"].ToString());
                     }
-                    intervals = intervals + separator + this.mt_RouteTag.Rows[j]["Interval"].ToString();
-                    errors = errors + separator + this.mt_RouteTag.Rows[j]["Error"].ToString();
+                    // A cleared cell is saved as 0, as the analysis parses every value.
+                    intervals = intervals + separator + (string.IsNullOrEmpty(this.mt_RouteTag.Rows[j]["Interval"].ToString()) ? "0" : this.mt_RouteTag.Rows[j]["Interval"].ToString());
+                    errors = errors + separator + (string.IsNullOrEmpty(this.mt_RouteTag.Rows[j]["Error"].ToString()) ? "0" : this.mt_RouteTag.Rows[j]["Error"].ToString());
                     separator = ",";
                 }
                 beforeMin = (string.IsNullOrEmpty(this.mt_RouteTag.Rows[0]["Error"].ToString()) ? "0" : this.mt_RouteTag.Rows[0]["Error"].ToString());

@@ -141,7 +141,7 @@ namespace OBMEVAN.Patrol.GP
         OBMEVAN.Data.GPModel.GP_Route GetSelectRoute()
         {
             OBMEVAN.Data.GPModel.GP_Route model = new OBMEVAN.Data.GPModel.GP_Route();
-            int iRow = RouteView.GetFocusedDataSourceRowIndex();
+            int iRow = RouteView.FocusedRowHandle;
             // A missing or non-numeric cell throws here. Every caller runs inside a try/catch.
             model.RouteID = int.Parse(RouteView.GetRowCellValue(iRow, "RouteID").ToString());
             model.RouteName = RouteView.GetRowCellValue(iRow, "RouteName").ToString();
@@ -267,7 +267,7 @@ namespace OBMEVAN.Patrol.GP
                 if (iRow != -1)
                 {
                     // An iRow of -1 means a new task, and id stays 0 for the edit form.
-                    id = int.Parse(DataView.GetRowCellValue(iRow, "TaskID").ToString());
+                    id = int.Parse(m_datatable.Rows[iRow]["TaskID"].ToString());
                 }
                 OBMEVAN.Data.GPModel.GP_Route itm = GetSelectRoute();
                 GP_TaskEdit frm = new GP_TaskEdit(id, cap, itm);
@@ -391,7 +391,7 @@ namespace OBMEVAN.Patrol.GP
             }
             try
             {
-                int iRow = this.RouteView.GetFocusedDataSourceRowIndex();
+                int iRow = this.RouteView.FocusedRowHandle;
                 int RouteID = int.Parse(this.RouteView.GetRowCellValue(iRow, "RouteID").ToString());
                 this.LoadData(string.Format("RouteID={0} ", RouteID));
             }

@@ -329,8 +329,8 @@ namespace OBMEVAN.Patrol.GP
         {
             try
             {
-                UserInfoBll dal = new UserInfoBll(MainForm._ia);
-                int CheckdeRowID = dal.GetUserID(Pin2.ToString());
+                // The badge may be stored with leading zeros ("0012"), so the person is found as the list found them.
+                int CheckdeRowID = int.Parse(UserBll.GetPatrolList(Pin2.ToString()).Tables[0].Rows[0]["UserID"].ToString());
                 PersonnelManagementForm fm = new PersonnelManagementForm(CheckdeRowID, tempcnt);
                 fm.refreshDataEvent += new EventHandler(frmInterlock_EditDataEvent);
                 fm.ShowDialog();
