@@ -124,8 +124,8 @@ namespace OBMEVAN.Patrol
                 else
                 {
                     // The department id is the node key, so a later Find on a parent id can locate
-                    // this node.
-                    node = this.tview_department.SelectedNode.Nodes.Add(model.DEPTID.ToString(), (model.code + "-" + model.DEPTNAME));
+                    // this node. With no department left (after a system initialisation) it is the root.
+                    node = (this.tview_department.SelectedNode == null ? this.tview_department.Nodes : this.tview_department.SelectedNode.Nodes).Add(model.DEPTID.ToString(), (model.code + "-" + model.DEPTNAME));
                     node.Tag = model.DEPTID;
                 }
             }

@@ -1271,8 +1271,8 @@ namespace OBMEVAN.Patrol
                         {
                             DataHelper.GetAccessConnectStringInfo(connStr, ref strSelectType);
                             // Restoring from the file that the current Access connection already
-                            // uses is refused.
-                            if (urlName == strSelectType)
+                            // uses is refused, however either path writes its separators.
+                            if (Path.GetFullPath(urlName) == Path.GetFullPath(strSelectType))
                             {
                                 SysDialogs.Warning("SRestoreDBFileWrong");
                                 return;

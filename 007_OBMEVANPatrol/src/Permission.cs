@@ -60,9 +60,9 @@ namespace OBMEVAN.Patrol
                     #region 权限界面显示顺序
                     defList.Add("系统用户");
                     defList.Add("系统设置");
+                    defList.Add("地点管理");
                     defList.Add("巡更人员");
                     defList.Add("事件管理");
-                    defList.Add("地点管理");
                     defList.Add("路线管理");
                     defList.Add("联机操作");
                     defList.Add("巡更任务");

@@ -258,9 +258,16 @@ namespace OBMEVAN.Patrol
                 // found is returned.
                 if (process.Id != current.Id)
                 {
-                    if (process.ProcessName == current.ProcessName)
+                    try
                     {
-                        return process;
+                        if (process.ProcessName == current.ProcessName)
+                        {
+                            return process;
+                        }
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The process ended after the list was taken and has no name to read.
                     }
                 }
             }
