@@ -51,7 +51,7 @@ namespace OBMEVAN.Tests.App
             }
         }
 
-        static T Get<T>(object owner, string field)
+        internal static T Get<T>(object owner, string field)
         {
             return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
@@ -73,7 +73,7 @@ namespace OBMEVAN.Tests.App
         /// <summary>
         /// Runs act on the first shown form that match picks, once it opens.
         /// </summary>
-        static void WhenShown(Func<Form, bool> match, Action<Form> act)
+        internal static void WhenShown(Func<Form, bool> match, Action<Form> act)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -88,7 +88,7 @@ namespace OBMEVAN.Tests.App
             timer.Start();
         }
 
-        static void Fill<T>(params string[] fieldsAndTexts) where T : Form
+        internal static void Fill<T>(params string[] fieldsAndTexts) where T : Form
         {
             WhenShown(f => f is T, f =>
             {

@@ -20,10 +20,10 @@ namespace OBMEVAN.Tests.App
 {
     /// <summary>
     /// The program's start: Program.Init on a fresh copy of the shipped settings and database beside
-    /// the exe (here the test host), the login, and the main window's menus.
+    /// the exe (here the test host), the login, the main window's menus and (SystemJobTests.cs) their jobs.
     /// </summary>
     [Collection("ExeDir")]
-    public class StartTests : IDisposable
+    public partial class StartTests : IDisposable
     {
         private static readonly string DbFile = ExeDir.Dir + @"\ZKAccess.mdb";
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
@@ -33,28 +33,36 @@ namespace OBMEVAN.Tests.App
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSite.Xml"), ExeDir.AppSiteFile, true);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZKAccess.mdb"), DbFile, true);
             new AppSite();
-            typeof(MainForm).Assembly.GetType("OBMEVAN.Patrol.Program").GetMethod("Init", Private).Invoke(null, null);
+            Call("Init");
         }
 
         public void Dispose()
         {
             Operater.SysUserInfo = new M.AuthUser();
+            IsRestart = false;
             File.Delete(DbFile);
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
         }
 
-        // Runs the action and closes any message box it shows; gives the box's caption or null.
-        internal static string Boxed(Action action)
+        // Runs the action and answers the message boxes it shows in turn with the given buttons (0 Yes
+        // or OK, 1 No), closing those past the last; gives the last box's caption or null.
+        internal static string Boxed(Action action, params int[] buttons)
         {
             string caption = null;
+            int answered = 0;
             List<Form> before = Application.OpenForms.Cast<Form>().ToList();
             using (Timer timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Except(before).ToList())
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                     {
                         caption = box.Text;
-                        box.Close();
+                        if (answered < buttons.Length)
+                            box.Controls.OfType<Button>().ElementAt(buttons[answered++]).PerformClick();
+                        else
+                            box.Close();
                     }
                 };
                 timer.Start();
@@ -63,7 +71,7 @@ namespace OBMEVAN.Tests.App
             return caption;
         }
 
-        private static string LogIn(string name, string password)
+        internal static string LogIn(string name, string password)
         {
             using (Login login = new Login())
             {

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using OBMEVAN.ConfigManager;
 using OBMEVAN.Data.GPBLL;
@@ -37,8 +36,7 @@ namespace OBMEVAN.Tests.App
         {
             for (int i = 0; i < boxes.Length; i += 2)
                 form.Controls[boxes[i]].Text = boxes[i + 1];
-            MethodInfo ok = form.GetType().GetMethod("btn_OK_Click", BindingFlags.NonPublic | BindingFlags.Instance);
-            return StartTests.Boxed(() => ok.Invoke(form, new object[] { null, EventArgs.Empty }));
+            return StartTests.Handle(form, "btn_OK_Click");
         }
 
         [Fact]
@@ -52,6 +50,7 @@ namespace OBMEVAN.Tests.App
 
                 Assert.Null(Ok(edit, "txt_Pwd", "abcd", "txt_PwdConfirm", "abcd"));
                 Assert.Equal("abcd", users.GetModel(users.GetID("username", "guard")).password);
+                Assert.Null(StartTests.LogIn("guard", "abcd"));
             }
         }
 
@@ -65,6 +64,8 @@ namespace OBMEVAN.Tests.App
 
                 Assert.NotNull(Ok(form, "txt_OldPwd", "admin"));
                 Assert.Equal("secret", users.GetModel(1).password);
+                Assert.NotNull(StartTests.LogIn("admin", "admin"));
+                Assert.Null(StartTests.LogIn("admin", "secret"));
             }
         }
     }
