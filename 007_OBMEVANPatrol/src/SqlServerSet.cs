@@ -11,7 +11,7 @@ namespace OBMEVAN.Patrol
     public partial class SqlServerSet : DevComponents.DotNetBar.Office2007Form
     {
         /// <summary>
-        /// True once a checked connection has been saved.
+        /// True once the connection has been saved.
         /// </summary>
         public bool IsOk { get; private set; }
 
@@ -53,11 +53,20 @@ namespace OBMEVAN.Patrol
             }
         }
 
-        private bool CheckConnection()
+        private bool CheckFields()
         {
             if (txt_Server.Text.Trim() == "" || txt_DataBase.Text.Trim() == "")
             {
                 SysDialogs.Warning("SDBConnectionStringNull");
+                return false;
+            }
+            return true;
+        }
+
+        private bool CheckConnection()
+        {
+            if (!CheckFields())
+            {
                 return false;
             }
             using (SqlConnection conn = new SqlConnection(ConnectionString))
@@ -74,9 +83,11 @@ namespace OBMEVAN.Patrol
             }
         }
 
+        // The settings are kept even when the server can't be reached now: the next start tries it
+        // and reports a failure. 测试 checks the connection first.
         private void btn_OK_Click(object sender, EventArgs e)
         {
-            if (CheckConnection())
+            if (CheckFields())
             {
                 DataConfigSet.SaveConnection(ConnectionString, DataType.SqlServer);
                 IsOk = true;

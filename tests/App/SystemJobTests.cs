@@ -153,6 +153,19 @@ namespace OBMEVAN.Tests.App
             Call("Init");
             Assert.Contains(other, MainForm._ia.ConnectionString);
             Assert.Equal(0, new B.GP_Tag(MainForm._ia).GetID("TagSN", "7001"));
+
+            // SQL Server is kept though no server answers; the next start tries it and fails.
+            using (SqlServerSet set = new SqlServerSet())
+            {
+                Assert.Equal(SysDialogs.WarningCaption, Handle(set, "btn_OK_Click"));
+                Get<TextBox>(set, "txt_Server").Text = "127.0.0.1,1";
+                Get<TextBox>(set, "txt_DataBase").Text = "ZKAccess";
+                Handle(set, "btn_OK_Click", 1);
+                Assert.True(set.IsOk);
+            }
+            Assert.Equal(DataType.SqlServer, AppSite.Instance.DataType);
+            Call("Init");
+            Assert.ThrowsAny<Exception>(() => Call("CheckAndUpdateDB"));
         }
 
         [Fact]
