@@ -47,14 +47,6 @@ namespace OBMEVAN.Data.GPBLL
         }
 
         /// <summary>
-        /// 得到一个对象实体
-        /// </summary>
-        public Departments GetModel(int DEPTID)
-        {
-            return dal.GetModel(DEPTID);
-        }
-
-        /// <summary>
         /// 获得数据列表
         /// </summary>
         public List<Departments> GetModelList(string strWhere)

@@ -129,22 +129,6 @@ namespace OBMEVAN.Data.GPSqlDbDAL
 		}
 
 		/// <summary>
-		/// 得到一个对象实体
-		/// </summary>
-		public OBMEVAN.Data.GPModel.Departments GetModel(int DEPTID)
-		{
-			DataSet ds = GetList("DEPTID=" + DEPTID);
-			if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
-			{
-				return DataConvert(ds.Tables[0].Rows[0]);
-			}
-			else
-			{
-				return null;
-			}
-		}
-
-		/// <summary>
 		/// 获得数据列表
 		/// </summary>
 		public DataSet GetList(string strWhere)

@@ -11,7 +11,6 @@ namespace OBMEVAN.Data.GPIDAL
         int Add(Departments model);
         bool Update(Departments model);
         bool Delete(int DEPTID);
-        Departments GetModel(int DEPTID);
         DataSet GetList(string strWhere);
         Departments DataConvert(DataRow dr);
     }

@@ -172,7 +172,7 @@ namespace OBMEVAN.Tests.Data
             gate.DEPTNAME = "Gate 2";
             Assert.True(bll.Update(gate));
             Assert.True(bll.Delete(gate.DEPTID));
-            Assert.Null(bll.GetModel(gate.DEPTID));
+            Assert.Empty(bll.GetModelList("DEPTID = " + gate.DEPTID));
         }
 
         [Fact]
