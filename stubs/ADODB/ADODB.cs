@@ -1,4 +1,4 @@
-// Stands in for ADO (the ADODB COM library): Connection with its transaction events, Recordset
+// Stands in for ADO (the ADODB COM library): Connection with its transactions, Recordset
 // opened on SQL or on a table with AddNew/Fields/Update/UpdateBatch, Field, Parameter and the
 // enums that DbHelperADODB and the record savers use. It runs over the Jet OLE DB stand-in, or over
 // SqlClient for a SQLOLEDB (SQL Server) connection string.
@@ -22,7 +22,7 @@ namespace ADODB
 
     public enum AffectEnum { adAffectAll }
 
-    public enum EventStatusEnum { adStatusOK }
+    public enum EventStatusEnum { }
 
     public enum ParameterDirectionEnum { adParamInput }
 
@@ -40,10 +40,6 @@ namespace ADODB
     {
     }
 
-    public delegate void ConnectionEvents_BeginTransCompleteEventHandler(int TransactionLevel, Error pError, ref EventStatusEnum adStatus, Connection pConnection);
-
-    public delegate void ConnectionEvents_TransCompleteEventHandler(Error pError, ref EventStatusEnum adStatus, Connection pConnection);
-
     public class Connection
     {
         internal OleDbConnection Db;
@@ -54,10 +50,6 @@ namespace ADODB
         public string ConnectionString { get; set; }
 
         public int State => (int)((Sql != null ? Sql.State : Db?.State) == ConnectionState.Open ? ObjectStateEnum.adStateOpen : ObjectStateEnum.adStateClosed);
-
-        public event ConnectionEvents_BeginTransCompleteEventHandler BeginTransComplete;
-        public event ConnectionEvents_TransCompleteEventHandler CommitTransComplete;
-        public event ConnectionEvents_TransCompleteEventHandler RollbackTransComplete;
 
         public void Open(string ConnectionString, string UserID, string Password, int Options)
         {
@@ -92,8 +84,6 @@ namespace ADODB
                 SqlTx = Sql.BeginTransaction();
             else
                 Tx = Db.BeginTransaction();
-            EventStatusEnum status = EventStatusEnum.adStatusOK;
-            BeginTransComplete?.Invoke(1, null, ref status, this);
         }
 
         public void CommitTrans()
@@ -104,8 +94,6 @@ namespace ADODB
                 Tx.Commit();
             Tx = null;
             SqlTx = null;
-            EventStatusEnum status = EventStatusEnum.adStatusOK;
-            CommitTransComplete?.Invoke(null, ref status, this);
         }
 
         public void RollbackTrans()
@@ -116,8 +104,6 @@ namespace ADODB
                 Tx.Rollback();
             Tx = null;
             SqlTx = null;
-            EventStatusEnum status = EventStatusEnum.adStatusOK;
-            RollbackTransComplete?.Invoke(null, ref status, this);
         }
 
         internal OleDbCommand Command(string sql) => new OleDbCommand(sql, Db) { Transaction = Tx };

@@ -112,7 +112,6 @@ namespace DevExpress.XtraEditors
     public class DateEdit : DateTimePicker
     {
         object editValue;
-        public DateEdit() { Font = AppearanceObject.DefaultFont; }
         public RepositoryItemDateEdit Properties { get; } = new RepositoryItemDateEdit();
         public object EditValue
         {

@@ -81,9 +81,8 @@ internal static class JetSql
         }
         if (W(0) == "DROP" && W(1) == "INDEX" && W(3) == "ON")
             return new List<string> { "DROP INDEX " + Index(t[w[4]], t[w[2]]) };
-        int idx = W(1) == "UNIQUE" ? 2 : 1;
-        if (W(0) == "CREATE" && W(idx) == "INDEX")
-            t[w[idx + 1]] = Index(t[w[idx + 3]], t[w[idx + 1]]);
+        if (W(0) == "CREATE" && W(1) == "INDEX")
+            t[w[2]] = Index(t[w[4]], t[w[2]]);
         if (W(0) == "CREATE" && W(1) == "TABLE")
             for (int k = 0; k < w.Count; k++)
                 if (W(k) == "COUNTER")
@@ -101,9 +100,7 @@ internal static class JetSql
         {
             // UPDATE a X, b Y SET X.f = ... WHERE ...  =>  UPDATE a AS X SET f = ... FROM b Y WHERE ...
             int where = Enumerable.Range(set, w.Count - set).FirstOrDefault(k => W(k) == "WHERE");
-            string target = string.Concat(t.Skip(w[1]).Take(w[comma] - w[1])).Trim();
-            if (comma == 3)
-                target = t[w[1]] + " AS " + t[w[2]];
+            string target = t[w[1]] + " AS " + t[w[2]];
             string from = string.Concat(t.Skip(w[comma] + 1).Take(w[set] - w[comma] - 1));
             string assign = string.Join(",", SplitTop(t, w[set] + 1, where > 0 ? w[where] : t.Count)
                 .Select(a => a.Contains('=') && a.IndexOf('.') >= 0 && a.IndexOf('.') < a.IndexOf('=') ? a.Substring(a.IndexOf('.') + 1) : a));
@@ -224,21 +221,11 @@ internal static class JetSql
                 return null;
             DateTime d = ToDate(a[2]);
             int n = Convert.ToInt32(a[1], Inv);
-            switch (Convert.ToString(a[0]).ToLowerInvariant())
-            {
-                case "yyyy": return Text(d.AddYears(n));
-                case "q": return Text(d.AddMonths(3 * n));
-                case "m": return Text(d.AddMonths(n));
-                case "ww": return Text(d.AddDays(7 * n));
-                case "h": return Text(d.AddHours(n));
-                case "n": return Text(d.AddMinutes(n));
-                case "s": return Text(d.AddSeconds(n));
-                default: return Text(d.AddDays(n));
-            }
+            return Text(Is(Convert.ToString(a[0]), "n") ? d.AddMinutes(n) : d.AddDays(n));
         }
     }
 
-    // Counts the day, hour, minute or second boundaries between the two dates.
+    // Counts the minute ('n') or day boundaries between the two dates.
     [SqliteFunction(Name = "DateDiff", Arguments = 3, FuncType = FunctionType.Scalar)]
     private class DateDiff : SqliteFunction
     {
@@ -246,8 +233,7 @@ internal static class JetSql
         {
             if (Null(a[1]) || Null(a[2]))
                 return null;
-            string i = Convert.ToString(a[0]).ToLowerInvariant();
-            long unit = i == "n" ? TimeSpan.TicksPerMinute : i == "h" ? TimeSpan.TicksPerHour : i == "s" ? TimeSpan.TicksPerSecond : TimeSpan.TicksPerDay;
+            long unit = Is(Convert.ToString(a[0]), "n") ? TimeSpan.TicksPerMinute : TimeSpan.TicksPerDay;
             return ToDate(a[2]).Ticks / unit - ToDate(a[1]).Ticks / unit;
         }
     }
@@ -259,7 +245,7 @@ internal static class JetSql
         public override object Invoke(object[] a) => Null(a[0]) ? null : (object)((long)ToDate(a[0]).DayOfWeek + 1);
     }
 
-    [SqliteFunction(Name = "Mid", Arguments = -1, FuncType = FunctionType.Scalar)]
+    [SqliteFunction(Name = "Mid", Arguments = 3, FuncType = FunctionType.Scalar)]
     private class Mid : SqliteFunction
     {
         public override object Invoke(object[] a)
@@ -268,16 +254,16 @@ internal static class JetSql
                 return null;
             string s = Convert.ToString(a[0], Inv);
             int start = Math.Min(Convert.ToInt32(a[1]) - 1, s.Length);
-            return a.Length > 2 ? s.Substring(start, Math.Min(Convert.ToInt32(a[2]), s.Length - start)) : s.Substring(start);
+            return s.Substring(start, Math.Min(Convert.ToInt32(a[2]), s.Length - start));
         }
     }
 
-    // Date formats: yyyy, m(m) month, d(d), h(h), n(n) minute, s(s).
+    // A date format of yyyy, m(m) (month) and d(d).
     [SqliteFunction(Name = "Format", Arguments = 2, FuncType = FunctionType.Scalar)]
     private class Format : SqliteFunction
     {
         public override object Invoke(object[] a) =>
-            Null(a[0]) ? null : ToDate(a[0]).ToString(Convert.ToString(a[1]).Replace('m', 'M').Replace('n', 'm').Replace('h', 'H'), Inv);
+            Null(a[0]) ? null : ToDate(a[0]).ToString(Convert.ToString(a[1]).Replace('m', 'M'), Inv);
     }
 
     [SqliteFunction(Name = "Int", Arguments = 1, FuncType = FunctionType.Scalar)]
