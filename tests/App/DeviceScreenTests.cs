@@ -12,6 +12,7 @@ using OBMEVAN.Data.DBUtility;
 using OBMEVAN.Interactive;
 using OBMEVAN.Patrol;
 using OBMEVAN.Patrol.GP;
+using OBMEVAN.Tests.Interactive;
 using OBMEVAN.Utils;
 using Xunit;
 using B = OBMEVAN.Data.GPBLL;
@@ -26,31 +27,6 @@ namespace OBMEVAN.Tests.App
     public partial class ListScreenTests
     {
         const string RouteLog = "Index,PIN2,TagID,DeviceID,Time,Events,VerifyType,RouteID,Order,Result,Flag\r\n";
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        sealed class Reader : IDisposable
-        {
-            public readonly string Dir = Path.Combine(Path.GetTempPath(), "reader-" + Guid.NewGuid().ToString("N"));
-
-            public Reader()
-            {
-                Directory.CreateDirectory(Dir);
-                Environment.SetEnvironmentVariable("PATROL_DEVICE_DIR", Dir);
-            }
-
-            public string this[string file]
-            {
-                get { return File.ReadAllText(Path.Combine(Dir, file)); }
-                set { File.WriteAllText(Path.Combine(Dir, file), value); }
-            }
-
-            public void Dispose()
-            {
-                OnlineOP.Disconnect();
-                Directory.Delete(Dir, true);
-            }
-        }
-
         static void Until(Func<bool> done)
         {
             for (DateTime end = DateTime.Now.AddSeconds(30); !done(); Thread.Sleep(20))
@@ -108,6 +84,7 @@ namespace OBMEVAN.Tests.App
         public void UploadSendsParametersTimeStaffAndCheckedRoutesAndListsTheReader()
         {
             int[] ids = SeedPatrol();
+            new B.GP_User(db.App).AppUserTemplate(new B.UserInfoBll(db.App).GetUserID("101"), 6, "AQID");
             string refused = null;
             using (Reader reader = new Reader())
             using (Form host = Host(new GP_ConfigUC()))
@@ -123,7 +100,7 @@ namespace OBMEVAN.Tests.App
                     Run(f, "btn_Update");
                     f.Close();
                 });
-                Get<ToolStripButton>(host.Controls[0], "btn_PCToDevice").PerformClick();
+                Tool(host.Controls[0], "btn_PCToDevice").PerformClick();
 
                 Assert.Contains(SysDialogs.GetText("SInputIsOutOfLimit", 10, 600), refused);
                 DataRow listed = Get<DataTable>(host.Controls[0], "m_datatable").Rows.Cast<DataRow>().Single();
@@ -131,9 +108,21 @@ namespace OBMEVAN.Tests.App
                 Assert.Contains("IdleMinute=30", reader["options.txt"]);
                 Assert.Contains("DateTime=", reader["options.txt"]);
                 Assert.Contains(",Ann,5501,0,101", reader["user.txt"]);
+                Assert.EndsWith("\n3,1,6,1,AQID\r\n", reader["template.txt"]);
                 Assert.EndsWith("\n" + ids[0] + ",Night,0\r\n", reader["route.txt"]);
                 Assert.EndsWith("\n" + ids[1] + ",7001,Gate," + ids[0] + "\r\n", reader["routetag.txt"]);
                 Assert.EndsWith("\n" + ids[2] + ",Fire,9001," + ids[0] + "\r\n", reader["event.txt"]);
+            }
+        }
+
+        [Fact]
+        public void UploadRefusesMoreStaffThanTheReaderHolds()
+        {
+            SeedPatrol();
+            using (new Reader())
+            {
+                Assert.True(OnlineOP.Connect(1, true));
+                Assert.Equal(-2, new GPOnlineOP { m_MaxUserCount = 0 }.SyncDeviceData("user", 2));
             }
         }
 
@@ -229,6 +218,7 @@ namespace OBMEVAN.Tests.App
                 reader["user.txt"] = "PIN,Name,Card,Privilege,PIN2\r\n1,Ann,5501,0,101\r\n";
                 reader["route.txt"] = "ID,Name,OrderlySet\r\n1," + longest + ",0\r\n";
                 reader["routetag.txt"] = "ID,SN,Name,RouteID\r\n3,7001,Gate,1\r\n";
+                reader["template.txt"] = "Size,PIN,FingerID,Valid,Template\r\n3,1,6,1,AQID\r\n";
                 dialog.Show();
                 Assert.Contains(SysDialogs.GetText("SNoSelected"), Run(dialog, "btn_Test"));
                 foreach (string box in new[] { "chk_User", "chk_Template", "chk_Route", "chk_Event", "chk_Firmware", "chk_Params" })
@@ -238,6 +228,7 @@ namespace OBMEVAN.Tests.App
                 string shown = Run(dialog, "btn_Test");
 
                 Assert.Contains("ID=101, Name=Ann, CardNo=5501", shown);
+                Assert.Contains("ID=101, Name=Ann, FingerID=6", shown);
                 Assert.Contains("ID=1, Name=" + longest + ", OrderlySet=0", shown);
                 Assert.Contains("ID=3, Name=Gate, CardNo=7001, RouteID=1", shown);
                 Assert.Contains("Ver 1.0.0", shown);
@@ -274,7 +265,7 @@ namespace OBMEVAN.Tests.App
             using (Reader reader = new Reader())
             using (Form host = Host(new GP_ConfigUC()))
             {
-                typeof(GP_ConfigUC).GetMethod("btn_SyncDeviceTime_Click", Private).Invoke(host.Controls[0], new object[] { null, EventArgs.Empty });
+                StartTests.Handle(host.Controls[0], "btn_SyncDeviceTime_Click");
                 DateTime now = DateTime.Now;
                 string clock = reader["options.txt"].Split('\n').Single(l => l.StartsWith("DateTime=")).Substring(9);
                 Assert.Equal((now.Year % 100) * 372 + (now.Month - 1) * 31 + now.Day - 1, int.Parse(clock) / 86400);
@@ -284,23 +275,22 @@ namespace OBMEVAN.Tests.App
         [Fact]
         public void TagEditReadsTheCardTheReaderSeesAndStopsOnASecondClick()
         {
-            FieldInfo enroll = typeof(MainForm).Assembly.GetType("OBMEVAN.Patrol.Program").GetField("m_OnlineEnroll");
+            FieldInfo enroll = StartTests.Program.GetField("m_OnlineEnroll");
             enroll.SetValue(null, true);
             try
             {
                 using (Reader reader = new Reader())
                 using (GP_TagEdit edit = new GP_TagEdit(0, "Gate"))
                 {
-                    MethodInfo read = typeof(GP_TagEdit).GetMethod("img_Carding_Click", Private);
                     FieldInfo polling = typeof(OnlineOP).GetField("m_Enrolling", BindingFlags.NonPublic | BindingFlags.Static);
                     edit.Show();
-                    read.Invoke(edit, new object[] { null, EventArgs.Empty });
+                    StartTests.Handle(edit, "img_Carding_Click");
                     Until(() => (bool)polling.GetValue(null));
-                    read.Invoke(edit, new object[] { null, EventArgs.Empty });
+                    StartTests.Handle(edit, "img_Carding_Click");
                     Until(() => !Get<bool>(edit, "m_EnrollState"));
                     Assert.Equal("", Get<TextBox>(edit, "txt_SN").Text);
 
-                    read.Invoke(edit, new object[] { null, EventArgs.Empty });
+                    StartTests.Handle(edit, "img_Carding_Click");
                     Until(() => (bool)polling.GetValue(null));
                     reader["card.txt"] = "8812345\n";
                     Until(() => !Get<bool>(edit, "m_EnrollState"));

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -57,13 +56,6 @@ namespace OBMEVAN.Tests.App
             foreach (int tag in tags)
                 records.Add(new M.GP_RecordLog { ReaderID = 1, RouteID = route, TagID = tag, Pin2 = 77, ReadingTime = time = time.AddMinutes(1), Events = "0" });
         }
-
-        static void Handle(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
-        static ToolStripButton Tool(object screen, string button) => Get<ToolStripButton>(screen, button);
 
         [Fact]
         public void StatisticsShowRecordsOfTheChosenPersonAndAnalysePlans()
@@ -129,7 +121,7 @@ namespace OBMEVAN.Tests.App
                     {
                         foreach (DataRow row in Get<DataTable>(f, "mt_Tag").Rows)
                             row["Checked"] = true;
-                        Handle(f, "btn_OK_Click");
+                        StartTests.Handle(f, "btn_OK_Click");
                     });
                     Tool(map, "btn_AddSite").PerformClick();
                     Assert.Equal(tags, info.Sites.Keys.OrderBy(k => k));
@@ -139,8 +131,8 @@ namespace OBMEVAN.Tests.App
                     AppSite.Instance.DataType = DataType.Access;
                     WhenShown(f => f is GP_MapLine, f =>
                     {
-                        Handle(f, "btn_Append_Click");
-                        Handle(f, "btn_OK_Click");
+                        StartTests.Handle(f, "btn_Append_Click");
+                        StartTests.Handle(f, "btn_OK_Click");
                     });
                     Tool(map, "btn_AddLine").PerformClick();
                     Assert.Equal(new[] { tags[0] + "-" + tags[1], tags[1] + "-" + tags[2] }, info.Lines.Values.Select(l => l.TagAID + "-" + l.TagBID));
@@ -182,7 +174,7 @@ namespace OBMEVAN.Tests.App
                 WhenShown(f => f is GP_MapLine, f =>
                 {
                     Get<DataTable>(f, "mt_Line").Rows[0]["Checked"] = true;
-                    Handle(f, "btn_OK_Click");
+                    StartTests.Handle(f, "btn_OK_Click");
                 });
                 Tool(map, "btn_DelLine").PerformClick();
                 Assert.Equal(tags[1] + "-" + tags[2], info.Lines.Values.Select(l => l.TagAID + "-" + l.TagBID).Single());
@@ -190,7 +182,7 @@ namespace OBMEVAN.Tests.App
                 WhenShown(f => f is GP_MapSite, f =>
                 {
                     Get<DataTable>(f, "mt_Tag").Rows.Find(tags[2])["Checked"] = true;
-                    Handle(f, "btn_OK_Click");
+                    StartTests.Handle(f, "btn_OK_Click");
                 });
                 Tool(map, "btn_DelSite").PerformClick();
                 Assert.Equal(tags.Take(2), info.Sites.Keys.OrderBy(k => k));

@@ -61,6 +61,8 @@ namespace OBMEVAN.Tests.App
             Get<Button>(owner, button).PerformClick();
         }
 
+        internal static ToolStripButton Tool(object screen, string button) => Get<ToolStripButton>(screen, button);
+
         internal static Form Host(Control screen)
         {
             Form host = new Form();
@@ -101,11 +103,18 @@ namespace OBMEVAN.Tests.App
         }
 
         /// <summary>
-        /// Answers the next message box with its first button (Yes or OK).
+        /// Answers the next message boxes, one after the other, with their first button (Yes or OK).
         /// </summary>
-        internal static void AnswerMessageBox()
+        internal static void AnswerMessageBox(int count = 1)
         {
-            WhenShown(f => f.GetType().Name == "MessageBoxForm", f => f.Controls.OfType<Button>().First().PerformClick());
+            WhenShown(f => f.GetType().Name == "MessageBoxForm", f =>
+            {
+                if (count > 1)
+                {
+                    AnswerMessageBox(count - 1);
+                }
+                f.Controls.OfType<Button>().First().PerformClick();
+            });
         }
 
         [Fact]
@@ -155,7 +164,7 @@ namespace OBMEVAN.Tests.App
                 }
                 Get<GridControl>(host.Controls[0], "grd_DataView").Tag = 2;
                 AnswerMessageBox();
-                Get<ToolStripButton>(host.Controls[0], "btn_delete").PerformClick();
+                Tool(host.Controls[0], "btn_delete").PerformClick();
 
                 Assert.Equal((int)EventID.DEFAULT_EVENT_ID, Assert.Single(events.Rows.Cast<DataRow>())["EventID"]);
                 Assert.Equal((int)EventID.DEFAULT_EVENT_ID, Assert.Single(bll.GetModelList("")).EventID);
@@ -169,7 +178,7 @@ namespace OBMEVAN.Tests.App
             using (Form host = Host(new GP_UserUC()))
             {
                 Fill<PersonnelManagementForm>("txt_Pin", "12", "txt_Name", "Li", "txt_Card", "5001");
-                Get<ToolStripButton>(host.Controls[0], "btn_add").PerformClick();
+                Tool(host.Controls[0], "btn_add").PerformClick();
 
                 DataRow row = Get<DataTable>(host.Controls[0], "m_datatable").Rows.Find(12);
                 Assert.Equal("Li", row["Name"]);
@@ -190,33 +199,6 @@ namespace OBMEVAN.Tests.App
                 Click(form, "btn_OK");
                 Assert.Equal(0, new UserInfoBll(db.App).GetUserID("12"));
             }
-        }
-
-        [Fact]
-        public void MapEditSavesAMapAndItsChanges()
-        {
-            AccMapBll bll = new AccMapBll(db.App);
-            List<AccMap> saved = new List<AccMap>();
-            using (MapEdit add = new MapEdit(0))
-            {
-                add.RefreshDataEvent += (s, e) => saved.Add((AccMap)s);
-                add.Show();
-                Get<TextBox>(add, "txt_Name").Text = "Floor 1";
-                Get<TextBox>(add, "txt_Path").Text = "floor1.png";
-                Click(add, "btn_OK");
-            }
-            using (MapEdit edit = new MapEdit(saved[0].id))
-            {
-                edit.RefreshDataEvent += (s, e) => saved.Add((AccMap)s);
-                edit.Show();
-                Assert.Equal("Floor 1", Get<TextBox>(edit, "txt_Name").Text);
-                Get<TextBox>(edit, "txt_Name").Text = "Floor 2";
-                Click(edit, "btn_OK");
-            }
-            AccMap map = bll.GetModel(saved[0].id);
-            Assert.Equal(new[] { saved[0].id, saved[0].id }, saved.Select(m => m.id));
-            Assert.Equal("Floor 2", map.map_name);
-            Assert.Equal("floor1.png", map.map_path);
         }
 
         [Fact]

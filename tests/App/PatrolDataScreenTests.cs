@@ -47,19 +47,6 @@ namespace OBMEVAN.Tests.App
             owner.GetType().GetMethod("CheckPermission", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, null);
         }
 
-        // Answers the next message boxes with their first button, one after the other.
-        static void AnswerMessageBoxes(int count)
-        {
-            WhenShown(f => f.GetType().Name == "MessageBoxForm", f =>
-            {
-                if (count > 1)
-                {
-                    AnswerMessageBoxes(count - 1);
-                }
-                f.Controls.OfType<Button>().First().PerformClick();
-            });
-        }
-
         // The contents of the module's log entries, sorted.
         static string[] Log(string module)
         {
@@ -67,11 +54,6 @@ namespace OBMEVAN.Tests.App
             {
                 return ((DataTable)Get<GridControl>(log, "grd_Log").DataSource).Rows.Cast<DataRow>().Select(r => r["Content"].ToString()).OrderBy(c => c, StringComparer.Ordinal).ToArray();
             }
-        }
-
-        static ToolStripButton Button(Control screen, string name)
-        {
-            return Get<ToolStripButton>(screen, name);
         }
 
         [Fact]
@@ -123,11 +105,11 @@ namespace OBMEVAN.Tests.App
 
                 Tick(list, rows, "grd_DataView", 12);
                 Fill<PersonnelManagementForm>("txt_Name", "Carla");
-                Button(list, "btn_edit").PerformClick();
+                Tool(list, "btn_edit").PerformClick();
                 rows.Rows.Find(12)["Checked"] = false;
                 Tick(list, rows, "grd_DataView", 102);
                 AnswerMessageBox();
-                Button(list, "btn_delete").PerformClick();
+                Tool(list, "btn_delete").PerformClick();
 
                 Assert.Equal("Carla", Assert.Single(rows.Rows.Cast<DataRow>())["Name"]);
                 Assert.Equal("Carla", users.GetModel(users.GetUserID("0012")).Name);
@@ -143,14 +125,14 @@ namespace OBMEVAN.Tests.App
             {
                 Control list = host.Controls[0];
                 Fill<GP_EventEdit>("txtEventName", "Fire", "txtEventCard", "9001");
-                Button(list, "btn_add").PerformClick();
+                Tool(list, "btn_add").PerformClick();
                 DataTable rows = Get<DataTable>(list, "m_datatable");
                 Assert.Equal("9001", rows.Rows.Find(2)["EventCard"]);
 
                 new B.GP_Route(MainForm._ia).Add(new M.GP_Route { RouteName = "Night", Tags = "1", Events = "2", Intervals = "", Errors = "" });
                 Tick(list, rows, "grd_DataView", 2);
                 AnswerMessageBox();
-                Button(list, "btn_delete").PerformClick();
+                Tool(list, "btn_delete").PerformClick();
 
                 Assert.Equal(2, new B.GP_Event(MainForm._ia).GetModelList("").Count);
                 Assert.Equal(2, rows.Rows.Count);
@@ -173,10 +155,10 @@ namespace OBMEVAN.Tests.App
                 Control list = host.Controls[0];
                 DataTable rows = Get<DataTable>(list, "m_datatable");
                 Fill<GP_TagEdit>("txt_Name", "Roof", "txt_SN", "7003");
-                Button(list, "btn_add").PerformClick();
+                Tool(list, "btn_add").PerformClick();
                 Tick(list, rows, "grd_DataView", 3);
                 Fill<GP_TagEdit>("txt_Name", "Attic");
-                Button(list, "btn_edit").PerformClick();
+                Tool(list, "btn_edit").PerformClick();
                 // A name differing only in case, or a card in use, is refused.
                 foreach (string[] tag in new[] { new[] { "attic", "7004" }, new[] { "Dock", "7001" } })
                 {
@@ -196,7 +178,7 @@ namespace OBMEVAN.Tests.App
                 tags.Update(attic);
                 Tick(list, rows, "grd_DataView", 1, 2, 3);
                 AnswerMessageBox();
-                Button(list, "btn_delete").PerformClick();
+                Tool(list, "btn_delete").PerformClick();
 
                 Assert.Equal(new[] { 1, 2 }, rows.Rows.Cast<DataRow>().Select(r => (int)r["TagID"]));
                 Assert.Equal(new[] { "Gate", "Yard" }, tags.GetModelList("").Select(t => t.TagName));
@@ -232,7 +214,7 @@ namespace OBMEVAN.Tests.App
                     Get<DataTable>(f, "mt_Event").Rows[0]["Checked"] = true;
                     Click(f, "btn_OK");
                 });
-                Button(host.Controls[0], "btn_add").PerformClick();
+                Tool(host.Controls[0], "btn_add").PerformClick();
                 Assert.Equal("1;2,3", Assert.Single(Get<DataTable>(host.Controls[0], "m_datatable").Rows.Cast<DataRow>())["Tags"]);
             }
             // The inactive tag is not offered.
@@ -292,11 +274,11 @@ namespace OBMEVAN.Tests.App
                         Get<DateTimePicker>(f, "dtp_StartTime").Value = DateTime.Parse(t[0]);
                         Get<CheckBox>(f, "chk_BatAdd").Checked = t.Length > 2;
                         Get<TextBox>(f, "txt_RestMin").Text = "20";
-                        AnswerMessageBoxes(t.Length > 2 ? 1 : 2);
+                        AnswerMessageBox(t.Length > 2 ? 1 : 2);
                         Click(f, "btn_Save");
                         f.Close();
                     });
-                    Button(list, "btn_Add").PerformClick();
+                    Tool(list, "btn_Add").PerformClick();
                 }
                 DataTable rows = Get<DataTable>(list, "m_datatable");
                 Assert.Equal(new[] { "22:00:00", "22:30:00" }, rows.Rows.Cast<DataRow>().Select(r => r["StartTime"].ToString()));
@@ -310,7 +292,7 @@ namespace OBMEVAN.Tests.App
                     AnswerMessageBox();
                     Click(f, "btn_Save");
                 });
-                Button(list, "btn_Edit").PerformClick();
+                Tool(list, "btn_Edit").PerformClick();
             }
             List<string> plans = DbHelperOleDb.Query("select PlanDate, StartTime from GP_Plan where RouteID = 1").Tables[0].Rows.Cast<DataRow>()
                 .Select(r => DateTime.Parse(r[0].ToString()).ToString("MM-dd ") + r[1]).ToList();
@@ -334,7 +316,7 @@ namespace OBMEVAN.Tests.App
                     f.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
                     ((Button)f.AcceptButton).PerformClick();
                 });
-                Button(host.Controls[0], "btn_Export").PerformClick();
+                Tool(host.Controls[0], "btn_Export").PerformClick();
             }
             XNamespace ss = "urn:schemas-microsoft-com:office:spreadsheet";
             string[][] sheet = XDocument.Load(file).Descendants(ss + "Row").Select(r => r.Elements(ss + "Cell").Select(c => c.Value).ToArray()).ToArray();

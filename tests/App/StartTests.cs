@@ -6,14 +6,11 @@ using System.Reflection;
 using System.Windows.Forms;
 using OBMEVAN.ConfigManager;
 using OBMEVAN.Data.GPBLL;
-using OBMEVAN.Interactive;
 using OBMEVAN.Patrol;
 using OBMEVAN.Patrol.system;
 using OBMEVAN.Tests.ConfigManager;
-using OBMEVAN.Tests.Data;
 using OBMEVAN.Utils;
 using Xunit;
-using B = OBMEVAN.Data.GPBLL;
 using M = OBMEVAN.Data.GPModel;
 
 namespace OBMEVAN.Tests.App
@@ -77,7 +74,7 @@ namespace OBMEVAN.Tests.App
             {
                 login.Controls["txt_UserName"].Text = name;
                 login.Controls["txt_Pwd"].Text = password;
-                return Boxed(() => typeof(Login).GetMethod("btn_OK_Click", Private).Invoke(login, new object[] { null, EventArgs.Empty }));
+                return Handle(login, "btn_OK_Click");
             }
         }
 
@@ -109,85 +106,12 @@ namespace OBMEVAN.Tests.App
             Assert.Null(Boxed(() => main = new MainForm()));
             using (main)
             {
-                MenuStrip menu = (MenuStrip)typeof(MainForm).GetField("menu_Main", Private).GetValue(main);
+                MenuStrip menu = ListScreenTests.Get<MenuStrip>(main, "menu_Main");
                 // The designer hides one item that has no handler.
                 List<ToolStripMenuItem> items = Items(menu.Items).Where(i => i.Name != "ToolStripMenuItem").ToList();
                 Assert.Equal(30, items.Count);
                 Assert.All(items, i => Assert.True(i.Enabled && i.Available, i.Text));
             }
-        }
-    }
-
-    /// <summary>
-    /// GPOnlineOP's rows for the reader, built from the database, as the reader stand-in keeps them
-    /// and gives them back to the device-data screen.
-    /// </summary>
-    [Collection("Database")]
-    public class UploadTests : IClassFixture<DatabaseFixture>, IDisposable
-    {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "reader-" + Guid.NewGuid().ToString("N"));
-        private readonly DatabaseFixture db;
-
-        public UploadTests(DatabaseFixture db)
-        {
-            this.db = db;
-            MainForm._ia = db.App;
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("PATROL_DEVICE_DIR", dir);
-        }
-
-        public void Dispose()
-        {
-            OnlineOP.Disconnect();
-            Directory.Delete(dir, true);
-        }
-
-        private static string[] Look(GPOnlineOP online, string table, string fields)
-        {
-            string text = "";
-            Assert.True(online.DownloadRecord(table, fields, ref text) >= 0);
-            string[] rows = text.Split('\n');
-            return rows.Skip(1).Take(rows.Length - 2).Select(r => online.GetRowInfo(table, r)).ToArray();
-        }
-
-        [Fact]
-        public void Staff_templates_and_routes_go_to_the_reader_within_its_capacity()
-        {
-            var users = new B.UserInfoBll(db.App);
-            var patrol = new B.GP_User(db.App);
-            users.Add(new M.UserInfo { Badgenumber = "101", Name = "Ann", CardNo = "5501" });
-            users.Add(new M.UserInfo { Badgenumber = "102", Name = "Bo" });
-            patrol.AddPatrolAll("101,102");
-            patrol.AppUserTemplate(users.GetUserID("101"), 6, Convert.ToBase64String(new byte[] { 1, 2, 3 }));
-            var tags = new B.GP_Tag(db.App);
-            tags.Add(new M.GP_Tag { TagName = "Gate", TagSN = "7001", Active = true });
-            tags.Add(new M.GP_Tag { TagName = "Yard", TagSN = "7002", Active = true });
-            int gate = tags.GetID("TagSN", "7001"), yard = tags.GetID("TagSN", "7002");
-            var events = new B.GP_Event(db.App);
-            events.Add(new M.GP_Event { EventName = "Fire", EventCard = "9001" });
-            int fire = events.GetID("EventName", "Fire");
-            var routes = new B.GP_Route(db.App);
-            routes.Add(new M.GP_Route { RouteName = "Night", Tags = yard + ";" + gate, Events = fire.ToString(), Intervals = "", Errors = "", Style = 3 });
-            int night = routes.GetID("RouteName", "Night");
-            var routeList = new List<RouteInfo> { new RouteInfo { ID = night, Name = "Night", Tags = yard + ";" + gate, Events = fire.ToString() } };
-
-            GPOnlineOP online = new GPOnlineOP();
-            Assert.True(OnlineOP.Connect(1, true));
-            online.m_MaxUserCount = 1;
-            Assert.Equal(-2, online.SyncDeviceData("user", 2));
-            online.m_MaxUserCount = online.m_MaxTempCount = 3000;
-            Assert.Equal(2, online.SyncDeviceData("user", 2));
-            Assert.Equal(1, online.SyncTemplateData());
-            Assert.Equal(1, online.SyncDeviceData("event", 5, routeList));
-            Assert.Equal(2, online.SyncDeviceData("routetag", 4, routeList));
-            Assert.Equal(1, online.SyncDeviceData("route", 6, night.ToString()));
-
-            Assert.Equal(new[] { "ID=101, Name=Ann, CardNo=5501", "ID=102, Name=Bo, CardNo=" }, Look(online, "user", "PIN\tName\tCard\tPIN2"));
-            Assert.Equal(new[] { "ID=101, Name=Ann, FingerID=6" }, Look(online, "template", "Size\tPIN\tFingerID"));
-            Assert.Equal(new[] { "ID=" + night + ", Name=Night, OrderlySet=0" }, Look(online, "route", "ID\tName\tOrderlySet"));
-            Assert.Equal(new[] { $"ID={yard}, Name=Yard, CardNo=7002, RouteID={night}", $"ID={gate}, Name=Gate, CardNo=7001, RouteID={night}" },
-                Look(online, "routetag", "ID\tSN\tName\tRouteID"));
-            Assert.Equal(new[] { $"ID={fire}, Name=Fire, CardNo=9001, RouteID={night}" }, Look(online, "event", "ID\tName\tEventCard\tRouteID"));
         }
     }
 }

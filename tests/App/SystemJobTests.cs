@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using OBMEVAN.ConfigManager;
 using OBMEVAN.Patrol;
 using OBMEVAN.Patrol.GP;
+using OBMEVAN.Patrol.system;
 using OBMEVAN.Tests.ConfigManager;
 using OBMEVAN.Utils;
 using Xunit;
@@ -20,7 +21,7 @@ namespace OBMEVAN.Tests.App
     /// </summary>
     public partial class StartTests
     {
-        private static readonly Type Program = typeof(MainForm).Assembly.GetType("OBMEVAN.Patrol.Program");
+        internal static readonly Type Program = typeof(MainForm).Assembly.GetType("OBMEVAN.Patrol.Program");
         private readonly string dir = Path.Combine(Path.GetTempPath(), "obmevan-" + Guid.NewGuid().ToString("N"));
 
         private static void Call(string method)
@@ -84,6 +85,48 @@ namespace OBMEVAN.Tests.App
             }
         }
 
+        // Fills the named boxes and presses OK; gives the caption of the message box shown, or null.
+        private static string Ok(Form form, params string[] boxes)
+        {
+            for (int i = 0; i < boxes.Length; i += 2)
+                form.Controls[boxes[i]].Text = boxes[i + 1];
+            return Handle(form, "btn_OK_Click");
+        }
+
+        [Fact]
+        public void UserEdit_refuses_a_password_of_three_characters()
+        {
+            Assert.Null(LogIn("admin", "admin"));
+            var users = new B.AuthUserBll(MainForm._ia);
+            using (UserEdit edit = new UserEdit(0, "add"))
+            {
+                ((ComboBox)edit.Controls["cbo_Role"]).SelectedIndex = 0;
+                Assert.NotNull(Ok(edit, "txt_Name", "guard", "txt_Pwd", "abc", "txt_PwdConfirm", "abc"));
+                Assert.Equal(0, users.GetID("username", "guard"));
+
+                Assert.Null(Ok(edit, "txt_Pwd", "abcd", "txt_PwdConfirm", "abcd"));
+                Assert.Equal("abcd", users.GetModel(users.GetID("username", "guard")).password);
+                Assert.Null(LogIn("guard", "abcd"));
+            }
+        }
+
+        [Fact]
+        public void ModifyPasswordForm_checks_the_old_password()
+        {
+            Assert.Null(LogIn("admin", "admin"));
+            var users = new B.AuthUserBll(MainForm._ia);
+            using (ModifyPasswordForm form = new ModifyPasswordForm())
+            {
+                Assert.NotNull(Ok(form, "txt_OldPwd", "nimda", "txt_NewPwd", "secret", "txt_ConfirmPwd", "secret"));
+                Assert.Equal("admin", users.GetModel(1).password);
+
+                Assert.NotNull(Ok(form, "txt_OldPwd", "admin"));
+                Assert.Equal("secret", users.GetModel(1).password);
+                Assert.NotNull(LogIn("admin", "admin"));
+                Assert.Null(LogIn("admin", "secret"));
+            }
+        }
+
         [Fact]
         public void A_role_gives_its_operators_the_menus_of_the_entries_ticked()
         {
@@ -103,7 +146,7 @@ namespace OBMEVAN.Tests.App
             new B.AuthUserBll(MainForm._ia).Add(new M.AuthUser { username = "guard", password = "abcd", RoleID = role, last_login = DateTime.Now });
             using (MainForm main = LoggedIn("guard", "abcd"))
             {
-                MenuStrip menu = (MenuStrip)typeof(MainForm).GetField("menu_Main", Private).GetValue(main);
+                MenuStrip menu = Get<MenuStrip>(main, "menu_Main");
                 string[] granted = { "menuItem_Role", "menuItem_SysUser", "menuItem_InitSystem", "menuItem_Language", "menuItem_Dept", "menuItem_Tag",
                     "menuItem_Person", "menuItem_Event", "menuItem_Route", "menuItem_Task", "menuItem_Online", "menuItem_Stat", "menuItem_Map" };
                 Assert.Equal(new[] { "menuItem_Dept", "menuItem_Person" }, Items(menu.Items).Where(i => i.Available && granted.Contains(i.Name)).Select(i => i.Name).OrderBy(n => n));
@@ -257,7 +300,7 @@ namespace OBMEVAN.Tests.App
                 Type[] opened = Enumerable.Range(1, 8).Select(id =>
                 {
                     Boxed(() => shortcut.Invoke(main, new object[] { id }));
-                    return typeof(MainForm).GetField("m_lastfrm", Private).GetValue(main).GetType();
+                    return Get<object>(main, "m_lastfrm").GetType();
                 }).ToArray();
                 Assert.Equal(new[] { typeof(GP_UserUC), typeof(GP_MapUC), typeof(GP_EventUC), typeof(GP_TagUC), typeof(GP_RouteUC),
                     typeof(GP_TaskUC), typeof(GP_ConfigUC), typeof(GP_RecordLog) }, opened);

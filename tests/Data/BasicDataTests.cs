@@ -9,7 +9,8 @@ using M = OBMEVAN.Data.GPModel;
 namespace OBMEVAN.Tests.Data
 {
     /// <summary>
-    /// Each job's base data through its BLL, as the edit screens save and read it.
+    /// Each job's base data through its BLL, as the edit screens save and read it, and the
+    /// transaction that deletes a list.
     /// </summary>
     [Collection("Database")]
     public class BasicDataTests : IClassFixture<DatabaseFixture>
@@ -31,6 +32,19 @@ namespace OBMEVAN.Tests.Data
             M.GP_Tag tag = bll.GetModel("TagID = " + id);
             Assert.Equal(new object[] { "Gate B", 1, true }, new object[] { tag.TagName, tag.Style, tag.Active });
             Assert.Contains(bll.GetModelList("Active = true"), t => t.TagID == id);
+        }
+
+        [Fact]
+        public void A_failing_statement_rolls_the_whole_delete_back()
+        {
+            var tags = new B.GP_Tag(db.App);
+            tags.Add(new M.GP_Tag { TagName = "Door", TagSN = "7201", Active = true });
+            int tag = tags.GetID("TagSN", "7201");
+            var config = new B.GP_Config(db.App);
+            Assert.False(config.DeleteList("GP_Tag", "TagID", new List<string> { tag.ToString(), "no_such_column" }, ""));
+            Assert.True(tags.Exists(tag));
+            Assert.True(config.DeleteList("GP_Tag", "TagID", new List<string> { tag.ToString() }, ""));
+            Assert.False(tags.Exists(tag));
         }
 
         [Fact]

@@ -24,7 +24,8 @@ namespace OBMEVAN.Tests.Data
             Sql.GPSqlDbDALPlug plug = new Sql.GPSqlDbDALPlug { Application = sql };
             plug.Load();
             ServerApplication ole = new ServerApplication { ConnectionString = DbHelperOleDb.ConnectionString };
-            new GPOleDbDALPlug { Application = ole }.Load();
+            GPOleDbDALPlug olePlug = new GPOleDbDALPlug { Application = ole };
+            olePlug.Load();
 
             Assert.Equal(NoServer, DbHelperSQL.ConnectionString);
             Assert.Contains(interfaces, t => ole.GetService(t) != null);
@@ -36,7 +37,8 @@ namespace OBMEVAN.Tests.Data
             Assert.All(interfaces.Where(t => ole.GetService(t) == null), t => Assert.Null(sql.GetService(t)));
 
             plug.UnLoad();
-            Assert.All(interfaces, t => Assert.Null(sql.GetService(t)));
+            olePlug.UnLoad();
+            Assert.All(interfaces, t => Assert.Null(sql.GetService(t) ?? ole.GetService(t)));
         }
 
         [Fact]

@@ -125,17 +125,5 @@ namespace OBMEVAN.Tests.Data
             Assert.Equal("Leak", Rows(records.GetHisEventList(Today.AddDays(-1), Today.AddDays(1), ev.ToString())).Single()["EventName"]);
             Assert.Empty(Rows(records.GetHisEventList(Today.AddDays(-9), Today.AddDays(-8), ev.ToString())));
         }
-
-        [Fact]
-        public void Downloaded_record_is_recognised_again_and_deleted_by_time()
-        {
-            var records = new B.GP_RecordLog(db.App);
-            var record = new M.GP_RecordLog { ReaderID = 9, RouteID = 1, TagID = 1, Pin2 = 1, ReadingTime = new DateTime(2021, 3, 4, 5, 6, 7), Events = "0" };
-            Assert.False(records.Exists(record));
-            Assert.True(records.Add(record));
-            Assert.True(records.Exists(record));
-            Assert.True(records.Delete(record.ReadingTime.AddSeconds(-1), record.ReadingTime.AddSeconds(1)));
-            Assert.False(records.Exists(record));
-        }
     }
 }

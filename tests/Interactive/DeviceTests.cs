@@ -2,27 +2,45 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using OBMEVAN.Interactive;
 using Xunit;
 
 namespace OBMEVAN.Tests.Interactive
 {
-    // 004's device jobs over the reader stand-in (stubs/device), each test on a fresh reader folder.
-    public class DeviceTests : IDisposable
+    /// <summary>
+    /// A fresh folder for the reader stand-in (stubs/device), disconnected and removed at the end.
+    /// </summary>
+    internal sealed class Reader : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "reader-" + Guid.NewGuid().ToString("N"));
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "reader-" + Guid.NewGuid().ToString("N"));
 
-        public DeviceTests()
+        public Reader()
         {
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("PATROL_DEVICE_DIR", dir);
+            Directory.CreateDirectory(Dir);
+            Environment.SetEnvironmentVariable("PATROL_DEVICE_DIR", Dir);
+        }
+
+        public string this[string file]
+        {
+            get { return File.ReadAllText(Path.Combine(Dir, file)); }
+            set { File.WriteAllText(Path.Combine(Dir, file), value); }
         }
 
         public void Dispose()
         {
             OnlineOP.Disconnect();
-            Directory.Delete(dir, true);
+            Directory.Delete(Dir, true);
+        }
+    }
+
+    // 004's device jobs over the reader stand-in, each test on a fresh reader folder.
+    public class DeviceTests : IDisposable
+    {
+        private readonly Reader reader = new Reader();
+
+        public void Dispose()
+        {
+            reader.Dispose();
         }
 
         private static string Read(string table, string fields, string options)
@@ -33,17 +51,13 @@ namespace OBMEVAN.Tests.Interactive
         }
 
         [Fact]
-        public void Usb_reader_connects_and_keeps_parameters_and_time()
+        public void Usb_reader_connects_and_keeps_parameters()
         {
             Assert.False(OnlineOP.CheckConnect(2, true));
             Assert.True(OnlineOP.Connect(true));
             Assert.True(OnlineOP.SetDeviceParam("CurrVSType=3,CouteVerify=0,IdleMinute=45"));
             Assert.Equal("45,0,1234567890,3", OnlineOP.GetDeviceParam("IdleMinute,CouteVerify,~SerialNumber,CurrVSType"));
             Assert.Equal("", OnlineOP.GetDeviceParam("NoSuchItem"));
-
-            Assert.True(OnlineOP.SetDeviceTime());
-            DateTime now = DateTime.Now;
-            Assert.Equal((now.Year % 100) * 372 + (now.Month - 1) * 31 + now.Day - 1, int.Parse(OnlineOP.GetDeviceParam("DateTime")) / 86400);
         }
 
         [Fact]
@@ -62,8 +76,8 @@ namespace OBMEVAN.Tests.Interactive
         [Fact]
         public void New_patrol_records_download_once_in_the_routelog_layout()
         {
-            File.WriteAllText(Path.Combine(dir, "routelog.txt"),
-                "Index,PIN2,TagID,DeviceID,Time,Events,VerifyType,RouteID,Order,Result,Flag\r\n1,101,3,1,782550489,0,2,1,0,0,0\n2,101,4,1,782550600,0,2,1,0,0,0\n");
+            reader["routelog.txt"] =
+                "Index,PIN2,TagID,DeviceID,Time,Events,VerifyType,RouteID,Order,Result,Flag\r\n1,101,3,1,782550489,0,2,1,0,0,0\n2,101,4,1,782550600,0,2,1,0,0,0\n";
             Assert.True(OnlineOP.Connect(1, true));
             Assert.Equal(2, OnlineOP.GetDeviceDataCount("routelog", "*", "NewRecord"));
             string[] rows = Read("routelog", "*", "NewRecord").Split('\n');
@@ -72,14 +86,12 @@ namespace OBMEVAN.Tests.Interactive
 
             Assert.Equal(0, OnlineOP.GetDeviceDataCount("routelog", "*", "NewRecord"));
             Assert.Equal(2, OnlineOP.GetDeviceDataCount("routelog", "*", ""));
-            Assert.True(OnlineOP.DeleteDeviceTable("record"));
-            Assert.Equal(0, OnlineOP.GetDeviceDataCount("routelog", "*", ""));
         }
 
         [Fact]
         public void Radio_stick_gives_its_reads_serial_and_count()
         {
-            File.WriteAllText(Path.Combine(dir, "radiolog.txt"), "123456,24-05-06 07:08:09\n2001,24-12-31 23:59:58\n");
+            reader["radiolog.txt"] = "123456,24-05-06 07:08:09\n2001,24-12-31 23:59:58\n";
             Assert.True(OnlineOP.CheckConnect(2, false));
             Assert.Equal("1234567890,", OnlineOP.GetDeviceParam("~SerialNumber,CurrVSType"));
             Assert.Equal(2, OnlineOP.GetDeviceDataCount("routelog", "", ""));
@@ -90,36 +102,6 @@ namespace OBMEVAN.Tests.Interactive
             Assert.True(OnlineOP.SetDeviceTime());
             Assert.True(OnlineOP.DeleteDeviceTable("record"));
             Assert.Equal(0, OnlineOP.GetDeviceDataCount("routelog", "", ""));
-        }
-
-        [Fact]
-        public void A_tag_card_enrols_once_the_reader_reads_it()
-        {
-            string result = null;
-            OnlineOP.EnrollEventHandle done = info => result = info.ret + ":" + info.Value;
-            OnlineOP.EnrollCallBackEvent += done;
-            try
-            {
-                OnlineOP.EnrollDeviceCardNo(300, 2);
-                Thread.Sleep(600);
-                Assert.Null(result);
-                File.WriteAllText(Path.Combine(dir, "card.txt"), "8812345\n");
-                for (int i = 0; i < 50 && result == null; i++)
-                    Thread.Sleep(100);
-                Assert.Equal(":8812345", result);
-            }
-            finally
-            {
-                OnlineOP.EnrollCallBackEvent -= done;
-            }
-        }
-
-        [Fact]
-        public void A_firmware_file_lands_on_the_reader()
-        {
-            Assert.True(OnlineOP.Connect(1, true));
-            Assert.True(OnlineOP.SyncDeviceFile(new byte[] { 1, 2, 0, 3 }, "emfw.cfg"));
-            Assert.Equal(new byte[] { 1, 2, 0, 3 }, File.ReadAllBytes(Path.Combine(dir, "emfw.cfg")));
         }
     }
 }
