@@ -68,17 +68,9 @@ namespace OBMEVAN.Patrol
         private void btn_OK_Click(object sender, EventArgs e)
         {
             string name = txt_Name.Text.Trim();
-            if (name == "")
-            {
-                SysDialogs.WarningEx("SCannotIsNull", "SName");
-                txt_Name.Focus();
-                return;
-            }
             // Names are unique, so a new department is found again by its name.
-            if (m_Depts.Exists(d => d.DEPTID != m_id && SameName(d, name)))
+            if (!RoleEdit.CheckName(txt_Name, m_Depts.Find(d => d.DEPTID != m_id && SameName(d, name))?.DEPTID ?? 0, m_id))
             {
-                SysDialogs.WarningEx("SDataHaved", "SName");
-                txt_Name.Focus();
                 return;
             }
             try

@@ -259,16 +259,9 @@ namespace OBMEVAN.Patrol
                 // found is returned.
                 if (process.Id != current.Id)
                 {
-                    try
+                    if (process.ProcessName == current.ProcessName)
                     {
-                        if (process.ProcessName == current.ProcessName)
-                        {
-                            return process;
-                        }
-                    }
-                    catch (InvalidOperationException)
-                    {
-                        // The process ended after the list was taken and has no name to read.
+                        return process;
                     }
                 }
             }

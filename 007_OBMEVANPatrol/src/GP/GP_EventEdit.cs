@@ -196,7 +196,7 @@ namespace OBMEVAN.Patrol.GP
                 // has already made the name unique among events.
                 model.EventID = EventBll.GetID("EventName", model.EventName);
                 Desc = "ID:" + model.EventID.ToString();
-                OperationLog.SaveOperationLog(Desc, (int)EnumLog.Add, "GP_Event");
+                OperationLog.SaveOperationLog(Desc, EnumLog.Add, "GP_Event");
                 if (h != null)
                 {
                     // Listeners get the m_id the dialog was opened with (0 when adding) and the
@@ -237,7 +237,7 @@ namespace OBMEVAN.Patrol.GP
                 if (result)
                 {
                     Desc = "ID:" + model.EventID.ToString();
-                    OperationLog.SaveOperationLog(Desc, (int)EnumLog.Edit, "GP_Event");
+                    OperationLog.SaveOperationLog(Desc, EnumLog.Edit, "GP_Event");
                     if (h != null)
                     {
                         h(this,null, m_id, model);

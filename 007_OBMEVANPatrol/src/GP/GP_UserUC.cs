@@ -179,7 +179,7 @@ namespace OBMEVAN.Patrol.GP
             if (UserBll.AddPatrolAll(Pins))
             {
                 string ChangeContent = "ID:" + Pins;
-                OperationLog.SaveOperationLog(ChangeContent, (int)SysLogType.添加操作, "GP_Personnel");
+                OperationLog.SaveOperationLog(ChangeContent, SysLogType.添加操作, "GP_Personnel");
                 // Blocks the UI thread for Program.m_iCmdDelay milliseconds before the list is
                 // read back.
                 System.Threading.Thread.Sleep(Program.m_iCmdDelay);
@@ -197,7 +197,7 @@ namespace OBMEVAN.Patrol.GP
             if (UserBll.AddPatrol(Pin2))
             {
                 string ChangeContent = "ID:" + Pin2.ToString();
-                OperationLog.SaveOperationLog(ChangeContent, (int)SysLogType.添加操作, "GP_Personnel");
+                OperationLog.SaveOperationLog(ChangeContent, SysLogType.添加操作, "GP_Personnel");
                 System.Threading.Thread.Sleep(Program.m_iCmdDelay);
                 LoadData(Pin2.ToString());
             }

@@ -55,22 +55,14 @@ namespace OBMEVAN.Patrol.GP
         private void btn_OK_Click(object sender, EventArgs e)
         {
             string name = txt_Name.Text.Trim();
-            if (name == "")
+            // Names are unique, so a new map is found again by its name.
+            if (!RoleEdit.CheckName(txt_Name, m_Maps.Find(m => m.id != m_id && string.Equals(m.map_name, name, StringComparison.OrdinalIgnoreCase))?.id ?? 0, m_id))
             {
-                SysDialogs.WarningEx("SCannotIsNull", "SName");
-                txt_Name.Focus();
                 return;
             }
             if (txt_Path.Text == "")
             {
                 SysDialogs.WarningEx("SCannotIsNull", "SFilePath");
-                return;
-            }
-            // Names are unique, so a new map is found again by its name.
-            if (m_Maps.Exists(m => m.id != m_id && string.Equals(m.map_name, name, StringComparison.OrdinalIgnoreCase)))
-            {
-                SysDialogs.WarningEx("SDataHaved", "SName");
-                txt_Name.Focus();
                 return;
             }
             try
