@@ -273,9 +273,8 @@ namespace OBMEVAN.Interactive
 
                             if (iDataCount >= 0)
                             {
-                                // On success only the user row for this PIN is deleted. This
-                                // happens even when AssID chose the route tag table.
-                                DeleteDeviceData("user", "PIN=" + m_EnrollInfo.KeyID, "");
+                                // On success the row that held the card is deleted.
+                                DeleteDeviceData(szTableName, szFilter, "");
                                 m_EnrollInfo.ret = "";		// success
                             }
                             else

@@ -288,7 +288,7 @@ namespace OBMEVAN.Patrol
 
         public static void KillPlrscagent()
         {
-            System.Diagnostics.Process[] processs = System.Diagnostics.Process.GetProcesses();
+            System.Diagnostics.Process[] processs = System.Diagnostics.Process.GetProcessesByName("plrscagent.dll");
             if (processs != null)
             {
                 for (int i = 0; i < processs.Length; i++)

@@ -23,7 +23,7 @@ namespace OBMEVAN.Patrol
             {
                 try
                 {
-                    SqlConnectionStringBuilder b = new SqlConnectionStringBuilder(MainForm._ia.ConnectionString);
+                    SqlConnectionStringBuilder b = new SqlConnectionStringBuilder(AppSite.Instance.GetNodeValueByName("ConnectionString"));
                     txt_Server.Text = b.DataSource;
                     txt_DataBase.Text = b.InitialCatalog;
                     txt_User.Text = b.UserID;

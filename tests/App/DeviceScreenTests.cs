@@ -171,6 +171,8 @@ namespace OBMEVAN.Tests.App
         {
             int[] ids = SeedPatrol();
             Register(ids[0]);
+            // The reader holds a second route, as after uploading two; reads go to the first.
+            DbHelperOleDb.ExecuteSql("update GP_Device set Routes = Routes + ',0'");
             DateTime read = DateTime.Now.AddMinutes(1);
             string[] times = Enumerable.Range(0, 3).Select(i => read.AddSeconds(i).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)).ToArray();
             using (Reader reader = new Reader())
@@ -233,6 +235,14 @@ namespace OBMEVAN.Tests.App
                 Assert.Contains("ID=3, Name=Gate, CardNo=7001, RouteID=1", shown);
                 Assert.Contains("Ver 1.0.0", shown);
                 Assert.Contains("1234567890", shown);
+
+                // Over the radio stick only the serial and the count of reads are known.
+                reader["radiolog.txt"] = "5501,24-05-06 07:08:09\n";
+                using (GPCfgLookDevData radio = new GPCfgLookDevData())
+                {
+                    radio.Show();
+                    Assert.Contains(SysDialogs.GetText("SRecordCount") + "：1", Run(radio, "btn_Test"));
+                }
             }
         }
 
@@ -290,11 +300,14 @@ namespace OBMEVAN.Tests.App
                     Until(() => !Get<bool>(edit, "m_EnrollState"));
                     Assert.Equal("", Get<TextBox>(edit, "txt_SN").Text);
 
+                    // The reader's staff stay, whatever PIN matches the tag's id.
+                    string users = reader["user.txt"] = "PIN,Name,Card,Privilege,PIN2\r\n1,Ann,5501,0,101\r\n2,Bo,5502,0,102\r\n";
                     StartTests.Handle(edit, "img_Carding_Click");
                     Until(() => (bool)polling.GetValue(null));
                     reader["card.txt"] = "8812345\n";
                     Until(() => !Get<bool>(edit, "m_EnrollState"));
                     Assert.Equal("8812345", Get<TextBox>(edit, "txt_SN").Text);
+                    Assert.Equal(users, reader["user.txt"]);
                 }
             }
             finally

@@ -129,12 +129,17 @@ namespace OBMEVAN.Tests.App
 
                     // GP_MapLine saves through ADO on the database the settings name, as shipped.
                     AppSite.Instance.DataType = DataType.Access;
+                    string[] offered = null;
                     WhenShown(f => f is GP_MapLine, f =>
                     {
                         StartTests.Handle(f, "btn_Append_Click");
+                        DataView others = ((DataTable)Get<ComboBox>(f, "cmb_TagBs").DataSource).DefaultView;
+                        offered = others.Cast<DataRowView>().Select(r => r["TagID"].ToString()).ToArray();
                         StartTests.Handle(f, "btn_OK_Click");
                     });
                     Tool(map, "btn_AddLine").PerformClick();
+                    // Gate's hand-picked second tags then leave out Yard, linked by the route.
+                    Assert.Equal(new[] { tags[2].ToString() }, offered);
                     Assert.Equal(new[] { tags[0] + "-" + tags[1], tags[1] + "-" + tags[2] }, info.Lines.Values.Select(l => l.TagAID + "-" + l.TagBID));
 
                     info.Sites[tags[2]].OvalSite.Location = new Point(200, 260);

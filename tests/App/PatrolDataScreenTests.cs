@@ -252,6 +252,17 @@ namespace OBMEVAN.Tests.App
         [Fact]
         public void TaskEditBatchAddsTasksToTheFocusedRouteRefusesAnOverlapAndPlansTheirDays()
         {
+            // Without routes the screen and 新增 only warn, and the screen's other dialogs still open.
+            Form empty = null;
+            Assert.Equal(SysDialogs.WarningCaption, StartTests.Boxed(() => empty = Host(new GP_TaskUC())));
+            using (empty)
+            {
+                Assert.Equal(SysDialogs.WarningCaption, StartTests.Boxed(() => Tool(empty.Controls[0], "btn_Add").PerformClick()));
+                bool logShown = false;
+                WhenShown(f => f is LogsInfoForm, f => { logShown = true; f.Close(); });
+                Tool(empty.Controls[0], "btn_ShowLog").PerformClick();
+                Assert.True(logShown);
+            }
             B.GP_Route routes = new B.GP_Route(MainForm._ia);
             foreach (string name in new[] { "Alpha", "Zulu" })
             {

@@ -207,6 +207,11 @@ namespace OBMEVAN.Tests.App
                 Assert.True(set.IsOk);
             }
             Assert.Equal(DataType.SqlServer, AppSite.Instance.DataType);
+            // Reopened while the program still runs on Access, the screen shows what was kept.
+            SqlServerSet again = null;
+            Assert.Null(Boxed(() => again = new SqlServerSet()));
+            using (again)
+                Assert.Equal("ZKAccess", Get<TextBox>(again, "txt_DataBase").Text);
             Call("Init");
             Assert.ThrowsAny<Exception>(() => Call("CheckAndUpdateDB"));
         }

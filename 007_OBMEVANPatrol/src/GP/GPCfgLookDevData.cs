@@ -625,10 +625,15 @@ namespace OBMEVAN.Patrol.GP
 
                         // The capacity fields are scaled before display: route logs by 10000 and
                         // users and templates by 100. A MaxRouteLogCount of 3 is shown as a
-                        // 30000-record capacity. Routes pass 0, so only their count is shown.
-                        ShowRecordCount("routelog", "SRecordCount", 91, int.Parse(multipData[8])*10000);
-                        ShowRecordCount("user", "SUserCount", 93, int.Parse(multipData[6]) * 100);
-                        ShowRecordCount("template", "STempCount", 94, int.Parse(multipData[7]) * 100);
+                        // 30000-record capacity. Routes and empty slots (radio) pass 0, so only
+                        // the count is shown.
+                        int logs, users, temps;
+                        int.TryParse(multipData[8], out logs);
+                        int.TryParse(multipData[6], out users);
+                        int.TryParse(multipData[7], out temps);
+                        ShowRecordCount("routelog", "SRecordCount", 91, logs*10000);
+                        ShowRecordCount("user", "SUserCount", 93, users * 100);
+                        ShowRecordCount("template", "STempCount", 94, temps * 100);
                         ShowRecordCount("route", "SRouteCount", 95, 0);
                     }
 

@@ -445,14 +445,15 @@ namespace OBMEVAN.Patrol.GP
             else
             {
                 // No ExistsLine check here, since SelectedIndexChange already filtered B to
-                // unlinked checkpoints. It is rerun after adding so the new pair is hidden.
+                // unlinked checkpoints.
                 int i_tagAID = int.Parse(this.cmb_TagAs.SelectedValue.ToString());
                 int i_tagBID = int.Parse(this.cmb_TagBs.SelectedValue.ToString());
                 this.AppendLine(0, i_tagAID, this.m_MapInfo.Sites[i_tagAID].SiteName,
                     i_tagBID, this.m_MapInfo.Sites[i_tagBID].SiteName);
                 iAppend++;
-                this.SelectedIndexChange();
             }
+            // Rerun after adding, from a route too, so the new pairs are hidden from B.
+            this.SelectedIndexChange();
 
             if (iAppend > 0)
             {

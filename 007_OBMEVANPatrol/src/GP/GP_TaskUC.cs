@@ -157,12 +157,12 @@ namespace OBMEVAN.Patrol.GP
         {
             // Blocks a second dialog from opening while one is already being handled.
             if (this.frmSub) return;
-            this.frmSub = true;
             if (this.RouteView.RowCount == 0)
             {
                 SysDialogs.Warning("SNoRoute");
                 return;
             }
+            this.frmSub = true;
             try
             {
                 OpenWindows(-1, btn_Add.Text);
