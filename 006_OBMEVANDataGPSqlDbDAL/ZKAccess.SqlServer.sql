@@ -1,6 +1,6 @@
 -- The patrol database for SQL Server at version 2 (as AttParamDal.UpdateDB leaves it), with the same
 -- tables, columns and first rows as 007_OBMEVANPatrol/ZKAccess.sql. Run it in an empty database, e.g.
--- sqlcmd -S <server> -d <database> -i ZKAccess.SqlServer.sql
+-- sqlcmd -S <server> -d <database> -f 65001 -i ZKAccess.SqlServer.sql
 SET NOCOUNT ON;
 
 CREATE TABLE AttParam (PARANAME nvarchar(20) PRIMARY KEY, PARATYPE nvarchar(2), PARAVALUE nvarchar(100));
@@ -66,6 +66,7 @@ CREATE TABLE GP_IDENTITY (id int NOT NULL);
 INSERT INTO AttParam (PARANAME, PARAVALUE) VALUES ('DBVersionPatrol', '2');
 INSERT INTO auth_group (name, Permission, Remark) VALUES ('administrator', '333333333333333333333333333333333333333333333333333333333', N'超级管理员');
 INSERT INTO auth_user (username, [password], RoleID) VALUES ('admin', 'admin', 1);
+INSERT INTO DEPARTMENTS (DEPTNAME, SUPDEPTID) VALUES (N'总公司', 0);
 DECLARE @i int = 0;
 WHILE @i < 1000
 BEGIN

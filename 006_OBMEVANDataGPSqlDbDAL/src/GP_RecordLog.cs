@@ -175,7 +175,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
                 strSql.Append("and G.ReadingTime >= R.StartTime and (G.ReadingTime < R.FinishTime or R.FinishTime is null) ");
                 strSql.Append("and G.RouteID = P.RouteID ");
                 strSql.Append("and G.ReadingTime >= DateAdd(n, -R.BeforeMin, P.PlanDate + ' ' + P.StartTime) ");
-                strSql.Append("and G.ReadingTime <= DateAdd(n, R.AfterMin, DateAdd(d, abs(P.OutOfDay), P.PlanDate) + ' ' + P.FinishTime) ");
+                strSql.Append("and G.ReadingTime <= DateAdd(n, R.AfterMin, DateAdd(d, abs(Cast(P.OutOfDay as int)), P.PlanDate) + ' ' + P.FinishTime) ");
                 return DbHelperSQL.ExecuteSql(strSql.ToString()) >= 0;
 
             }
@@ -383,7 +383,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
             strSql.Append("LEFT JOIN GP_HisTag T ON (G.TagID = T.TagID and G.ReadingTime >= T.StartTime ");
             strSql.Append("and (G.ReadingTime < T.FinishTime or T.FinishTime is null)) ");
             strSql.Append("Where P.PlanDate + ' ' + P.StartTime >= @StartTime ");
-            strSql.Append("and DateAdd(d,abs(P.OutOfDay),P.PlanDate) + ' ' + P.FinishTime <= @FinishTime ");
+            strSql.Append("and DateAdd(d,abs(Cast(P.OutOfDay as int)),P.PlanDate) + ' ' + P.FinishTime <= @FinishTime ");
             List<SqlParameter> parameters = new List<SqlParameter> { 
                     new SqlParameter("@StartTime", SqlDbType.DateTime),
                     new SqlParameter("@FinishTime", SqlDbType.DateTime)};

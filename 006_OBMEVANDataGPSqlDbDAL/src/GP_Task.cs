@@ -24,7 +24,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
             strSql.Append("select TaskID from GP_Task ");
             strSql.Append("where RouteID = @RouteID ");
             strSql.Append("and Cast(@Date + ' ' + StartTime as Datetime) = @StartTime ");
-            strSql.Append("and DateAdd(d,abs(OutOfDay),Cast(@Date + ' ' + FinishTime as Datetime)) = @FinishTime ");
+            strSql.Append("and DateAdd(d,abs(Cast(OutOfDay as int)),Cast(@Date + ' ' + FinishTime as Datetime)) = @FinishTime ");
             SqlParameter[] parameters = {
 					new SqlParameter("@RouteID", SqlDbType.Int),
                     new SqlParameter("@Date", SqlDbType.VarChar),
@@ -46,7 +46,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select TaskID from GP_Task ");
             strSql.Append("where RouteID = @RouteID ");
-            strSql.Append("and DateAdd(d,abs(OutOfDay),Cast(@Date + ' ' + FinishTime as Datetime)) >= @StartTime ");
+            strSql.Append("and DateAdd(d,abs(Cast(OutOfDay as int)),Cast(@Date + ' ' + FinishTime as Datetime)) >= @StartTime ");
             strSql.Append("and Cast(@Date + ' ' + StartTime as Datetime) <= @FinishTime ");
             SqlParameter[] parameters = {
 					new SqlParameter("@RouteID", SqlDbType.Int),
@@ -69,7 +69,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("SELECT Min(abs(DATEDIFF(n,");
-            strSql.Append("DateAdd(d,abs(OutOfDay),Cast(Convert(varchar(10),getdate(),120) + ' ' + FinishTime as Datetime)),");
+            strSql.Append("DateAdd(d,abs(Cast(OutOfDay as int)),Cast(Convert(varchar(10),getdate(),120) + ' ' + FinishTime as Datetime)),");
             strSql.Append("Cast(Convert(varchar(10),getdate(),120) + ' ' + StartTime as Datetime) ))) ");
             strSql.Append("From GP_Task Where RouteID = @RouteID");
             SqlParameter[] parameters = {	new SqlParameter("@RouteID", SqlDbType.Int,4)};
@@ -86,7 +86,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("SELECT Min(abs(DATEDIFF(n,");
             strSql.Append("Cast(Convert(varchar(10),getdate(),120) + ' ' + TS.StartTime as Datetime),TF.FinishTime))) ");
-            strSql.Append("From GP_Task TS,(SELECT TaskID,DateAdd(d,abs(OutOfDay),");
+            strSql.Append("From GP_Task TS,(SELECT TaskID,DateAdd(d,abs(Cast(OutOfDay as int)),");
             strSql.Append("Cast(Convert(varchar(10),getdate(),120) + ' ' + FinishTime as Datetime)) AS FinishTime ");
             strSql.Append("From GP_Task Where RouteID = @RouteID) AS TF ");
             strSql.Append("Where TS.RouteID = @RouteID AND TS.TaskID <> TF.TaskID");
