@@ -312,6 +312,33 @@ namespace OBMEVAN.Tests.App
         }
 
         [Fact]
+        public void Help_asks_the_viewer_in_MONO_HELP_VIEWER_for_the_shipped_help_file()
+        {
+            // There is no Help_xunit.chm for the tests' language: the handler falls back to Help_en.chm.
+            string doc = Path.Combine(ExeDir.Dir, "doc"), help = Path.Combine(doc, "Help_en.chm");
+            string viewer = Path.Combine(dir, "viewer"), asked = Path.Combine(dir, "asked");
+            Directory.CreateDirectory(dir);
+            Directory.CreateDirectory(doc);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "doc", "Help_en.chm"), help, true);
+            File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" > " + asked + ".tmp && mv " + asked + ".tmp " + asked + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+            Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+            try
+            {
+                using (MainForm main = LoggedIn())
+                    Assert.Null(Handle(main, "menuItem_Help_Click"));
+                for (int i = 0; i < 100 && !File.Exists(asked); i++)
+                    System.Threading.Thread.Sleep(100);
+                Assert.Equal(help, File.ReadAllText(asked).Trim());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
+                Directory.Delete(doc, true);
+            }
+        }
+
+        [Fact]
         public void A_start_leaves_a_current_database_as_it_is_and_fails_on_a_non_numeric_CmdDelay()
         {
             Call("CheckAndUpdateDB");
