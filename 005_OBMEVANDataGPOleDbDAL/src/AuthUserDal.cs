@@ -133,8 +133,11 @@ namespace OBMEVAN.Data.GPOleDbDAL
 			strSql.Append("select  ");
 			strSql.Append(" id,username,[password],Remark,RoleID,last_login ");
 			strSql.Append(" from auth_user ");
-			strSql.Append(" where id="+id);
-			DataSet ds=DbHelperOleDb.Query(strSql.ToString());
+			strSql.Append(" where id=@p_id");
+			OleDbParameter[] parameters = {
+					new OleDbParameter("@p_id", OleDbType.Integer,4)};
+			parameters[0].Value = id;
+			DataSet ds=DbHelperOleDb.Query(strSql.ToString(),parameters);
 			if(ds!=null && ds.Tables.Count>0 && ds.Tables[0].Rows.Count>0)
 			{
 				return DataConvert(ds.Tables[0].Rows[0]);

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.OleDb;
+using System.Collections.Generic;
 using OBMEVAN.Data.GPIDAL;
 using OBMEVAN.Data.DBUtility;
 namespace OBMEVAN.Data.GPOleDbDAL
@@ -80,14 +81,30 @@ namespace OBMEVAN.Data.GPOleDbDAL
 		/// </summary>
 		public bool DeleteList(int MapID, string TagIDList)
 		{
+			return DeleteOnMap("delete from GP_MapTag ", MapID, TagIDList, "TagID in ({0})");
+		}
+
+		/// <summary>
+		/// 删除地图上的数据：TagIDList不为空时只删除filter选中的（{0}为TagID参数表）
+		/// </summary>
+		private static bool DeleteOnMap(string delete, int MapID, string TagIDList, string filter)
+		{
+			List<OleDbParameter> parameters = new List<OleDbParameter>();
+			parameters.Add(new OleDbParameter("@MapID", OleDbType.Integer, 4));
+			parameters[0].Value = MapID;
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("delete from GP_MapTag ");
-			strSql.Append("where MapID=" + MapID);
+			strSql.Append(delete);
+			strSql.Append("where MapID=@MapID");
 			if (!string.IsNullOrEmpty(TagIDList))
 			{
-				strSql.Append(" and TagID in (" + TagIDList + ")");
+				string ids = IdList.ToParams(TagIDList, parameters);
+				if (ids == "")
+				{
+					return false;
+				}
+				strSql.Append(" and " + string.Format(filter, ids));
 			}
-			return DbHelperOleDb.ExecuteSql(strSql.ToString()) > 0;
+			return DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters.ToArray()) > 0;
 		}
 
 		/// <summary>
@@ -190,22 +207,12 @@ namespace OBMEVAN.Data.GPOleDbDAL
 		/// </summary>
 		public bool DelLine(int MapID, string TagIDList)
 		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("delete from GP_MapLine ");
-			strSql.Append("where MapID=" + MapID);
-			if (!string.IsNullOrEmpty(TagIDList))
-			{
-				strSql.Append(" and (TagAID in (" + TagIDList + ") or TagBID in (" + TagIDList + "))");
-			}
-			return DbHelperOleDb.ExecuteSql(strSql.ToString()) > 0;
+			return DeleteOnMap("delete from GP_MapLine ", MapID, TagIDList, "(TagAID in ({0}) or TagBID in ({0}))");
 		}
 
 		public bool DelLines(string IDList)
 		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("delete from GP_MapLine ");
-			strSql.Append("where ID in (" + IDList + ")");
-			return DbHelperOleDb.ExecuteSql(strSql.ToString()) > 0;
+			return IdList.Delete("GP_MapLine", "ID", IDList);
 		}
 
 		public DataSet GetLines(string strWhere)

@@ -138,8 +138,11 @@ namespace OBMEVAN.Data.GPOleDbDAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select USERID,Badgenumber,Name,CardNo,DefaultDeptID from USERINFO ");
-			strSql.Append(" where USERID="+USERID);
-			DataSet ds=DbHelperOleDb.Query(strSql.ToString());
+			strSql.Append(" where USERID=@USERID");
+			OleDbParameter[] parameters = {
+					new OleDbParameter("@USERID", OleDbType.Integer,4)			};
+			parameters[0].Value = USERID;
+			DataSet ds=DbHelperOleDb.Query(strSql.ToString(),parameters);
 			if(ds!=null && ds.Tables.Count>0 && ds.Tables[0].Rows.Count>0)
 			{
 				return DataConvert(ds.Tables[0].Rows[0]);
