@@ -23,7 +23,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
 		{
 			StringBuilder strSql = new StringBuilder();
 			strSql.Append("select id from auth_user ");
-			strSql.Append(string.Format("where [{0}]=@Value", (Field ?? string.Empty).Replace("]", "]]")));
+			strSql.Append(string.Format("where {0}=@Value", Field));
 			SqlParameter[] parameters = {
 					new SqlParameter("@Value", SqlDbType.VarChar)			};
 			parameters[0].Value = Value;

@@ -48,7 +48,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
 		{
 			StringBuilder strSql = new StringBuilder();
 			strSql.Append("select RouteID from GP_Route ");
-			strSql.Append(string.Format("where [{0}]=@Value", Field.Replace("]", "]]")));
+			strSql.Append(string.Format("where {0}=@Value", Field));
 			SqlParameter[] parameters = {
 					new SqlParameter("@Value", SqlDbType.VarChar)};
 			parameters[0].Value = Value;
