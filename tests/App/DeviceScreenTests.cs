@@ -12,7 +12,6 @@ using OBMEVAN.Data.DBUtility;
 using OBMEVAN.Interactive;
 using OBMEVAN.Patrol;
 using OBMEVAN.Patrol.GP;
-using OBMEVAN.Tests.Interactive;
 using OBMEVAN.Utils;
 using Xunit;
 using B = OBMEVAN.Data.GPBLL;
@@ -20,6 +19,32 @@ using M = OBMEVAN.Data.GPModel;
 
 namespace OBMEVAN.Tests.App
 {
+    /// <summary>
+    /// A fresh folder for the reader stand-in (stubs/device), disconnected and removed at the end.
+    /// </summary>
+    internal sealed class Reader : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "reader-" + Guid.NewGuid().ToString("N"));
+
+        public Reader()
+        {
+            Directory.CreateDirectory(Dir);
+            Environment.SetEnvironmentVariable("PATROL_DEVICE_DIR", Dir);
+        }
+
+        public string this[string file]
+        {
+            get { return File.ReadAllText(Path.Combine(Dir, file)); }
+            set { File.WriteAllText(Path.Combine(Dir, file), value); }
+        }
+
+        public void Dispose()
+        {
+            OnlineOP.Disconnect();
+            Directory.Delete(Dir, true);
+        }
+    }
+
     /// <summary>
     /// The jobs of the Online Operation screen (联机操作) and the tag card read, each on a fresh
     /// reader folder of the reader stand-in (stubs/device).
@@ -167,7 +192,7 @@ namespace OBMEVAN.Tests.App
         }
 
         [Fact]
-        public void RadioStickReadsAreMatchedToPersonTagAndEventOnce()
+        public void RadioStickReadsAreMatchedToPersonTagAndEventOnceAndTheStickTakesTheClockAndIsEmptied()
         {
             int[] ids = SeedPatrol();
             Register(ids[0]);
@@ -182,6 +207,21 @@ namespace OBMEVAN.Tests.App
                     Run(dialog, "btn_Down");
                     Assert.DoesNotContain(SysDialogs.GetText("SExistsRecord"), Run(dialog, "btn_Down"));
                 }
+                // Over the radio link the upload sets the stick's clock and the delete empties it.
+                using (GPCfgPCToDev upload = new GPCfgPCToDev(""))
+                {
+                    upload.Show();
+                    Get<CheckBox>(upload, "chk_Route").Checked = false;
+                    Run(upload, "btn_Update");
+                }
+                Assert.Contains("DateTime=", reader["options.txt"]);
+                using (GPCfgDelFromDev dialog = new GPCfgDelFromDev())
+                {
+                    dialog.Show();
+                    AnswerMessageBox();
+                    Run(dialog, "btn_Delete");
+                }
+                Assert.Equal("", reader["radiolog.txt"]);
             }
             Assert.Equal(new[] { "101,0," + ids[0] + "," + times[0] + ",,,1", "101," + ids[1] + "," + ids[0] + "," + times[1] + "," + ids[2] + ",Fire,0" }, Records());
         }
