@@ -119,7 +119,7 @@ namespace OBMEVAN.Tests.App
         }
 
         [Fact]
-        public void EventListAddsAnEventAndKeepsItWhileARouteHoldsOnlyIt()
+        public void EventListAddsAndEditsAnEventAndKeepsItWhileARouteHoldsOnlyIt()
         {
             using (Form host = Host(new GP_EventUC()))
             {
@@ -128,6 +128,10 @@ namespace OBMEVAN.Tests.App
                 Tool(list, "btn_add").PerformClick();
                 DataTable rows = Get<DataTable>(list, "m_datatable");
                 Assert.Equal("9001", rows.Rows.Find(2)["EventCard"]);
+                Tick(list, rows, "grd_DataView", 2);
+                Fill<GP_EventEdit>("txtEventCard", "9002");
+                Tool(list, "btn_edit").PerformClick();
+                Assert.Equal("9002", new B.GP_Event(MainForm._ia).GetModel(2).EventCard);
 
                 new B.GP_Route(MainForm._ia).Add(new M.GP_Route { RouteName = "Night", Tags = "1", Events = "2", Intervals = "", Errors = "" });
                 Tick(list, rows, "grd_DataView", 2);
@@ -139,7 +143,7 @@ namespace OBMEVAN.Tests.App
                 // The reason stays in the wait window, which counts down before it goes.
                 Assert.True(WaitForm.Instance.Visible);
                 Assert.Equal("ID(2):" + SysDialogs.GetText("SUsingInOther"), Get<TextBox>(WaitForm.Instance, "txt_Infos").Text.Trim());
-                Assert.Equal(new[] { "ID:2" }, Log("GP_Event"));
+                Assert.Equal(new[] { "ID:2", "ID:2" }, Log("GP_Event"));
             }
         }
 

@@ -142,14 +142,18 @@ namespace OBMEVAN.Tests.App
             using (RoleEdit edit = new RoleEdit(role, "edit"))
             {
                 Assert.True(staff(edit).Nodes[1].Checked);
+                Get<TreeView>(edit, "tv_Permission").Nodes.Cast<TreeNode>().Single(n => n.Text == "事件管理").Nodes[0].Checked = true;
+                Assert.Null(Handle(edit, "btn_OK_Click"));
             }
             new B.AuthUserBll(MainForm._ia).Add(new M.AuthUser { username = "guard", password = "abcd", RoleID = role, last_login = DateTime.Now });
+            // A role that an operator holds is in use, so the role list refuses to delete it.
+            Assert.Equal(1, new B.GP_Config(MainForm._ia).GetExistsCount("auth_group", role, ""));
             using (MainForm main = LoggedIn("guard", "abcd"))
             {
                 MenuStrip menu = Get<MenuStrip>(main, "menu_Main");
                 string[] granted = { "menuItem_Role", "menuItem_SysUser", "menuItem_InitSystem", "menuItem_Language", "menuItem_Dept", "menuItem_Tag",
                     "menuItem_Person", "menuItem_Event", "menuItem_Route", "menuItem_Task", "menuItem_Online", "menuItem_Stat", "menuItem_Map" };
-                Assert.Equal(new[] { "menuItem_Dept", "menuItem_Person" }, Items(menu.Items).Where(i => i.Available && granted.Contains(i.Name)).Select(i => i.Name).OrderBy(n => n));
+                Assert.Equal(new[] { "menuItem_Dept", "menuItem_Event", "menuItem_Person" }, Items(menu.Items).Where(i => i.Available && granted.Contains(i.Name)).Select(i => i.Name).OrderBy(n => n));
             }
         }
 

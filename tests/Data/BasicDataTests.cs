@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using OBMEVAN.Data.DBUtility;
 using Xunit;
 using B = OBMEVAN.Data.GPBLL;
 using M = OBMEVAN.Data.GPModel;
@@ -9,8 +8,8 @@ using M = OBMEVAN.Data.GPModel;
 namespace OBMEVAN.Tests.Data
 {
     /// <summary>
-    /// Each job's base data through its BLL, as the edit screens save and read it, and the
-    /// transaction that deletes a list.
+    /// The base data that no screen test reaches, through its BLL as the edit screens save and
+    /// read it, and the transaction that deletes a list.
     /// </summary>
     [Collection("Database")]
     public class BasicDataTests : IClassFixture<DatabaseFixture>
@@ -20,18 +19,6 @@ namespace OBMEVAN.Tests.Data
         public BasicDataTests(DatabaseFixture db)
         {
             this.db = db;
-        }
-
-        [Fact]
-        public void Tag_is_added_found_by_card_and_edited()
-        {
-            var bll = new B.GP_Tag(db.App);
-            Assert.True(bll.Add(new M.GP_Tag { TagName = "Gate", TagSN = "7001", Active = true }));
-            int id = bll.GetID("TagSN", "7001");
-            Assert.True(bll.Update(new M.GP_Tag { TagID = id, TagName = "Gate B", TagSN = "7001", Style = 1, Active = true }));
-            M.GP_Tag tag = bll.GetModel("TagID = " + id);
-            Assert.Equal(new object[] { "Gate B", 1, true }, new object[] { tag.TagName, tag.Style, tag.Active });
-            Assert.Contains(bll.GetModelList("Active = true"), t => t.TagID == id);
         }
 
         [Fact]
@@ -45,17 +32,6 @@ namespace OBMEVAN.Tests.Data
             Assert.True(tags.Exists(tag));
             Assert.True(config.DeleteList("GP_Tag", "TagID", new List<string> { tag.ToString() }, ""));
             Assert.False(tags.Exists(tag));
-        }
-
-        [Fact]
-        public void Event_is_added_found_by_name_and_edited()
-        {
-            var bll = new B.GP_Event(db.App);
-            Assert.True(bll.Add(new M.GP_Event { EventName = "Fire", EventCard = "8001", Remark = "r" }));
-            int id = bll.GetID("EventName", "Fire");
-            Assert.Equal(id, bll.GetID("EventCard", "8001"));
-            Assert.True(bll.Update(new M.GP_Event { EventID = id, EventName = "Fire", EventCard = "8002", Remark = "x" }));
-            Assert.Equal("8002", bll.GetModel(id).EventCard);
         }
 
         [Fact]
@@ -124,69 +100,6 @@ namespace OBMEVAN.Tests.Data
             M.GP_Config back = bll.GetModelList("").Single(d => d.SerialNumber == "SN-1");
             Assert.Equal(new object[] { readerId, 2, false, 5, "3,4" }, new object[] { back.ReaderID, back.VSMode, back.VSSite, back.IdleMinute, back.Routes });
             Assert.Equal(readerId, bll.GetReaderID("SN-1"));
-        }
-
-        [Fact]
-        public void Map_sites_and_lines_are_saved_and_removed_with_the_map()
-        {
-            DbHelperOleDb.ExecuteSql("insert into acc_map(map_name, map_path, width, height) values ('Yard', 'yard.png', 800, 600)");
-            var maps = new B.AccMapBll(db.App);
-            int map = maps.GetModelList("map_name = 'Yard'").Single().id;
-            var tags = new B.GP_Tag(db.App);
-            tags.Add(new M.GP_Tag { TagName = "A", TagSN = "7101", Active = true });
-            tags.Add(new M.GP_Tag { TagName = "B", TagSN = "7102", Active = true });
-            int a = tags.GetID("TagSN", "7101"), b = tags.GetID("TagSN", "7102");
-            var bll = new B.GP_ElecMap(db.App);
-            Assert.True(bll.Add(new M.GP_ElecMap { MapID = map, TagID = a, PointX = 1, PointY = 2 }));
-            Assert.True(bll.Add(new M.GP_ElecMap { MapID = map, TagID = b, PointX = 3, PointY = 4 }));
-            Assert.True(bll.Update(new M.GP_ElecMap { MapID = map, TagID = b, PointX = 30, PointY = 40 }));
-            Assert.True(bll.AddLine(map, a, b));
-            Assert.Equal(bll.GetLineID(map, a, b), bll.GetLineID(map, b, a));
-            M.GP_ElecMap site = bll.GetModelList("MapID = " + map).Single(s => s.TagID == b);
-            Assert.Equal(new object[] { "B", 30, 40 }, new object[] { site.TagName, site.PointX, site.PointY });
-
-            // Deleting a site takes its lines along; deleting the map takes every site.
-            Assert.True(bll.DeleteList(map, a.ToString()));
-            Assert.Empty(bll.GetLines("MapID = " + map).Tables[0].Rows);
-            Assert.True(bll.DeleteList(map, ""));
-            Assert.True(maps.Delete(map));
-            Assert.Empty(bll.GetModelList("MapID = " + map));
-            Assert.Empty(maps.GetModelList(""));
-        }
-
-        [Fact]
-        public void Role_and_operator_are_added_edited_and_counted()
-        {
-            var roles = new B.AuthGroupBll(db.App);
-            Assert.Equal(1, roles.Add(new M.AuthGroup { name = "guards", Permission = "1", Remark = "r" }));
-            M.AuthGroup role = roles.GetModelList("name = 'guards'").Single();
-            role.Permission = "3";
-            Assert.True(roles.Update(role));
-
-            var users = new B.AuthUserBll(db.App);
-            Assert.Equal(1, users.Add(new M.AuthUser { username = "bob", password = "pw", RoleID = role.id, last_login = new DateTime(2024, 5, 6, 7, 8, 9) }));
-            M.AuthUser user = users.GetModel(users.GetID("username", "bob"));
-            Assert.Equal(new object[] { "pw", role.id, new DateTime(2024, 5, 6, 7, 8, 9) }, new object[] { user.password, user.RoleID, user.last_login });
-            user.password = "pw2";
-            Assert.True(users.Update(user));
-            Assert.Equal("pw2", users.GetModel(user.id).password);
-            Assert.Contains(users.GetAllList().Tables[0].Rows.Cast<System.Data.DataRow>(), r => r["username"].ToString() == "admin");
-            Assert.Equal(1, new B.GP_Config(db.App).GetExistsCount("auth_group", role.id, ""));
-        }
-
-        [Fact]
-        public void Department_tree_reads_its_parent_name()
-        {
-            var bll = new B.DepartmentsBll(db.App);
-            bll.Add(new M.Departments { DEPTNAME = "HQ", code = "1" });
-            int hq = bll.GetModelList("DEPTNAME = 'HQ'").Single().DEPTID;
-            bll.Add(new M.Departments { DEPTNAME = "Gate", SUPDEPTID = hq, code = "2" });
-            M.Departments gate = bll.GetModelList("DEPTNAME = 'Gate'").Single();
-            Assert.Equal("HQ", gate.SupDeptName);
-            gate.DEPTNAME = "Gate 2";
-            Assert.True(bll.Update(gate));
-            Assert.True(bll.Delete(gate.DEPTID));
-            Assert.Empty(bll.GetModelList("DEPTID = " + gate.DEPTID));
         }
 
         [Fact]
