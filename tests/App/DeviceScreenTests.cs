@@ -127,7 +127,7 @@ namespace OBMEVAN.Tests.App
                 });
                 Tool(host.Controls[0], "btn_PCToDevice").PerformClick();
 
-                Assert.Contains(SysDialogs.GetText("SInputIsOutOfLimit", 10, 600), refused);
+                Assert.Contains(string.Format(ShowMsgInfos.GetInfo("SInputIsOutOfLimit"), 10, 600), refused);
                 DataRow listed = Get<DataTable>(host.Controls[0], "m_datatable").Rows.Cast<DataRow>().Single();
                 Assert.Equal(new object[] { "1", "1234567890", ids[0].ToString() }, new[] { listed["ReaderID"], listed["SerialNumber"], listed["Routes"] });
                 Assert.Contains("IdleMinute=30", reader["options.txt"]);

@@ -22,7 +22,7 @@ namespace OBMEVAN.Tests.ConfigManager
 
         // ShowMsgInfos reads its section once per process, so every language file the tests
         // write carries the same overrides.
-        const string MsgInfos = "<ShowMsgInfos><Add name=\"SOK\" value=\"好的\"/><Add name=\"SInputIsOutOfLimit\" value=\"范围{0}~{1}\"/></ShowMsgInfos>";
+        const string MsgInfos = "<ShowMsgInfos><Add name=\"SOK\" value=\"好的\"/></ShowMsgInfos>";
 
         public ExeDir()
         {

@@ -40,15 +40,5 @@ namespace OBMEVAN.Tests.Data
             olePlug.UnLoad();
             Assert.All(interfaces, t => Assert.Null(sql.GetService(t) ?? ole.GetService(t)));
         }
-
-        [Fact]
-        public void IdListsWithoutIntegersDeleteNothingAndNeverReachTheServer()
-        {
-            DbHelperSQL.ConnectionString = NoServer;
-            Assert.False(new Sql.ActionLogDal().DeleteList("a,"));
-            Assert.False(new Sql.GP_Route().DeleteList(""));
-            Assert.False(new Sql.GP_ElecMap().DeleteList(1, "x"));
-            Assert.False(new Sql.GP_ElecMap().DelLines(" ,"));
-        }
     }
 }

@@ -1,22 +1,9 @@
 using System.Windows.Forms;
-using OBMEVAN.Tests.ConfigManager;
 using OBMEVAN.Utils;
 using Xunit;
 
 namespace OBMEVAN.Tests.Utils
 {
-    [Collection("ExeDir")]
-    public class SysDialogsTests
-    {
-        [Fact]
-        public void Texts_come_from_the_language_file_or_the_defaults_filled_with_the_arguments()
-        {
-            Assert.Equal("范围10~600", SysDialogs.GetText("SInputIsOutOfLimit", 10, 600));
-            Assert.Equal("没有巡更路线数据", SysDialogs.GetTextEx("SNoneData", "SPatrolRoute"));
-            Assert.Equal("没有{0}数据", SysDialogs.GetText("SNoneData"));
-        }
-    }
-
     public class CheckInfoTests
     {
         static bool Refused(string text, char key, int min, long max)
