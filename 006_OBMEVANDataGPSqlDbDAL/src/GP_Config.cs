@@ -95,7 +95,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
             DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
-                return int.Parse(ds.Tables[0].Rows[0]["RouteID"].ToString().Split(',')[0]);
+                return int.TryParse(ds.Tables[0].Rows[0]["RouteID"].ToString().Split(',')[0], out int RouteID) ? RouteID : 0;
             }
             else
             {

@@ -171,6 +171,9 @@ namespace OBMEVAN.Tests.App
                 File.AppendAllText(Path.Combine(reader.Dir, "routelog.txt"), "2," + string.Format(read, 782550600, 0));
                 Get<CheckBox>(dialog, "chk_User").Checked = false;
                 Assert.DoesNotContain(SysDialogs.GetText("SExistsRecord"), Run(dialog, "btn_Down"));
+                // A fetch that finds nothing new logs a count of 0.
+                Run(dialog, "btn_Down");
+                Assert.EndsWith("(New Record:0)", (string)DbHelperOleDb.GetSingle("select change_message from action_log where id=(select max(id) from action_log)"));
 
                 // All records again, in a culture that writes the day first.
                 Get<RadioButton>(dialog, "rbt_All").Checked = true;
@@ -210,6 +213,8 @@ namespace OBMEVAN.Tests.App
                     Assert.DoesNotContain(SysDialogs.GetText("SExistsRecord"), Run(dialog, "btn_Down"));
                 }
                 // Over the radio link the upload sets the stick's clock and the delete empties it.
+                // A new stick given staff only holds no route to fetch reads for.
+                reader["options.txt"] = "~SerialNumber=ABCDEF\r\n";
                 using (GPCfgPCToDev upload = new GPCfgPCToDev(""))
                 {
                     upload.Show();
@@ -217,6 +222,11 @@ namespace OBMEVAN.Tests.App
                     Run(upload, "btn_Update");
                 }
                 Assert.Contains("DateTime=", reader["options.txt"]);
+                using (GPCfgDevToPC dialog = new GPCfgDevToPC())
+                {
+                    dialog.Show();
+                    Assert.Contains(SysDialogs.GetText("SNoDeviceRoute"), Run(dialog, "btn_Down"));
+                }
                 using (GPCfgDelFromDev dialog = new GPCfgDelFromDev())
                 {
                     dialog.Show();

@@ -254,6 +254,7 @@ namespace OBMEVAN.Patrol.GP
                 return;
             }
             string strRecord = string.Empty;
+            m_RecordCount = 0;
             bool bConn = true;
             ShowProgress(1);
             ShowMsgInfo(GetMsgInfo("SConnectingDevice"));
