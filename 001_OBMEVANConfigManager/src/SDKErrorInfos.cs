@@ -74,7 +74,7 @@ namespace OBMEVAN.ConfigManager
                     {
                         for (int i = 0; i < childNodes.Count; i++)
                         {
-                            if ((childNodes[i].Attributes != null) && (childNodes[i].Attributes.Count > 0))
+                            if ((childNodes[i].Attributes != null) && (childNodes[i].Attributes.Count > 1))
                             {
                                 // The first attribute is taken as the code and the second as the
                                 // text; the first duplicate code wins.
