@@ -387,8 +387,8 @@ namespace OBMEVAN.Data.DBUtility
         }
 
         /// <summary>
-        /// Unlisted ADO types map to object. adDBTimeStamp maps to TimeSpan, matching GetAdodbType,
-        /// which maps TimeSpan back to adDBTimeStamp.
+        /// Unlisted ADO types map to object. adDBTimeStamp maps to DateTime, since values of that
+        /// type are date-times.
         /// </summary>
         protected static Type SwitchDataType(DataTypeEnum adType)
         {
@@ -429,7 +429,7 @@ namespace OBMEVAN.Data.DBUtility
                 case DataTypeEnum.adDBDate:
                     return typeof(DateTime);
                 case DataTypeEnum.adDBTimeStamp:
-                    return typeof(TimeSpan);
+                    return typeof(DateTime);
                 case DataTypeEnum.adGUID:
                     return typeof(Guid);
                 case DataTypeEnum.adUserDefined:
