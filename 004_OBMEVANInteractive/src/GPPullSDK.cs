@@ -15,10 +15,12 @@ namespace OBMEVAN.Interactive
         /// </summary>
         private static int m_OutTime = -1001;
         /// <summary>
-        /// This is a plain static flag, not a synchronization primitive. Each wrapper sets it
+        /// This static flag is taken atomically in Wait under m_Sync. Each wrapper holds it
         /// around a native call so that calls from other threads back off briefly.
         /// </summary>
         private static bool m_isLocked = false;
+        private static readonly object m_Sync = new object();
+        private static int m_Owner = 0;
 
         /// <summary>
         /// One static handle is shared by every caller. Zero means not connected.
@@ -110,13 +112,13 @@ namespace OBMEVAN.Interactive
 
         /// <summary>
         /// This sleeps in 100 ms steps and gives up on the second busy check, after about 200 ms.
-        /// It returns true as soon as the flag is clear.
+        /// It returns true as soon as it finds the flag clear and sets it for the caller.
         /// </summary>
         private static bool Wait()
         {
             
             int times = 0;
-            while (m_isLocked)
+            while (!TryLock())
             {
                 System.Threading.Thread.Sleep(100);
                 times++;
@@ -128,13 +130,39 @@ namespace OBMEVAN.Interactive
             return true;
         }
 
+        private static bool TryLock()
+        {
+            lock (m_Sync)
+            {
+                if (m_isLocked)
+                {
+                    return false;
+                }
+                m_isLocked = true;
+                m_Owner = System.Threading.Thread.CurrentThread.ManagedThreadId;
+                return true;
+            }
+        }
+
+        private static bool IsHeldByCurrentThread()
+        {
+            lock (m_Sync)
+            {
+                return m_isLocked && m_Owner == System.Threading.Thread.CurrentThread.ManagedThreadId;
+            }
+        }
+
         /// <summary>
         /// When a handle already exists, this returns it as an int without reconnecting. A new
         /// connection uses USB with a 5000 ms timeout.
         /// </summary>
         public static int Connect()
         {
-            m_isLocked = true;
+            bool held = IsHeldByCurrentThread();
+            if (!held && !Wait())
+            {
+                return m_OutTime;
+            }
             int ret = m_LastErrorCode;
 
             if (IntPtr.Zero == h)
@@ -154,7 +182,7 @@ namespace OBMEVAN.Interactive
                 if (h != (IntPtr)0)
                 {
                     m_LastErrorCode = ((IntPtr)h).ToInt32();
-                    m_isLocked = false; 
+                    if (!held) m_isLocked = false; 
                     return m_LastErrorCode;
                 }
                 else
@@ -166,13 +194,13 @@ namespace OBMEVAN.Interactive
                         m_LastErrorCode = -ret;
                     else
                         m_LastErrorCode = ret;
-                    m_isLocked = false;
+                    if (!held) m_isLocked = false;
                     return m_LastErrorCode;
                 }
 
             }
             m_LastErrorCode = ((IntPtr)h).ToInt32();
-            m_isLocked = false;
+            if (!held) m_isLocked = false;
             return m_LastErrorCode; 
         }
 
@@ -180,10 +208,14 @@ namespace OBMEVAN.Interactive
         {
             // Disconnect is skipped if the lock stays busy, so the handle can remain open after
             // this returns.
-            if (Wait() && !m_isLocked && IntPtr.Zero != h)
+            if (Wait())
             {
-                Disconnect(h);
-                h = (IntPtr)0;
+                if (IntPtr.Zero != h)
+                {
+                    Disconnect(h);
+                    h = (IntPtr)0;
+                }
+                m_isLocked = false;
             }
         }
 
@@ -195,8 +227,8 @@ namespace OBMEVAN.Interactive
             {
                 if (IntPtr.Zero == h)
                 {
-                    // Connect sets and clears m_isLocked itself, so the lock is taken again
-                    // afterwards.
+                    // Connect keeps m_isLocked set when the calling thread already holds it,
+                    // so setting it again afterwards is harmless.
                     m_LastErrorCode = Connect();
                 }
 
