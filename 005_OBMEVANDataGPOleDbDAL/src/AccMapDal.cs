@@ -107,7 +107,8 @@ namespace OBMEVAN.Data.GPOleDbDAL
 			strSql.Append("map_path=@p_map_path,");
 			strSql.Append("area_id=@p_area_id,");
 			strSql.Append("width=@p_width,");
-			strSql.Append("height=@p_height");
+			strSql.Append("height=@p_height,");
+			strSql.Append("status=@p_status");
 			strSql.Append(" where id=@p_id");
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@p_change_operator", OleDbType.VarChar,50),
@@ -121,8 +122,8 @@ namespace OBMEVAN.Data.GPOleDbDAL
 					new OleDbParameter("@p_area_id", OleDbType.Integer,4),
 					new OleDbParameter("@p_width", OleDbType.Integer,4),
 					new OleDbParameter("@p_height", OleDbType.Integer,4),
-					new OleDbParameter("@p_id", OleDbType.Integer,4),
-                    new OleDbParameter("@p_status", OleDbType.Integer,4)};
+					new OleDbParameter("@p_status", OleDbType.Integer,4),
+                    new OleDbParameter("@p_id", OleDbType.Integer,4)};
 			parameters[0].Value = model.change_operator;
 			parameters[1].Value = model.change_time;
 			parameters[2].Value = model.create_operator;
@@ -134,8 +135,8 @@ namespace OBMEVAN.Data.GPOleDbDAL
 			parameters[8].Value = model.area_id;
 			parameters[9].Value = model.width;
 			parameters[10].Value = model.height;
-			parameters[11].Value = model.id;
-            parameters[12].Value = model.status;
+			parameters[11].Value = model.status;
+            parameters[12].Value = model.id;
 			int rows=DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters);
 			if (rows > 0)
 			{
