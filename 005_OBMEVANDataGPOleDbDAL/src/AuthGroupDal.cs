@@ -136,7 +136,12 @@ namespace OBMEVAN.Data.GPOleDbDAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from auth_group ");
-			strSql.Append(" where id in ("+idlist + ")  ");
+			string[] ids = idlist.Split(',');
+			for (int i = 0; i < ids.Length; i++)
+			{
+				ids[i] = int.Parse(ids[i].Trim()).ToString();
+			}
+			strSql.Append(" where id in ("+string.Join(",", ids) + ")  ");
 			int rows=DbHelperOleDb.ExecuteSql(strSql.ToString());
 			if (rows > 0)
 			{
