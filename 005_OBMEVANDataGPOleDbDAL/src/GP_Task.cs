@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Collections.Generic;
 using OBMEVAN.Data.GPIDAL;
 using OBMEVAN.Data.GPModel;
@@ -97,7 +98,7 @@ namespace OBMEVAN.Data.GPOleDbDAL
             bool ret = false;
             try
             {
-                string sDate = start.Date.ToString().Replace(".", "-").Split(' ')[0];
+                string sDate = start.Date.ToString("yyyy'-'MM'-'dd", CultureInfo.InvariantCulture);
 
                 string strSql = "Insert Into GP_Plan(PlanDate,StartTime,FinishTime,OutOfDay,RouteID,Pin2,Style) "
                     + "SELECT TD.TaskDate,TK.StartTime,TK.FinishTime,TK.OutOfDay,TK.RouteID,0 AS Pin2,2 AS Style "
@@ -153,7 +154,7 @@ namespace OBMEVAN.Data.GPOleDbDAL
         private bool AppendToPlan(int routeid)
         {
             bool ret = true;
-            string strSql = "SELECT Max(P.PlanDate + ' ' + P.StartTime) AS MaxStart,Min(T.CreateTime) AS MinTime,Now() AS CurTime "
+            string strSql = "SELECT Max(CDate(P.PlanDate + ' ' + P.StartTime)) AS MaxStart,Min(T.CreateTime) AS MinTime,Now() AS CurTime "
                 + "FROM GP_Task T LEFT JOIN GP_Plan P ON (P.RouteID = T.RouteID and P.Style = 2 and CDate(P.PlanDate  + ' ' + P.StartTime) <= Now()) "
                 + "WHERE T.RouteID = " + routeid;
             DataSet ds = DbHelperOleDb.Query(strSql.ToString());
@@ -229,8 +230,8 @@ namespace OBMEVAN.Data.GPOleDbDAL
             {
                 strSql = "Insert Into GP_Task(RouteID,StartTime,FinishTime,OutOfDay,Weeks,Flag,CreateTime) "
                     + string.Format("Values ({0},", list[i].RouteID)
-                    + string.Format("'{0}',", string.Format("{0:HH:mm:ss}", list[i].StartTime))
-                    + string.Format("'{0}',", string.Format("{0:HH:mm:ss}", list[i].FinishTime))
+                    + string.Format("'{0}',", string.Format(CultureInfo.InvariantCulture, "{0:HH:mm:ss}", list[i].StartTime))
+                    + string.Format("'{0}',", string.Format(CultureInfo.InvariantCulture, "{0:HH:mm:ss}", list[i].FinishTime))
                     + string.Format("{0},'{1}',{2},Now())", list[i].OutOfDay, (list[i].Weeks ?? string.Empty).Replace("'", "''"), list[i].Flag);
                 SQLStringList.Add(strSql);
             }

@@ -133,7 +133,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
             {
                 string strSql = "Delete From GP_Plan " +
                                 string.Format("Where RouteID = {0} ", routeid) +
-                                string.Format("and Cast(PlanDate + ' ' + StartTime as Datetime) > '{0}' ", time);
+                                string.Format(CultureInfo.InvariantCulture, "and Cast(PlanDate + ' ' + StartTime as Datetime) > '{0:yyyy-MM-ddTHH:mm:ss.fff}' ", time);
                 DbHelperSQL.ExecuteSql(strSql);
                 rtn = true;
             }
@@ -226,8 +226,8 @@ namespace OBMEVAN.Data.GPSqlDbDAL
             {
                 strSql = "Insert Into GP_Task(RouteID,StartTime,FinishTime,OutOfDay,Weeks,Flag,CreateTime) " +
                          string.Format("Values ({0},", list[i].RouteID) +
-                         string.Format("'{0}',", string.Format("{0:HH:mm:ss}", list[i].StartTime)) +
-                         string.Format("'{0}',", string.Format("{0:HH:mm:ss}", list[i].FinishTime)) +
+                         string.Format("'{0}',", string.Format(CultureInfo.InvariantCulture, "{0:HH:mm:ss}", list[i].StartTime)) +
+                         string.Format("'{0}',", string.Format(CultureInfo.InvariantCulture, "{0:HH:mm:ss}", list[i].FinishTime)) +
                          string.Format("{0},", list[i].OutOfDay ? 1 : 0) +
                          string.Format("'{0}',{1},Getdate())", (list[i].Weeks ?? string.Empty).Replace("'", "''"), list[i].Flag);
                 strSqlList.Add(strSql);
