@@ -180,6 +180,10 @@ namespace OBMEVAN.Data.GPOleDbDAL
             {
                 model.MachineAlias = dr["MachineAlias"].ToString();
             }
+            if (dr["LogTag"] != null && dr["LogTag"].ToString() != "")
+            {
+                model.LogTag = short.Parse(dr["LogTag"].ToString());
+            }
             if (dr["LogDescr"] != null && dr["LogDescr"].ToString() != "")
             {
                 model.LogDescr = dr["LogDescr"].ToString();
