@@ -114,8 +114,31 @@ namespace OBMEVAN.Data.GPSqlDbDAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from AttParam ");
-			strSql.Append(" where PARANAME in ("+PARANAMElist + ")  ");
-			int rows=DbHelperSQL.ExecuteSql(strSql.ToString());
+			string[] names = PARANAMElist.Split(',');
+			List<SqlParameter> parameters = new List<SqlParameter>();
+			StringBuilder inList = new StringBuilder();
+			for (int i = 0; i < names.Length; i++)
+			{
+				string name = names[i].Trim();
+				if (name.Length >= 2 && name.StartsWith("'") && name.EndsWith("'"))
+				{
+					name = name.Substring(1, name.Length - 2).Replace("''", "'");
+				}
+				else if (name.Length == 0)
+				{
+					continue;
+				}
+				SqlParameter p = new SqlParameter("@PARANAME" + i, SqlDbType.NVarChar, 20);
+				p.Value = name;
+				parameters.Add(p);
+				if (inList.Length > 0)
+				{
+					inList.Append(",");
+				}
+				inList.Append("@PARANAME" + i);
+			}
+			strSql.Append(" where PARANAME in ("+inList.ToString() + ")  ");
+			int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters.ToArray());
 			if (rows > 0)
 			{
 				return true;
