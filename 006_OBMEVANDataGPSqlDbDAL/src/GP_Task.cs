@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 using System.Data.SqlClient;
 using OBMEVAN.Data.DBUtility;//Please add references
 using OBMEVAN.Data.GPIDAL;
@@ -105,15 +106,15 @@ namespace OBMEVAN.Data.GPSqlDbDAL
             try
             {
                 string strSql;
-                string strStart = start.Date.ToString().Replace(".", "-").Split(' ')[0];
+                string strStart = start.Date.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
                 strSql = "Insert Into GP_Plan(PlanDate,StartTime,FinishTime,OutOfDay,RouteID,Pin2,Style) " +
                          "SELECT Convert(varchar(10),TD.TaskDate,120),TK.StartTime,TK.FinishTime,TK.OutOfDay,TK.RouteID,0 AS Pin2,2 AS Style " +
                          "FROM GP_Task as TK,";
                 strSql += string.Format("(SELECT DATEADD(d , id , '{0}') as TaskDate FROM GP_IDENTITY) as TD ", strStart);
                 strSql += "Where Cast(TD.TaskDate + ' ' + TK.StartTime as DateTime) > TK.CreateTime ";
                 strSql += string.Format("and TK.RouteID = {0} ", routeid);
-                strSql += string.Format("and Cast(TD.TaskDate + ' ' + TK.StartTime as DateTime) > '{0}' ", start);
-                strSql += string.Format("and Cast(TD.TaskDate + ' ' + TK.StartTime as DateTime) <= '{0}' ", finish);
+                strSql += string.Format(CultureInfo.InvariantCulture, "and Cast(TD.TaskDate + ' ' + TK.StartTime as DateTime) > '{0:yyyy-MM-ddTHH:mm:ss.fff}' ", start);
+                strSql += string.Format(CultureInfo.InvariantCulture, "and Cast(TD.TaskDate + ' ' + TK.StartTime as DateTime) <= '{0:yyyy-MM-ddTHH:mm:ss.fff}' ", finish);
                 strSql += "and Substring(TK.Weeks, Datepart(weekday, TD.TaskDate),1) = '1' and TD.TaskDate not in ";
                 strSql += string.Format("(SELECT PlanDate FROM GP_Plan Where Cast(Plandate  as DateTime) > '{0}' And Style = 1) ", strStart);
                 DbHelperSQL.ExecuteSql(strSql);
