@@ -145,7 +145,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("truncate table GP_Personnel");
-            return DbHelperSQL.ExecuteSql(strSql.ToString()) > 0;
+            return DbHelperSQL.ExecuteSql(strSql.ToString()) == -1;
         }
 
         public DataSet GetUserList(string strWhere)
