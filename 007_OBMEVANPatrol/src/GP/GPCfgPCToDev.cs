@@ -364,7 +364,7 @@ namespace OBMEVAN.Patrol.GP
         {   
             // Only the lower limit is checked here. The upper limit of 600 is enforced through the
             // key-press filter.
-            if (chk_Param.Checked && int.Parse(txt_Dormancy.Text) < iMinWait)
+            if (chk_Param.Checked && !string.IsNullOrEmpty(txt_Dormancy.Text) && int.Parse(txt_Dormancy.Text) < iMinWait)
             {
                 ShowMsgInfo(OBMEVAN.Utils.SysDialogs.GetText("SInputIsOutOfLimit", iMinWait, iMaxWait));
                 txt_Dormancy.Focus();
@@ -564,7 +564,7 @@ namespace OBMEVAN.Patrol.GP
                     GetGridViewIndexHandle DoGetGridViewIndex = new GetGridViewIndexHandle(GetGridViewIndex);
                     return int.Parse(Invoke(DoGetGridViewIndex, new object[] { gvTemp }).ToString());
                 }
-                return gvTemp.FocusedRowHandle;
+                return gvTemp.GetDataSourceRowIndex(gvTemp.FocusedRowHandle);
             }
             else
                 return -1;
@@ -690,9 +690,9 @@ namespace OBMEVAN.Patrol.GP
                                     devcie.ReaderID = int.Parse(FP700Params[1]);
                                     iOnlyRF = int.Parse(FP700Params[2]);
                                     // On a device whose only-RF flag is non-zero, any verification
-                                    // mode except index 2 stops the whole upload before anything
-                                    // is sent.
-                                    if (chk_Param.Checked && iOnlyRF != 0 && GetComboBoxIndex(cmb_Validate) != 2)
+                                    // mode except index 1 (card only) stops the whole upload
+                                    // before anything is sent.
+                                    if (chk_Param.Checked && iOnlyRF != 0 && GetComboBoxIndex(cmb_Validate) != 1)
                                     {
                                         ShowMsgInfo(GetMsgInfo("SDeviceNotSupportFP"));
                                         ShowMsgInfo(GetMsgInfo("SPleaseSelectAnother", "SVSMode"));
