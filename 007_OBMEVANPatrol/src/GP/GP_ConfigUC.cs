@@ -681,6 +681,7 @@ namespace OBMEVAN.Patrol.GP
             }
             catch (Exception exception)
             {
+                this.CheckPermission();
                 SysDialogs.Except(exception.Message);
             }
         }
