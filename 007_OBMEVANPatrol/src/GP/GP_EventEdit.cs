@@ -110,7 +110,7 @@ namespace OBMEVAN.Patrol.GP
                 return false;
             }
             // On add, any existing event with the same name or card is a conflict.
-            if (m_id == 0)//新增
+            if (m_id <= 0)//新增
             {
                 if (EventBll.GetID("EventName", txtEventName.Text.Trim()) > 0)
                 {
@@ -216,6 +216,11 @@ namespace OBMEVAN.Patrol.GP
         {
             OBMEVAN.Data.GPModel.GP_Event model = new OBMEVAN.Data.GPModel.GP_Event();
             model = EventBll.GetModel(m_id);
+            if (model == null)
+            {
+                SysDialogs.WarningEx("SSaveDataFailed", "SEvent");
+                return false;
+            }
             // If nothing changed, return success without validating or saving. No log entry is
             // written and no listener is notified, and the dialog still closes.
             if (model.EventName == txtEventName.Text.Trim() && model.EventCard == txtEventCard.Text.Trim() && model.Remark == memoRemark.Text.Trim())//未修改信息
@@ -282,9 +287,8 @@ namespace OBMEVAN.Patrol.GP
 
         private void SaveDataToDB(bool bContinue = false)
         {
-            // m_id is 0 only when adding. A negative id shows the add button but goes through the
-            // edit path here.
-            if (m_id == 0)
+            // An id of 0 or less adds, as the constructor takes it.
+            if (m_id <= 0)
             {
                 if (AppendEvent())
                 {
