@@ -393,6 +393,7 @@ namespace OBMEVAN.Patrol.GP
                 this.lb_line.Visible = true;
                 this.cmb_TagBs.Visible = true;
             }
+            this.CheckPermission();
         }
 
         private void cmb_TagAs_SelectedIndexChanged(object sender, EventArgs e)
@@ -400,6 +401,7 @@ namespace OBMEVAN.Patrol.GP
             if (!this.m_Initing)
             {
                 this.SelectedIndexChange();
+                this.CheckPermission();
             }
         }
 
@@ -644,11 +646,14 @@ namespace OBMEVAN.Patrol.GP
                 for (int i = 0; i < iCount; i++)
                 {
                     LineModel nInLine = InLines[i];
-                    // Assumes the inserted rows got consecutive IDs starting at the first line's
-                    // ID, in list order. Example: first ID 120 with three lines gives 120, 121,
-                    // 122. If IDs are not consecutive, the logged range and the IDs passed on are
-                    // not the real ones.
-                    nInLine.ID = iStartID + i;
+                    // Each line's ID is read back by its exact MapID and A/B order, so the IDs
+                    // need not be consecutive.
+                    rs.Open(string.Format("Select ID FROM GP_MapLine "
+                        + "Where MapID = {0} and TagAID={1} and TagBID={2}",
+                        nInLine.MapID, nInLine.TagAID, nInLine.TagBID),
+                        conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, 1);
+                    nInLine.ID = (rs.BOF && rs.EOF) ? iStartID + i : int.Parse(rs.Fields["ID"].Value.ToString());
+                    rs.Close();
                     InLines[i] = nInLine;
 
                     // Banding over 0–10 from 79, ending at 89 before AddMapLines sets 90.
