@@ -106,6 +106,7 @@ namespace OBMEVAN.Tests.App
             string image = Path.Combine(Path.GetTempPath(), "map-" + Guid.NewGuid().ToString("N") + ".png");
             using (Bitmap bitmap = new Bitmap(448, 300))
                 bitmap.Save(image, ImageFormat.Png);
+            Point start;
             try
             {
                 using (Form host = Host(new GP_MapUC()))
@@ -142,13 +143,19 @@ namespace OBMEVAN.Tests.App
                     Assert.Equal(new[] { tags[2].ToString() }, offered);
                     Assert.Equal(new[] { tags[0] + "-" + tags[1], tags[1] + "-" + tags[2] }, info.Lines.Values.Select(l => l.TagAID + "-" + l.TagBID));
 
+                    start = info.Sites[tags[2]].OvalSite.Location;
                     info.Sites[tags[2]].OvalSite.Location = new Point(200, 260);
+                    Assert.NotNull(StartTests.Boxed(() => Tool(map, "btn_Save").PerformClick()));
+                    using (GP_MapUC reopened = new GP_MapUC())
+                        Assert.Equal(new Point(200, 260), Get<Dictionary<int, MapInfo>>(reopened, "m_Maps").Values.Single().Sites[tags[2]].OvalSite.Location);
+                    // Moved back after the save, the tag is saved again.
+                    info.Sites[tags[2]].OvalSite.Location = start;
                     Assert.NotNull(StartTests.Boxed(() => Tool(map, "btn_Save").PerformClick()));
                 }
                 using (GP_MapUC reopened = new GP_MapUC())
                 {
                     MapInfo info = Get<Dictionary<int, MapInfo>>(reopened, "m_Maps").Values.Single();
-                    Assert.Equal(new Point(200, 260), info.Sites[tags[2]].OvalSite.Location);
+                    Assert.Equal(start, info.Sites[tags[2]].OvalSite.Location);
                     Assert.Equal(2, info.Lines.Count);
                     Assert.StartsWith("Li", info.Sites[tags[0]].LastUser);
                     Assert.Equal(Today.AddHours(-2).AddMinutes(1).ToString(), info.Sites[tags[0]].LastTime);

@@ -874,11 +874,11 @@ namespace OBMEVAN.Patrol.GP
             foreach (int key in m_Maps.Keys)
             {
                 string ids = string.Empty;
-                foreach (int tagid in m_Maps[key].Sites.Keys)
+                foreach (int tagid in new List<int>(m_Maps[key].Sites.Keys))
                 {
                     MapSite site = m_Maps[key].Sites[tagid];
-                    // Only sites moved since they were loaded are written. The comparison is with
-                    // the Left/Top stored when the site was created.
+                    // Only sites moved since they were loaded or last saved are written. The
+                    // comparison is with the stored Left/Top.
                     if (site.OvalSite.Left != site.Left || site.OvalSite.Top != site.Top)
                     {
                         OBMEVAN.Data.GPModel.GP_ElecMap m = new OBMEVAN.Data.GPModel.GP_ElecMap();
@@ -894,6 +894,9 @@ namespace OBMEVAN.Patrol.GP
                             SysDialogs.WarningEx("SSaveDataFailed", "SSite");//保存人员位置失败
                             return;
                         }
+                        site.Left = site.OvalSite.Left;
+                        site.Top = site.OvalSite.Top;
+                        m_Maps[key].Sites[tagid] = site;
                         if (string.IsNullOrEmpty(ids))
                         {
                             ids = tagid.ToString();
