@@ -1301,7 +1301,7 @@ namespace OBMEVAN.Patrol.GP
                 case 2:
                     {
                         result = this.ChangeToUnLimit("SAloneIntervalIsZero");
-                        if (result)
+                        if (result && this.mt_RouteTag.Rows.Count > 0)
                         {
                             result = this.AloneOverflow();
                         }
@@ -1509,8 +1509,11 @@ namespace OBMEVAN.Patrol.GP
                     errors = errors + separator + (string.IsNullOrEmpty(this.mt_RouteTag.Rows[j]["Error"].ToString()) ? "0" : this.mt_RouteTag.Rows[j]["Error"].ToString());
                     separator = ",";
                 }
-                beforeMin = (string.IsNullOrEmpty(this.mt_RouteTag.Rows[0]["Error"].ToString()) ? "0" : this.mt_RouteTag.Rows[0]["Error"].ToString());
-                afterMin = (string.IsNullOrEmpty(this.mt_RouteTag.Rows[lastIndex]["Error"].ToString()) ? "0" : this.mt_RouteTag.Rows[lastIndex]["Error"].ToString());
+                if (lastIndex >= 0)
+                {
+                    beforeMin = (string.IsNullOrEmpty(this.mt_RouteTag.Rows[0]["Error"].ToString()) ? "0" : this.mt_RouteTag.Rows[0]["Error"].ToString());
+                    afterMin = (string.IsNullOrEmpty(this.mt_RouteTag.Rows[lastIndex]["Error"].ToString()) ? "0" : this.mt_RouteTag.Rows[lastIndex]["Error"].ToString());
+                }
             }
             else
             {
