@@ -13,7 +13,7 @@ namespace OBMEVAN.Patrol.GP
     public partial class GP_TagEdit : DevComponents.DotNetBar.Office2007Form
     {
         /// <summary>
-        /// Raised after every successful add or edit. It carries m_id, which is 0 for an add, along
+        /// Raised after every successful add or edit. It carries m_id, which is 0 or less for an add, along
         /// with the saved tag, so the caller can update its list.
         /// </summary>
         public event GPEventHandler RefreshDataEvent;
@@ -312,6 +312,11 @@ namespace OBMEVAN.Patrol.GP
         {
             OBMEVAN.Data.GPModel.GP_Tag gp_Tag = new OBMEVAN.Data.GPModel.GP_Tag();
             gp_Tag = TagBll.GetModel("TagID = " + m_id.ToString());
+            if (gp_Tag == null)
+            {
+                SysDialogs.WarningEx("SSaveDataFailed", "SSite");
+                return false;
+            }
             
             int ComboBoxSelectedIndex = 0;
 
@@ -393,8 +398,8 @@ namespace OBMEVAN.Patrol.GP
             string sName = txt_Name.Text.Trim();
             string sTagSN = txt_SN.Text.Trim();
 
-            // An ID of 0 adds a new tag. Any other ID edits the existing tag with that ID.
-            if (m_id == 0)
+            // An ID of 0 or less adds a new tag. Any other ID edits the existing tag with that ID.
+            if (m_id <= 0)
             {
                 if (AppendTag(sName, sTagSN))
                 {
