@@ -226,9 +226,9 @@ namespace OBMEVAN.Patrol.GP
         private void txt_RestMin_KeyPress(object sender, KeyPressEventArgs e)
         {
             int minNum = 1; //分钟最小数值
-            // Uses the same rule as the save check: for IsBatch routes the minimum is
+            // Uses the same rule as the save check: for routes that are not IsBatch the minimum is
             // before+after+1, otherwise it is 1.
-            if (m_Route.IsBatch)
+            if (!m_Route.IsBatch)
             {
                 minNum = m_Route.BeforeMin + m_Route.AfterMin + 1;
             }
