@@ -99,6 +99,38 @@ namespace OBMEVAN.Tests.App
         }
 
         [Fact]
+        public void AnalysisNamesEachSkippedTagAndBooksAGroupNobodyStartedOnNobody()
+        {
+            int[] tags = Patrol();
+            // Gate and Yard make the first group, Hall the second.
+            foreach (string table in new[] { "GP_Route", "GP_HisRoute" })
+                DbHelperOleDb.ExecuteSql("update " + table + " set Tags = @Tags, IsGroup = True", new OleDbParameter("@Tags", OleDbType.VarChar) { Value = tags[0] + "," + tags[1] + ";" + tags[2] });
+            new B.GP_Task(db.App).AddBatch(new List<M.GP_Task> { new M.GP_Task { RouteID = route, StartTime = Today.AddHours(8), FinishTime = Today.AddHours(9), Weeks = "1111111" } });
+            DbHelperOleDb.ExecuteSql("update GP_Task set CreateTime = @Time", new OleDbParameter("@Time", OleDbType.Date) { Value = Today.AddDays(-2) });
+            Read(Today.AddDays(-2).AddHours(8), tags[0], tags[1]);
+            Read(Today.AddDays(-1).AddHours(8), tags[2]);
+            using (Form host = Host(new GP_RecordLog("all")))
+            {
+                GP_RecordLog stat = (GP_RecordLog)host.Controls[0];
+                Get<DateTimePicker>(stat, "dtBeginDate").Value = Today.AddDays(-2);
+                Get<DateTimePicker>(stat, "dtEndDate").Value = Today.AddDays(-1);
+                Tool(stat, "btn_Statistical").PerformClick();
+                for (int i = 0; i < 3000 && Get<Thread>(stat, "m_thead") != null; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                // Read alone, Hall leaves Gate and Yard missed, each on its own row.
+                Assert.Equal(new[] { "Gate", "Yard" }, Get<DataTable>(stat, "mt_Detail").Rows.Cast<DataRow>()
+                    .Where(r => (string)r["Remark"] == SysDialogs.GetText("SLeakPoint")).Select(r => r["TagName"]));
+                // The group nobody started is absent on the default user, on both days; Li is never absent.
+                DataTable sums = Get<DataTable>(stat, "mt_Stat");
+                Assert.Equal(new object[] { 2, 2 }, new[] { "PlanQty", "Absence" }.Select(c => sums.Rows.Find(0)[c]));
+                Assert.Equal(new object[] { 2, 0 }, new[] { "PlanQty", "Absence" }.Select(c => sums.Rows.Find(77)[c]));
+            }
+        }
+
+        [Fact]
         public void MapTakesAnImageTagsAndLinesAndKeepsMovedTagsAndLastReads()
         {
             int[] tags = Patrol();

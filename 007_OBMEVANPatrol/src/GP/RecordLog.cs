@@ -240,7 +240,7 @@ namespace OBMEVAN.Patrol.GP
                 btn_Export.Enabled = false;
             }
 
-            // The context menu copies the toolbar states once, here.
+            // The context menu copies the toolbar states here and whenever BtnEnabled runs.
             menu_Reset.Enabled = btn_Reset.Enabled;
             menu_Original.Enabled = btn_Original.Enabled;
             menu_Statistical.Enabled = btn_Statistical.Enabled;
@@ -259,6 +259,10 @@ namespace OBMEVAN.Patrol.GP
             // Analysis needs all events. With an event filter, only the raw readings can be
             // queried.
             btn_Statistical.Enabled = bEna && (cmb_Event.SelectedIndex == 0);
+            menu_Reset.Enabled = btn_Reset.Enabled;
+            menu_Original.Enabled = btn_Original.Enabled;
+            menu_Statistical.Enabled = btn_Statistical.Enabled;
+            menu_Export.Enabled = btn_Export.Enabled;
         }
 
         /// <summary>
@@ -330,9 +334,9 @@ namespace OBMEVAN.Patrol.GP
                         DataColumn keyColumn = mt_Master.Columns["Key"];
                         DataColumn foreignKeyColumn = mt_Detail.Columns["Key"];
                         // The relation name must be "SubView", the RelationName of the grid level
-                        // that shows DetailView. Adding it checks that every detail Key exists in
-                        // mt_Master.
-                        ds.Relations.Add("SubView", keyColumn, foreignKeyColumn);
+                        // that shows DetailView. It is added without constraints, so a detail Key
+                        // without a master row is simply not shown.
+                        ds.Relations.Add("SubView", keyColumn, foreignKeyColumn, false);
 
                         gc_Report.DataSource = ds.Tables[0];
                         MasterView.BestFitColumns();
@@ -1373,9 +1377,9 @@ namespace OBMEVAN.Patrol.GP
                     {
                         strMessage = SysDialogs.GetText("SLackPoint");
                         strField = "Absence";
-                        // A group that nobody started is counted as an absence, passed with index
-                        // 0.
-                        IncAnalyseRecord(0, strField);
+                        // A group that nobody started is counted as an absence for the default
+                        // user with Pin2 0.
+                        IncAnalyseRecord(i, strField);
                     }
                     else
                     {
@@ -1747,6 +1751,11 @@ namespace OBMEVAN.Patrol.GP
             if (RealID != int.Parse(CurPlan.TagArray[TagIndex]))
             {
                 TagIndex = GetRealTagIndex(RealID, 0);
+                // A tag outside the sequence is timed at the expected position.
+                if (TagIndex < 0)
+                {
+                    TagIndex = CurPlan.TagIndex;
+                }
             }
             // 第一组序列
             if ((TagIndex == 0) || CurPlan.IntervalArray[TagIndex] > 0)
@@ -1950,11 +1959,12 @@ namespace OBMEVAN.Patrol.GP
                                 }
 
                                 // 标记为漏点
+                                CurPlan.TagIndex = j;
                                 m_TagStatus[(int)StatusIndex.LeakPoint] = "SLeakPoint";
                                 // 显示检测到的漏点
                                 AppendShowRecord(pRow);
                                 // nIndex stays 0, so the group is found from the current TagIndex.
-                                // TagIndex does not move during this scan.
+                                // TagIndex follows j during this scan.
                                 nGroupIndex = GetGroupIndex(CurPlan.TagIndex, nIndex);
                                 if (!CurPlan.RealUsers[nGroupIndex].LeakPoint)
                                 {
