@@ -529,6 +529,7 @@ namespace OBMEVAN.Patrol
             DataTable dataTable = gridView.GridControl.DataSource as DataTable;
             //所有删除的IDList集合
             List<string> lstIDList = new List<string>();
+            WaitForm wait = null;
 
             try
             {
@@ -545,7 +546,7 @@ namespace OBMEVAN.Patrol
                             int iDeleteRecordCount = 0;
 
                             OBMEVAN.Data.GPBLL.GP_Config bll = new OBMEVAN.Data.GPBLL.GP_Config(MainForm._ia);
-                            WaitForm wait = WaitForm.Instance;
+                            wait = WaitForm.Instance;
                             wait.ShowEx();
                             //待删除的ID列表
                             string sIDListDelete = string.Empty;
@@ -661,6 +662,10 @@ namespace OBMEVAN.Patrol
             }
             catch (Exception e)
             {
+                if (wait != null)
+                {
+                    wait.HideEx(false);
+                }
                 SysDialogs.Except(e.Message);
             }
         }
