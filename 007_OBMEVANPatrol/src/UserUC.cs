@@ -220,7 +220,7 @@ namespace OBMEVAN.Patrol
                 row[3] = mlist[model.RoleID].name;
             }
 
-            row[4] = model.last_login.Value;
+            row[4] = model.last_login.HasValue ? (object)model.last_login.Value : DBNull.Value;
         }
 
         //刷新数据
