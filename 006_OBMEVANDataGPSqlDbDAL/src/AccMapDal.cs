@@ -38,10 +38,11 @@ namespace OBMEVAN.Data.GPSqlDbDAL
 			strSql.Append("update acc_map set ");
 			strSql.Append("change_operator=@p_change_operator,change_time=@p_change_time,create_operator=@p_create_operator,create_time=@p_create_time,");
 			strSql.Append("delete_operator=@p_delete_operator,delete_time=@p_delete_time,map_name=@p_map_name,map_path=@p_map_path,");
-			strSql.Append("area_id=@p_area_id,width=@p_width,height=@p_height");
+			strSql.Append("area_id=@p_area_id,width=@p_width,height=@p_height,status=@p_status");
 			strSql.Append(" where id=@p_id");
 			SqlParameter[] parameters = Parameters(model);
-			Array.Resize(ref parameters, parameters.Length + 1);
+			Array.Resize(ref parameters, parameters.Length + 2);
+			parameters[parameters.Length - 2] = new SqlParameter("@p_status", SqlDbType.Int, 4) { Value = model.status };
 			parameters[parameters.Length - 1] = new SqlParameter("@p_id", SqlDbType.Int, 4) { Value = model.id };
 			return DbHelperSQL.ExecuteSql(strSql.ToString(),parameters) > 0;
 		}
