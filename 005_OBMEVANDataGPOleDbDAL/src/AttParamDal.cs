@@ -116,8 +116,31 @@ namespace OBMEVAN.Data.GPOleDbDAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from AttParam ");
-			strSql.Append(" where PARANAME in ("+PARANAMElist + ")  ");
-			int rows=DbHelperOleDb.ExecuteSql(strSql.ToString());
+			string[] names = PARANAMElist.Split(',');
+			List<OleDbParameter> parameters = new List<OleDbParameter>();
+			StringBuilder inList = new StringBuilder();
+			for (int i = 0; i < names.Length; i++)
+			{
+				string name = names[i].Trim();
+				if (name.Length >= 2 && name.StartsWith("'") && name.EndsWith("'"))
+				{
+					name = name.Substring(1, name.Length - 2).Replace("''", "'");
+				}
+				else if (name.Length == 0)
+				{
+					continue;
+				}
+				OleDbParameter p = new OleDbParameter("@p_PARANAME" + i, OleDbType.VarChar, 20);
+				p.Value = name;
+				parameters.Add(p);
+				if (inList.Length > 0)
+				{
+					inList.Append(",");
+				}
+				inList.Append("@p_PARANAME" + i);
+			}
+			strSql.Append(" where PARANAME in ("+inList.ToString() + ")  ");
+			int rows=DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters.ToArray());
 			if (rows > 0)
 			{
 				return true;
