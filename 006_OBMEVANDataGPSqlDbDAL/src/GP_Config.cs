@@ -66,7 +66,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
             for (int i = 0; i < arrTable.Length; i++)
             {
                 strSQL = "truncate table " + arrTable[i];
-                blnRet = DbHelperSQL.ExecuteSql(strSQL.ToString()) > 0 ? true : false;
+                blnRet = DbHelperSQL.ExecuteSql(strSQL.ToString()) == -1 ? true : false;
                 if (!blnRet)
                 {
                     break;

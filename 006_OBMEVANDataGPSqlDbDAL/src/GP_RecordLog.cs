@@ -240,7 +240,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("truncate table GP_Record");
-            return DbHelperSQL.ExecuteSql(strSql.ToString()) > 0;
+            return DbHelperSQL.ExecuteSql(strSql.ToString()) == -1;
         }
 
         #endregion
