@@ -99,6 +99,38 @@ namespace OBMEVAN.Tests.App
         }
 
         [Fact]
+        public void AnalysisNamesEachSkippedTagAndBooksAGroupNobodyStartedOnNobody()
+        {
+            int[] tags = Patrol();
+            // Gate and Yard make the first group, Hall the second.
+            foreach (string table in new[] { "GP_Route", "GP_HisRoute" })
+                DbHelperOleDb.ExecuteSql("update " + table + " set Tags = @Tags, IsGroup = True", new OleDbParameter("@Tags", OleDbType.VarChar) { Value = tags[0] + "," + tags[1] + ";" + tags[2] });
+            new B.GP_Task(db.App).AddBatch(new List<M.GP_Task> { new M.GP_Task { RouteID = route, StartTime = Today.AddHours(8), FinishTime = Today.AddHours(9), Weeks = "1111111" } });
+            DbHelperOleDb.ExecuteSql("update GP_Task set CreateTime = @Time", new OleDbParameter("@Time", OleDbType.Date) { Value = Today.AddDays(-2) });
+            Read(Today.AddDays(-2).AddHours(8), tags[0], tags[1]);
+            Read(Today.AddDays(-1).AddHours(8), tags[2]);
+            using (Form host = Host(new GP_RecordLog("all")))
+            {
+                GP_RecordLog stat = (GP_RecordLog)host.Controls[0];
+                Get<DateTimePicker>(stat, "dtBeginDate").Value = Today.AddDays(-2);
+                Get<DateTimePicker>(stat, "dtEndDate").Value = Today.AddDays(-1);
+                Tool(stat, "btn_Statistical").PerformClick();
+                for (int i = 0; i < 3000 && Get<Thread>(stat, "m_thead") != null; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                // Read alone, Hall leaves Gate and Yard missed, each on its own row.
+                Assert.Equal(new[] { "Gate", "Yard" }, Get<DataTable>(stat, "mt_Detail").Rows.Cast<DataRow>()
+                    .Where(r => (string)r["Remark"] == SysDialogs.GetText("SLeakPoint")).Select(r => r["TagName"]));
+                // The group nobody started is absent on the default user, on both days; Li is never absent.
+                DataTable sums = Get<DataTable>(stat, "mt_Stat");
+                Assert.Equal(new object[] { 2, 2 }, new[] { "PlanQty", "Absence" }.Select(c => sums.Rows.Find(0)[c]));
+                Assert.Equal(new object[] { 2, 0 }, new[] { "PlanQty", "Absence" }.Select(c => sums.Rows.Find(77)[c]));
+            }
+        }
+
+        [Fact]
         public void MapTakesAnImageTagsAndLinesAndKeepsMovedTagsAndLastReads()
         {
             int[] tags = Patrol();
@@ -106,6 +138,7 @@ namespace OBMEVAN.Tests.App
             string image = Path.Combine(Path.GetTempPath(), "map-" + Guid.NewGuid().ToString("N") + ".png");
             using (Bitmap bitmap = new Bitmap(448, 300))
                 bitmap.Save(image, ImageFormat.Png);
+            Point start;
             try
             {
                 using (Form host = Host(new GP_MapUC()))
@@ -142,13 +175,19 @@ namespace OBMEVAN.Tests.App
                     Assert.Equal(new[] { tags[2].ToString() }, offered);
                     Assert.Equal(new[] { tags[0] + "-" + tags[1], tags[1] + "-" + tags[2] }, info.Lines.Values.Select(l => l.TagAID + "-" + l.TagBID));
 
+                    start = info.Sites[tags[2]].OvalSite.Location;
                     info.Sites[tags[2]].OvalSite.Location = new Point(200, 260);
+                    Assert.NotNull(StartTests.Boxed(() => Tool(map, "btn_Save").PerformClick()));
+                    using (GP_MapUC reopened = new GP_MapUC())
+                        Assert.Equal(new Point(200, 260), Get<Dictionary<int, MapInfo>>(reopened, "m_Maps").Values.Single().Sites[tags[2]].OvalSite.Location);
+                    // Moved back after the save, the tag is saved again.
+                    info.Sites[tags[2]].OvalSite.Location = start;
                     Assert.NotNull(StartTests.Boxed(() => Tool(map, "btn_Save").PerformClick()));
                 }
                 using (GP_MapUC reopened = new GP_MapUC())
                 {
                     MapInfo info = Get<Dictionary<int, MapInfo>>(reopened, "m_Maps").Values.Single();
-                    Assert.Equal(new Point(200, 260), info.Sites[tags[2]].OvalSite.Location);
+                    Assert.Equal(start, info.Sites[tags[2]].OvalSite.Location);
                     Assert.Equal(2, info.Lines.Count);
                     Assert.StartsWith("Li", info.Sites[tags[0]].LastUser);
                     Assert.Equal(Today.AddHours(-2).AddMinutes(1).ToString(), info.Sites[tags[0]].LastTime);
