@@ -628,7 +628,7 @@ namespace OBMEVAN.Patrol
                                 if (bll.DeleteList(strTable, strField, lstIDList, strWhere))
                                 {
                                     //保存操作日志
-                                    OperationLog.SaveOperationLog("", (int)OperationLogTag.FunctionDelete, strTable);
+                                    OperationLog.SaveOperationLog("", OperationLogTag.FunctionDelete, strTable);
 
                                     //提交更改
                                     dataTable.AcceptChanges();

@@ -709,7 +709,7 @@ namespace OBMEVAN.Patrol.GP
                     //保存操作记录。
                     string strLog = "MapID:" + iMapID.ToString() + ",ID:" 
                         + InLines[0].ID.ToString() + "--" + InLines[InLines.Count - 1].ID.ToString();
-                    OperationLog.SaveOperationLog(strLog, 1, "GP_MapLine");
+                    OperationLog.SaveOperationLog(strLog, Operater.add, "GP_MapLine");
                     m_wait.ShowProgress(92);
                 }
                 if (RefreshDataEvent != null)
@@ -754,7 +754,7 @@ namespace OBMEVAN.Patrol.GP
                     }
                     //保存操作日志。
                     string strLog = "MapID:" + this.m_MapInfo.Map.id.ToString() + "ID:" + strIDs;
-                    OperationLog.SaveOperationLog(strLog, 2, "GP_MapLine");
+                    OperationLog.SaveOperationLog(strLog, Operater.delete, "GP_MapLine");
                 }
                 if (RefreshDataEvent != null)
                 {

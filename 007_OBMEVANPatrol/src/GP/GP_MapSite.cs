@@ -405,7 +405,7 @@ namespace OBMEVAN.Patrol.GP
                     string detail = "MapID:" + m_MapID.ToString() + ",ID:" + strtagID;
                     // 1 is the operation code for an add; the detail holds the map ID and the
                     // comma-joined tag IDs.
-                    OperationLog.SaveOperationLog(detail, 1, "GP_MapTag");
+                    OperationLog.SaveOperationLog(detail, Operater.add, "GP_MapTag");
                 }
                 if (RefreshDataEvent != null)
                     RefreshDataEvent(modelList, null);
@@ -443,7 +443,7 @@ namespace OBMEVAN.Patrol.GP
                     }
                     string detail = "MapID:" + m_MapID.ToString() + ",ID:" + strtagID;
                     // 2 is the operation code for a delete.
-                    OperationLog.SaveOperationLog(detail, 2, "GP_MapTag");
+                    OperationLog.SaveOperationLog(detail, Operater.delete, "GP_MapTag");
                 }
                 if (RefreshDataEvent != null)
                     RefreshDataEvent(strtagID, null);

@@ -911,7 +911,7 @@ namespace OBMEVAN.Patrol.GP
                 // The entry looks like "MapID:3,ID:5,7". It is written for every map, with an
                 // empty ID list when nothing on that map moved.
                 string msg = "MapID:" + key.ToString() + ",ID:" + ids;
-                OperationLog.SaveOperationLog(msg, 3, "GP_MapTag");    //保存地图监控操作日志
+                OperationLog.SaveOperationLog(msg, Operater.modify, "GP_MapTag");    //保存地图监控操作日志
             }
 
             // The grid height is stored under MapTable and read back by the constructor.

@@ -1609,7 +1609,7 @@ namespace OBMEVAN.Patrol.GP
                         // The new ID is looked up by name, which CheckData has ensured is unique.
                         curRouteModel.RouteID = this.RouteBll.GetID("RouteName", curRouteModel.RouteName);
                         string logText = "ID:" + curRouteModel.RouteID.ToString();
-                        OperationLog.SaveOperationLog(logText, 1, "GP_Route");
+                        OperationLog.SaveOperationLog(logText, Operater.add, "GP_Route");
                         if (this.RefreshDataEvent != null)
                         {
                             this.RefreshDataEvent(this, null, this.m_id, curRouteModel);
@@ -1649,7 +1649,7 @@ namespace OBMEVAN.Patrol.GP
                     else
                     {
                         string logText = "ID:" + curRouteModel.RouteID.ToString();
-                        OperationLog.SaveOperationLog(logText, 3, "GP_Route");
+                        OperationLog.SaveOperationLog(logText, Operater.modify, "GP_Route");
                         if (this.RefreshDataEvent != null)
                         {
                             this.RefreshDataEvent(this, null, this.m_id, curRouteModel);

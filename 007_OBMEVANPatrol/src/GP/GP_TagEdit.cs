@@ -292,7 +292,7 @@ namespace OBMEVAN.Patrol.GP
                 gp_Tag.TagID = TagBll.GetID("TagSN", TagSN);
 
                 string strOperationInfo = "ID:" + gp_Tag.TagID.ToString();
-                OperationLog.SaveOperationLog(strOperationInfo, 1, "GP_Tag");
+                OperationLog.SaveOperationLog(strOperationInfo, Operater.add, "GP_Tag");
 
                 if (RefreshDataEvent != null)
                 {
@@ -357,7 +357,7 @@ namespace OBMEVAN.Patrol.GP
                 }
 
                 string strOperationInfo = "ID:" + gp_Tag.TagID.ToString();
-                OperationLog.SaveOperationLog(strOperationInfo, 3, "GP_Tag");
+                OperationLog.SaveOperationLog(strOperationInfo, Operater.modify, "GP_Tag");
 
                 if (RefreshDataEvent != null)
                 {

@@ -448,7 +448,7 @@ namespace OBMEVAN.Patrol.GP
                     int endID = bllTask.GetID(lstTask[lstTask.Count - 1]);
 
                     string strText = string.Format("ID:{0}---{1}", startID, endID);
-                    OperationLog.SaveOperationLog(strText, (int)OPEmType.TaskSave, "GP_Task");
+                    OperationLog.SaveOperationLog(strText, OPEmType.TaskSave, "GP_Task");
                     if (RefreshDataEvent != null)
                     {
                         // An id of -1 and a null model tell the caller that a batch was added
@@ -500,7 +500,7 @@ namespace OBMEVAN.Patrol.GP
                     }
 
                     string strText = "ID:" + newModel.TaskID.ToString();
-                    OperationLog.SaveOperationLog(strText, (int)OPEmType.UpdateInfo, "GP_Task");
+                    OperationLog.SaveOperationLog(strText, OPEmType.UpdateInfo, "GP_Task");
                     if (RefreshDataEvent != null)
                     {
                         // On update the caller receives the edited id and the new model.
