@@ -1,5 +1,5 @@
 -- The patrol database for SQL Server at version 2 (as AttParamDal.UpdateDB leaves it), with the same
--- tables, columns and first rows as 007_OBMEVANPatrol/ZKAccess.sql. Run it in an empty database, e.g.
+-- tables, columns and first rows as OBMEVAN.Patrol/ZKAccess.sql. Run it in an empty database, e.g.
 -- sqlcmd -S <server> -d <database> -f 65001 -i ZKAccess.SqlServer.sql
 SET NOCOUNT ON;
 
