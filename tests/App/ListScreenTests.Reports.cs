@@ -57,6 +57,17 @@ namespace OBMEVAN.Tests.App
                 records.Add(new M.GP_RecordLog { ReaderID = 1, RouteID = route, TagID = tag, Pin2 = 77, ReadingTime = time = time.AddMinutes(1), Events = "0" });
         }
 
+        // Runs 统计分析 and waits for its thread to end.
+        static void Analyse(GP_RecordLog stat)
+        {
+            Tool(stat, "btn_Statistical").PerformClick();
+            for (int i = 0; i < 3000 && Get<Thread>(stat, "m_thead") != null; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
         [Fact]
         public void StatisticsShowRecordsOfTheChosenPersonAndAnalysePlans()
         {
@@ -84,12 +95,7 @@ namespace OBMEVAN.Tests.App
                 Tool(stat, "btn_Original").PerformClick();
                 Assert.Equal(Enumerable.Repeat("77", 6), Get<DataTable>(stat, "mt_Record").Rows.Cast<DataRow>().Select(r => r["Pin2"]));
 
-                Tool(stat, "btn_Statistical").PerformClick();
-                for (int i = 0; i < 3000 && Get<Thread>(stat, "m_thead") != null; i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
+                Analyse(stat);
                 Assert.Equal(new[] { "SLackPoint", "SErrPoint", "SQualified" }.Select(k => SysDialogs.GetText(k)),
                     Get<DataTable>(stat, "mt_Master").Rows.Cast<DataRow>().Select(r => r["Remark"]));
                 DataTable sums = Get<DataTable>(stat, "mt_Stat");
@@ -114,12 +120,7 @@ namespace OBMEVAN.Tests.App
                 GP_RecordLog stat = (GP_RecordLog)host.Controls[0];
                 Get<DateTimePicker>(stat, "dtBeginDate").Value = Today.AddDays(-2);
                 Get<DateTimePicker>(stat, "dtEndDate").Value = Today.AddDays(-1);
-                Tool(stat, "btn_Statistical").PerformClick();
-                for (int i = 0; i < 3000 && Get<Thread>(stat, "m_thead") != null; i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
+                Analyse(stat);
                 // Read alone, Hall leaves Gate and Yard missed, each on its own row.
                 Assert.Equal(new[] { "Gate", "Yard" }, Get<DataTable>(stat, "mt_Detail").Rows.Cast<DataRow>()
                     .Where(r => (string)r["Remark"] == SysDialogs.GetText("SLeakPoint")).Select(r => r["TagName"]));
