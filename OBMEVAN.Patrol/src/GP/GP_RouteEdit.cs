@@ -10,6 +10,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using OBMEVAN.ConfigManager;
+using OBMEVAN.WorkPublic;
 using OBMEVAN.Data.GPBLL;
 using OBMEVAN.Data.GPModel;
 using OBMEVAN.Patrol.Properties;
@@ -273,33 +274,33 @@ namespace OBMEVAN.Patrol.GP
         {
             switch (checkid)
             {
-                case 0:
+                case (int)EPatrolRouteStyle.LimitedTimeUnlimitedSKIP:
                     this.chk_RouteSort.Checked = true;
                     this.rbt_Unlimited.Checked = true;
                     return;
-                case 1:
+                case (int)EPatrolRouteStyle.LimitedTimeEqualdistSKIP:
                     this.chk_RouteSort.Checked = true;
                     this.rbt_Average.Checked = true;
                     // Average mode shows the average interval and error inputs.
                     this.pnl_Custom.Visible = true;
                     return;
-                case 2:
+                case (int)EPatrolRouteStyle.CustomIntervalSKIP:
                     this.chk_RouteSort.Checked = true;
                     this.rbt_Alone.Checked = true;
                     return;
-                case 3:
+                case (int)EPatrolRouteStyle.NoSeq1SKIP:
                     this.chk_RouteSort.Checked = false;
                     this.rbt_NoOrder.Checked = true;
                     return;
-                case 4:
+                case (int)EPatrolRouteStyle.NoSeq2SKIP:
                     this.chk_RouteSort.Checked = false;
                     this.rbt_First.Checked = true;
                     return;
-                case 5:
+                case (int)EPatrolRouteStyle.NoSeq3SKIP:
                     this.chk_RouteSort.Checked = false;
                     this.rbt_Last.Checked = true;
                     return;
-                case 6:
+                case (int)EPatrolRouteStyle.NoSeq4SKIP:
                     this.chk_RouteSort.Checked = false;
                     this.rbt_FirstAndLast.Checked = true;
                     return;
@@ -330,7 +331,7 @@ namespace OBMEVAN.Patrol.GP
                     this.txt_Name.Text = this.m_RouteModel.RouteName;
                     this.txt_RoundMin.Text = this.m_RouteModel.RoundMin.ToString();
                     this.txt_ErrorMin.Text = this.m_RouteModel.BeforeMin.ToString();
-                    if (this.m_RouteModel.Style == 1)
+                    if (this.m_RouteModel.Style == (int)EPatrolRouteStyle.LimitedTimeEqualdistSKIP)
                     {
                         // In average mode Intervals is stored as "0,avg,avg,…", so element [1] is
                         // the average. For example, "0,5,5" gives 5. This needs at least two tags.
@@ -648,7 +649,7 @@ namespace OBMEVAN.Patrol.GP
         {
             if (this.mt_RouteTag.Rows.Count > 1)
             {
-                if (this.m_Checkedid == 1)
+                if (this.m_Checkedid == (int)EPatrolRouteStyle.LimitedTimeEqualdistSKIP)
                 {
                     if (!string.IsNullOrEmpty(this.txt_AvgInterval.Text) && this.txt_AvgInterval.Text.Trim() != "0")
                     {
@@ -658,13 +659,13 @@ namespace OBMEVAN.Patrol.GP
                     this.txt_RoundMin.Text = "0";
                     return;
                 }
-                else if (this.m_Checkedid == 2)
+                else if (this.m_Checkedid == (int)EPatrolRouteStyle.CustomIntervalSKIP)
                 {
                     this.txt_RoundMin.Text = this.GetSumInterval().ToString();
                     return;
                 }
             }
-            else if (this.m_Checkedid == 1 || this.m_Checkedid == 2)
+            else if (this.m_Checkedid == (int)EPatrolRouteStyle.LimitedTimeEqualdistSKIP || this.m_Checkedid == (int)EPatrolRouteStyle.CustomIntervalSKIP)
             {
                 this.txt_RoundMin.Text = "0";
             }
@@ -673,7 +674,7 @@ namespace OBMEVAN.Patrol.GP
         {
             // The round time can be typed only when it isn't derived, meaning a mode other than 1
             // or 2, or an empty route.
-            this.txt_RoundMin.Enabled = ((this.m_Checkedid != 2 && this.m_Checkedid != 1) || !(this.mt_RouteTag.Rows.Count > 0));
+            this.txt_RoundMin.Enabled = ((this.m_Checkedid != (int)EPatrolRouteStyle.CustomIntervalSKIP && this.m_Checkedid != (int)EPatrolRouteStyle.LimitedTimeEqualdistSKIP) || !(this.mt_RouteTag.Rows.Count > 0));
         }
         /// <summary>
         /// Shared handler for every mode radio button. It also fires for the button being
@@ -758,7 +759,7 @@ namespace OBMEVAN.Patrol.GP
         /// </summary>
         private void RTagView_ShowingEditor(object sender, CancelEventArgs e)
         {
-            if (this.m_Checkedid == 2)
+            if (this.m_Checkedid == (int)EPatrolRouteStyle.CustomIntervalSKIP)
             {
                 DevExpress.XtraGrid.Views.BandedGrid.BandedGridView view = sender as DevExpress.XtraGrid.Views.BandedGrid.BandedGridView;
                 bool isFirstRowInterval = view.FocusedRowHandle == 0 && view.FocusedColumn.AbsoluteIndex == 3;
@@ -1293,12 +1294,12 @@ namespace OBMEVAN.Patrol.GP
             bool result = true;
             switch (this.m_Checkedid)
             {
-                case 1:
+                case (int)EPatrolRouteStyle.LimitedTimeEqualdistSKIP:
                     {
                         result = this.ChangeToUnLimit("SAvgIntervalIsZero");
                         break;
                     }
-                case 2:
+                case (int)EPatrolRouteStyle.CustomIntervalSKIP:
                     {
                         result = this.ChangeToUnLimit("SAloneIntervalIsZero");
                         if (result && this.mt_RouteTag.Rows.Count > 0)
@@ -1307,11 +1308,11 @@ namespace OBMEVAN.Patrol.GP
                         }
                         break;
                     }
-                case 0:
-                case 3:
-                case 4:
-                case 5:
-                case 6:
+                case (int)EPatrolRouteStyle.LimitedTimeUnlimitedSKIP:
+                case (int)EPatrolRouteStyle.NoSeq1SKIP:
+                case (int)EPatrolRouteStyle.NoSeq2SKIP:
+                case (int)EPatrolRouteStyle.NoSeq3SKIP:
+                case (int)EPatrolRouteStyle.NoSeq4SKIP:
                     break;
                 default:
                     break;
@@ -1460,7 +1461,7 @@ namespace OBMEVAN.Patrol.GP
             // Average mode stores interval 0 for the first point and the average for every other.
             // For example, 3 points at avg 5 give "0,5,5", and each point's error is the average
             // error.
-            if (this.m_Checkedid == 1)
+            if (this.m_Checkedid == (int)EPatrolRouteStyle.LimitedTimeEqualdistSKIP)
             {
                 string avgInterval = string.IsNullOrEmpty(this.txt_AvgInterval.Text.Trim()) ? "0" : this.txt_AvgInterval.Text.Trim();
                 string avgError = string.IsNullOrEmpty(this.txt_AvgError.Text.Trim()) ? "0" : this.txt_AvgError.Text.Trim();
@@ -1491,7 +1492,7 @@ namespace OBMEVAN.Patrol.GP
                     separator = ",";
                 }
             }
-            else if (this.m_Checkedid == 2)
+            else if (this.m_Checkedid == (int)EPatrolRouteStyle.CustomIntervalSKIP)
             {
                 for (int j = 0; j <= lastIndex; j++)
                 {

@@ -1924,10 +1924,10 @@ namespace OBMEVAN.Patrol.GP
                     // 当前值为多巡
                     if (CurPlan.TagIndex >= CurPlan.TagArray.Length)
                     {
-                        // Slot 2 is the one AppendShowRecord checks to decide whether a scheduled
-                        // tag exists for the row. Setting it keeps TagArray from being indexed
-                        // past its end.
-                        m_TagStatus[2] = "SMorePoint";
+                        // The MorePoint slot is the one AppendShowRecord checks to decide whether a
+                        // scheduled tag exists for the row. Setting it keeps TagArray from being
+                        // indexed past its end.
+                        m_TagStatus[(int)StatusIndex.MorePoint] = "SMorePoint";
                         // 显示检测到的异常点
                         AppendShowRecord(pRow);
                     }
@@ -1977,7 +1977,7 @@ namespace OBMEVAN.Patrol.GP
                                     // The scan reached the last tag without finding any tag that
                                     // was read. The deferred reading is then extra, and TagIndex
                                     // is pushed past the end.
-                                    m_TagStatus[2] = "SMorePoint";
+                                    m_TagStatus[(int)StatusIndex.MorePoint] = "SMorePoint";
                                     // 显示检测到的异常点
                                     AppendShowRecord(pRow);
                                     // 计数一个异常点
@@ -2018,7 +2018,7 @@ namespace OBMEVAN.Patrol.GP
                             else
                             {
                                 // Unwant 无效,则为多点异常
-                                m_TagStatus[2] = "SMorePoint";
+                                m_TagStatus[(int)StatusIndex.MorePoint] = "SMorePoint";
                                 // 显示检测到的异常点
                                 AppendShowRecord(pRow);
                                 // 计数一个异常点
@@ -2412,19 +2412,20 @@ namespace OBMEVAN.Patrol.GP
 
             int TagID;
             // 应巡点不存在
-            if (string.IsNullOrEmpty(m_TagStatus[2]))
+            if (string.IsNullOrEmpty(m_TagStatus[(int)StatusIndex.MorePoint]))
             {
-                // When slot 2 is empty, the row shows the scheduled tag at TagIndex. TagIndex must
-                // then be inside TagArray.
+                // When the MorePoint slot is empty, the row shows the scheduled tag at TagIndex.
+                // TagIndex must then be inside TagArray.
                 TagID = int.Parse(CurPlan.TagArray[CurPlan.TagIndex]);
                 dr["TagID"] = TagID;
                 dr["TagName"] = GetShouldName(TagID);
             }
 
             // 实巡点存在
-            if (string.IsNullOrEmpty(m_TagStatus[0] + m_TagStatus[6]))
+            if (string.IsNullOrEmpty(m_TagStatus[(int)StatusIndex.LeakPoint] + m_TagStatus[(int)StatusIndex.Remain]))
             {
-                // The reading's own columns are filled only when slots 0 and 6 are both empty.
+                // The reading's own columns are filled only when the LeakPoint and Remain slots
+                // are both empty.
                 dr["RealID"] = mt_PatrolPlan.Rows[pRow]["TagID"];
                 dr["RealTag"] = mt_PatrolPlan.Rows[pRow]["TagName"];
                 dr["ReadingTime"] = mt_PatrolPlan.Rows[pRow]["ReadingTime"];
