@@ -187,9 +187,9 @@ namespace OBMEVAN.Data.GPBLL
         /// <summary>
         /// 获得记录数据集
         /// </summary>
-        public DataSet GetRecordData(string strWhere)
+        public DataSet GetRecordData(string strSql)
         {
-            return dal.GetRecordData(strWhere);
+            return dal.GetRecordData(strSql);
         }
         /// <summary>
         /// 获得数据列表

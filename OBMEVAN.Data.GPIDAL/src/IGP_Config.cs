@@ -27,6 +27,6 @@ namespace OBMEVAN.Data.GPIDAL
         DataSet GetSyncPersonnelList(string strWhere);
         DataSet GetSyncTemplateList(string strWhere);
         bool GetSyncRouteList(string Routes, string strWhere);
-        DataSet GetRecordData(string strWhere);
+        DataSet GetRecordData(string strSql);
     }
 }

@@ -1119,9 +1119,9 @@ namespace OBMEVAN.Data.GPOleDbDAL
             return DbHelperOleDb.Query(strSql.ToString());
         }
 
-        public DataSet GetRecordData(string strWhere)
+        public DataSet GetRecordData(string strSql)
         {
-            return DbHelperOleDb.Query(strWhere);
+            return DbHelperOleDb.Query(strSql);
         }
         #endregion
     }

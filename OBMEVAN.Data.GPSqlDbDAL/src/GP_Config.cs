@@ -1051,9 +1051,9 @@ namespace OBMEVAN.Data.GPSqlDbDAL
         }
         #endregion
 
-        public DataSet GetRecordData(string strWhere)
+        public DataSet GetRecordData(string strSql)
         {
-            return DbHelperSQL.Query(strWhere);
+            return DbHelperSQL.Query(strSql);
         }
         
         private struct HisParams

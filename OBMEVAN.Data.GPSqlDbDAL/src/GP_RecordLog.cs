@@ -417,15 +417,15 @@ namespace OBMEVAN.Data.GPSqlDbDAL
             strSql.Append("and G.ReadingTime >= T.StartTime and (G.ReadingTime < T.FinishTime or T.FinishTime is null))) ");
             strSql.Append("WHERE G.Flag = 0 and G.ReadingTime >= @StartTime and G.ReadingTime <= @FinishTime ");
                 
-            List<SqlParameter> eventParams = new List<SqlParameter>();
+            List<SqlParameter> filterParams = new List<SqlParameter>();
             if(!string.IsNullOrEmpty(model.Routes))
             {
-                strSql.Append(string.Format("and R.RouteID in ({0}) ", AddListParameters(model.Routes, "R", eventParams)));    
+                strSql.Append(string.Format("and R.RouteID in ({0}) ", AddListParameters(model.Routes, "R", filterParams)));    
             }
 
             if (!string.IsNullOrEmpty(model.Pin2s))
             {
-                strSql.Append(string.Format("and H.Pin2 in ({0}) ", AddListParameters(model.Pin2s, "P", eventParams)));
+                strSql.Append(string.Format("and H.Pin2 in ({0}) ", AddListParameters(model.Pin2s, "P", filterParams)));
             }
 
             if (!string.IsNullOrEmpty(model.Events))
@@ -435,7 +435,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
                 {
                     SqlParameter p = new SqlParameter("@E" + i.ToString(), SqlDbType.VarChar, 255);
                     p.Value = Es[i];
-                    eventParams.Add(p);
+                    filterParams.Add(p);
                 }
                 strSql.Append("and (G.Events = @E0 or G.Events like @E0 + ',%' ");
                 for (int i = 1; i < Es.Length; i++)
@@ -453,7 +453,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
                     new SqlParameter("@FinishTime", SqlDbType.DateTime)};
             parameters[0].Value = model.StartTime;
             parameters[1].Value = model.FinishTime;
-            parameters.AddRange(eventParams);
+            parameters.AddRange(filterParams);
             return DbHelperSQL.Query(strSql.ToString(), parameters.ToArray());
         }
 
