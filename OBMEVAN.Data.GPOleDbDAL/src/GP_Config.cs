@@ -658,10 +658,8 @@ namespace OBMEVAN.Data.GPOleDbDAL
         /// <returns></returns>
         private string EditHistoryFinishTime(int RecID, string value, string sTable)
         {
-            string strSql = string.Format("Update {0} set FinishTime = {1} where ID = {2} ", 
+            return string.Format("Update {0} set FinishTime = {1} where ID = {2} ", 
                 sTable, value, RecID);
-
-            return strSql;
         }
 
         /// <summary>
@@ -672,10 +670,8 @@ namespace OBMEVAN.Data.GPOleDbDAL
         /// <returns></returns>
         private string DeleteHistoryRecord(string RecIDList, string sTable)
         {
-            string strSql = string.Format("Delete From {0} where ID in ({1})",
+            return string.Format("Delete From {0} where ID in ({1})",
                 sTable, RecIDList);
-
-            return strSql;
         }
 
         private void GetUpdateSql(DataRow row, string sTable, bool IsSame, int KeyID

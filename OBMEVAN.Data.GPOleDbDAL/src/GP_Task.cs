@@ -157,7 +157,7 @@ namespace OBMEVAN.Data.GPOleDbDAL
             string strSql = "SELECT Max(CDate(P.PlanDate + ' ' + P.StartTime)) AS MaxStart,Min(T.CreateTime) AS MinTime,Now() AS CurTime "
                 + "FROM GP_Task T LEFT JOIN GP_Plan P ON (P.RouteID = T.RouteID and P.Style = 2 and CDate(P.PlanDate  + ' ' + P.StartTime) <= Now()) "
                 + "WHERE T.RouteID = " + routeid;
-            DataSet ds = DbHelperOleDb.Query(strSql.ToString());
+            DataSet ds = DbHelperOleDb.Query(strSql);
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 DateTime time = DateTime.Parse(ds.Tables[0].Rows[0]["CurTime"].ToString());
@@ -208,7 +208,7 @@ namespace OBMEVAN.Data.GPOleDbDAL
         {
             bool ret = true;
             string strSql = "SELECT RouteID From GP_Route ";
-            DataSet ds = DbHelperOleDb.Query(strSql.ToString());
+            DataSet ds = DbHelperOleDb.Query(strSql);
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)

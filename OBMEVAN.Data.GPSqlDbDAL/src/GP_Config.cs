@@ -66,7 +66,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
             for (int i = 0; i < arrTable.Length; i++)
             {
                 strSQL = "truncate table " + arrTable[i];
-                blnRet = DbHelperSQL.ExecuteSql(strSQL.ToString()) == -1 ? true : false;
+                blnRet = DbHelperSQL.ExecuteSql(strSQL) == -1 ? true : false;
                 if (!blnRet)
                 {
                     break;
@@ -382,7 +382,6 @@ namespace OBMEVAN.Data.GPSqlDbDAL
         /// </summary>
         public int GetExistsCount(string strTable, int ID, string strWhere)
         {
-            StringBuilder strSql = new StringBuilder();
             int iCnt = 0;
 
             if (strTable == "GP_Tag" || strTable == "GP_Event")
