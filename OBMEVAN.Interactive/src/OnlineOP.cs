@@ -145,7 +145,7 @@ namespace OBMEVAN.Interactive
                                 // memory, in that order.
                                 DeleteDeviceData("template", "PIN=" + m_EnrollInfo.KeyID, "");
                                 DeleteDeviceData("user", "PIN=" + m_EnrollInfo.KeyID, "");
-                                LoadDataToDevMemo(2);
+                                LoadDataToDevMemo(EnumLoadMemo.elm_User);
                                 m_EnrollInfo.ret = "";		// success
                             }
                             else

@@ -129,7 +129,7 @@ namespace OBMEVAN.Patrol
         /// </summary>
         public int SyncTemplateData()
         {
-            int iTable = 3;
+            int iTable = (int)EDeviceData.Template;
             string sTab = "template";
             string sOption = "";
             string[] RecordRow = { "" };//一次同步的记录集合

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using OBMEVAN.WorkPublic;
 
 namespace OBMEVAN.Patrol
 {
@@ -106,7 +107,7 @@ namespace OBMEVAN.Patrol
             foreach (OBMEVAN.Data.GPModel.GP_Route route in new OBMEVAN.Data.GPBLL.GP_Route(MainForm._ia).GetModelList(
                 "RouteID in (" + routes + ")"))
                 rows.Add(string.Format("ID={0}\tName={1}\tOrderlySet={2}",
-                    route.RouteID, route.RouteName, route.Style < 3 ? 1 : 0));
+                    route.RouteID, route.RouteName, route.Style < (int)EPatrolRouteStyle.NoSeq1SKIP ? 1 : 0));
             return ToBuffer(ref buf, rows);
         }
 

@@ -204,8 +204,8 @@ namespace OBMEVAN.Tests.App
         [Fact]
         public void LogShowsTheOperationsSavedUnderTheModulesTables()
         {
-            OperationLog.SaveOperationLog("ID:12", 1, "GP_Personnel");
-            OperationLog.SaveOperationLog("ID:3", 3, "GP_Tag");
+            OperationLog.SaveOperationLog("ID:12", Operater.add, "GP_Personnel");
+            OperationLog.SaveOperationLog("ID:3", Operater.modify, "GP_Tag");
             using (LogsInfoForm log = new LogsInfoForm("UserInfo"))
             {
                 DataRow row = Assert.Single(((DataTable)Get<GridControl>(log, "grd_Log").DataSource).Rows.Cast<DataRow>());

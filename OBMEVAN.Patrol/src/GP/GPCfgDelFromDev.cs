@@ -373,7 +373,7 @@ namespace OBMEVAN.Patrol.GP
                          if (sBackup != "000")
                          {
                              string sOpInfo = string.Format("{0}:{1}({2})", nReaderID, string.Format(GetMsgInfo("SDelData"), "").Trim(), sBackup);
-                             OperationLog.SaveOperationLog(sOpInfo, (byte)0x02, "GP_Online");
+                             OperationLog.SaveOperationLog(sOpInfo, Operater.delete, "GP_Online");
                          }
                      }
                 }

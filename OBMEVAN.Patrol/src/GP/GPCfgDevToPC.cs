@@ -614,7 +614,7 @@ namespace OBMEVAN.Patrol.GP
                     if (!bExist)
                     {
                         string dt = record.ReadingTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-                        rs.Open(string.Format(strSql, record.ReaderID, dt), conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, 1);
+                        rs.Open(string.Format(strSql, record.ReaderID, dt), conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdText);
                         if (rs.BOF && rs.EOF)
                         {
                             bExist = true;
@@ -761,7 +761,7 @@ namespace OBMEVAN.Patrol.GP
                         // The user is looked up by Badgenumber = PIN2. A hit is updated by its
                         // UserID. No hit is inserted with the default values below.
                         rs.Open(string.Format(strSql, SqlText(values[4])),
-                             conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, 1);
+                             conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdText);
                         if (rs.BOF && rs.EOF)
                         {
                             strSqlTmp = "Insert Into UserInfo(Name,CardNo,privilege,Badgenumber,SSN,Gender,Birthday,Hiredday,DefaultDeptID,Holiday,status,AccGroup,morecard_group_id,hiretype,emptype) ";
@@ -886,7 +886,7 @@ namespace OBMEVAN.Patrol.GP
                         Pin2sums++;
                         string pin2 = m_PinToPin2[values[1]];
                         rs.Open(string.Format(strSqlFmt,int.Parse(values[2]),SqlText(pin2)),
-                        conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic,1);
+                        conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic,(int)CommandTypeEnum.adCmdText);
                         if (!(rs.BOF && rs.EOF))
                         {
                             string userId = rs.Fields["UserID"].Value.ToString();
@@ -1026,7 +1026,7 @@ namespace OBMEVAN.Patrol.GP
             string strSql = "SELECT EventID,EventName,StartTime,FinishTime from GP_HisEvent Where " +
                  string.Format("FinishTime > {0}{1}{0} Or FinishTime is null ", mk, dt) +
                 "Order by EventID,StartTime";
-            rs.Open(strSql, conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, 1);
+            rs.Open(strSql, conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdText);
             if (rs.RecordCount > 0)
             {
                 rs.MoveFirst();
@@ -1133,7 +1133,7 @@ namespace OBMEVAN.Patrol.GP
       
             DateTime dtTime = new DateTime();
             rs.Open(strSql,
-                 conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, 1);
+                 conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdText);
             string values = rs.Fields[0].Value.ToString();
             if (string.IsNullOrEmpty(values))
             {
@@ -1202,7 +1202,7 @@ namespace OBMEVAN.Patrol.GP
         private CardInfo GetCardFromDB(Connection conn, Recordset rs, string strSql)
         {
             CardInfo tmp = new CardInfo();
-            rs.Open(strSql, conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, 1);
+            rs.Open(strSql, conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdText);
             if (rs.RecordCount > 0)
             {
                 tmp.ID = int.Parse(rs.Fields[0].Value.ToString());
@@ -1355,7 +1355,7 @@ namespace OBMEVAN.Patrol.GP
                 if (!bExist)
                 {
                     rs.Open(string.Format(strSql, deviceid, recordTime),
-                         conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, 1);
+                         conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdText);
                     if (rs.BOF && rs.EOF)
                     {
                         bExist = true;

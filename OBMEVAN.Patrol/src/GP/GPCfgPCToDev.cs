@@ -910,7 +910,7 @@ namespace OBMEVAN.Patrol.GP
                     {
                         m_online.m_MaxUserCount = iMaxUserCount;
                         ShowMsgInfo(GetMsgInfo("SUploadingData", "SPatrolPerson"));
-                        int ret = m_online.SyncDeviceData("user", 2, null);
+                        int ret = m_online.SyncDeviceData("user", (int)EDeviceData.User, null);
                         if (ret == -1)
                         {
                             IsUploaded = false;
@@ -938,7 +938,7 @@ namespace OBMEVAN.Patrol.GP
                     }
                     ShowProgress(42);
                     //导入数据到设备MEMO
-                    if (OBMEVAN.Interactive.OnlineOP.LoadDataToDevMemo(2))
+                    if (OBMEVAN.Interactive.OnlineOP.LoadDataToDevMemo(OBMEVAN.Interactive.EnumLoadMemo.elm_User))
                         ShowMsgInfo(GetMsgInfo("SLoadDataToMemoSuccessed"));
                     else
                         ShowMsgInfo(GetMsgInfo("SLoadDataToMemoFailed", true));
@@ -995,7 +995,7 @@ namespace OBMEVAN.Patrol.GP
                             ShowProgress(66);
                             //导入数据到设备MEMO
                             Thread.Sleep(Program.m_iCmdDelay);
-                            if (OBMEVAN.Interactive.OnlineOP.LoadDataToDevMemo(2))
+                            if (OBMEVAN.Interactive.OnlineOP.LoadDataToDevMemo(OBMEVAN.Interactive.EnumLoadMemo.elm_User))
                             {
                                 Thread.Sleep(Program.m_iCmdLoad);
                                 ShowMsgInfo(GetMsgInfo("SLoadDataToMemoSuccessed"));
@@ -1062,7 +1062,7 @@ namespace OBMEVAN.Patrol.GP
                                 if (hasData)
                                 {
                                     ShowMsgInfo(GetMsgInfo("SUploadingData", "SRouteEvent"));
-                                    iResult = m_online.SyncDeviceData("event", 5, RouteList);
+                                    iResult = m_online.SyncDeviceData("event", (int)EDeviceData.Event, RouteList);
                                     if (iResult == -1)
                                     {
                                         hasData = false;
@@ -1090,7 +1090,7 @@ namespace OBMEVAN.Patrol.GP
                             if (hasData)
                             {
                                 ShowMsgInfo(GetMsgInfo("SUploadingData", "SRouteSite"));
-                                iResult = m_online.SyncDeviceData("routetag", 4, RouteList);
+                                iResult = m_online.SyncDeviceData("routetag", (int)EDeviceData.RouteTag, RouteList);
                                 if (iResult == -1)
                                 {
                                     hasData = false;
@@ -1116,7 +1116,7 @@ namespace OBMEVAN.Patrol.GP
                             if (hasData)
                             {
                                 ShowMsgInfo(GetMsgInfo("SUploadingData", "SPatrolRoute"));
-                                iResult = m_online.SyncDeviceData("route", 6, Routes);
+                                iResult = m_online.SyncDeviceData("route", (int)EDeviceData.Route, Routes);
                                 if (iResult == -1)
                                 {
                                     hasData = false;
@@ -1142,7 +1142,7 @@ namespace OBMEVAN.Patrol.GP
                             if (hasData)
                             {
                                 retVal = 1;
-                                if (OBMEVAN.Interactive.OnlineOP.LoadDataToDevMemo(1))
+                                if (OBMEVAN.Interactive.OnlineOP.LoadDataToDevMemo(OBMEVAN.Interactive.EnumLoadMemo.elm_Route))
                                     ShowMsgInfo(GetMsgInfo("SLoadDataToMemoSuccessed"));
                                 else
                                     ShowMsgInfo(GetMsgInfo("SLoadDataToMemoFailed", true));

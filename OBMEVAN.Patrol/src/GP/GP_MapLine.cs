@@ -562,7 +562,7 @@ namespace OBMEVAN.Patrol.GP
             {
                 rs.Open(
                     string.Format(strSelect, item.TagAID, item.TagBID), 
-                    conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, 1);
+                    conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdText);
                 // Any returned row means this pair already exists on this map in either direction,
                 // so the line is not inserted again.
                 if (!rs.EOF || !rs.BOF)
@@ -588,7 +588,7 @@ namespace OBMEVAN.Patrol.GP
                 iStep = 0;
                 iCount = InLines.Count;
                 m_wait.Infos(SysDialogs.GetText("SSavingData"));
-                rs.Open("GP_MapLine", conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, 2);
+                rs.Open("GP_MapLine", conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdTable);
                 foreach (LineModel item in InLines.ToArray())
                 {
                     try
@@ -629,7 +629,7 @@ namespace OBMEVAN.Patrol.GP
                 strSelect = string.Format("Select ID FROM GP_MapLine "
                     + "Where MapID = {0} and TagAID={1} and TagBID={2}",
                     InLines[0].MapID, InLines[0].TagAID, InLines[0].TagBID);
-                rs.Open(strSelect, conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, 1);
+                rs.Open(strSelect, conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdText);
                 if (rs.BOF && rs.EOF)
                 {
                     System.Windows.Forms.MessageBox.Show("Select Error");
@@ -651,7 +651,7 @@ namespace OBMEVAN.Patrol.GP
                     rs.Open(string.Format("Select ID FROM GP_MapLine "
                         + "Where MapID = {0} and TagAID={1} and TagBID={2}",
                         nInLine.MapID, nInLine.TagAID, nInLine.TagBID),
-                        conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, 1);
+                        conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdText);
                     nInLine.ID = (rs.BOF && rs.EOF) ? iStartID + i : int.Parse(rs.Fields["ID"].Value.ToString());
                     rs.Close();
                     InLines[i] = nInLine;

@@ -1385,36 +1385,36 @@ namespace OBMEVAN.Patrol.GP
                     {
                         if (CurPlan.RealUsers[i].LeakPoint)
                         {
-                            if (string.IsNullOrEmpty(strMsgs[0]))
+                            if (string.IsNullOrEmpty(strMsgs[(int)StatusIndex.LeakPoint]))
                             {
-                                strMsgs[0] = SysDialogs.GetText("SLeakPoint");
+                                strMsgs[(int)StatusIndex.LeakPoint] = SysDialogs.GetText("SLeakPoint");
                             }
                             strField = AppendField(strField, "LeakPoint");
                         }
 
                         if (CurPlan.RealUsers[i].ErrPoint)
                         {
-                            if (string.IsNullOrEmpty(strMsgs[1]))
+                            if (string.IsNullOrEmpty(strMsgs[(int)StatusIndex.ErrPoint]))
                             {
-                                strMsgs[1] = SysDialogs.GetText("SErrPoint");
+                                strMsgs[(int)StatusIndex.ErrPoint] = SysDialogs.GetText("SErrPoint");
                             }
                             strField = AppendField(strField, "ErrPoint");
                         }
 
                         if (CurPlan.RealUsers[i].MorePoint)
                         {
-                            if (string.IsNullOrEmpty(strMsgs[2]))
+                            if (string.IsNullOrEmpty(strMsgs[(int)StatusIndex.MorePoint]))
                             {
-                                strMsgs[2] = SysDialogs.GetText("SMorePoint");
+                                strMsgs[(int)StatusIndex.MorePoint] = SysDialogs.GetText("SMorePoint");
                             }
                             strField = AppendField(strField, "MorePoint");
                         }
 
                         if (CurPlan.RealUsers[i].RepPatrol)
                         {
-                            if (string.IsNullOrEmpty(strMsgs[3]))
+                            if (string.IsNullOrEmpty(strMsgs[(int)StatusIndex.RepPatrol]))
                             {
-                                strMsgs[3] = SysDialogs.GetText("SRepPatrol");
+                                strMsgs[(int)StatusIndex.RepPatrol] = SysDialogs.GetText("SRepPatrol");
                             }
 
                             strField = AppendField(strField, "RepPatrol");
@@ -1422,18 +1422,18 @@ namespace OBMEVAN.Patrol.GP
 
                         if (CurPlan.RealUsers[i].OverTime)
                         {
-                            if (string.IsNullOrEmpty(strMsgs[4]))
+                            if (string.IsNullOrEmpty(strMsgs[(int)StatusIndex.OverTime]))
                             {
-                                strMsgs[4] = SysDialogs.GetText("SOverTime");
+                                strMsgs[(int)StatusIndex.OverTime] = SysDialogs.GetText("SOverTime");
                             }
                             strField = AppendField(strField, "OverTime");
                         }
 
                         if (!CurPlan.RealUsers[i].VSOK)
                         {
-                            if (string.IsNullOrEmpty(strMsgs[5]))
+                            if (string.IsNullOrEmpty(strMsgs[(int)StatusIndex.VSFailed]))
                             {
-                                strMsgs[5] = SysDialogs.GetText("SVSFailed");
+                                strMsgs[(int)StatusIndex.VSFailed] = SysDialogs.GetText("SVSFailed");
                             }
                             strField = AppendField(strField, "VSFailed");
                         }
