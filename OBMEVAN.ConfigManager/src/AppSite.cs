@@ -107,7 +107,7 @@ namespace OBMEVAN.ConfigManager
             if (root != null)
             {
                 XmlNodeList xmlNodeList = root.ChildNodes;
-                bool isExit = false;
+                bool found = false;
                 if ((xmlNodeList != null) && (xmlNodeList.Count != 0))
                 {
                     int i;
@@ -118,14 +118,14 @@ namespace OBMEVAN.ConfigManager
                         {
                             //节点存在就赋值
                             xmlNodeList[i].Attributes[1].Value = nodeValue;
-                            isExit = true;
+                            found = true;
                             break;
                         }
                     }
                 }
 
                 //不存在就添加
-                if (!isExit)
+                if (!found)
                 {
                     // New entries take the same add name/value form that the lookup above expects.
                     XmlNode node = doc.CreateNode(XmlNodeType.Element, "add", "");
@@ -169,13 +169,13 @@ namespace OBMEVAN.ConfigManager
                 // Example: "Data Source=C:\db\a.mdb;..." gives Access when that file exists. Only
                 // the first data source part is checked; any other result gives MySql.
                 string[] arrayConn = conn.Split(';');
-                string[] accessFlag;//这个格式类似于：Data Source = d:\路径\abc.mdb
+                string[] dataSourceParts;//这个格式类似于：Data Source = d:\路径\abc.mdb
                 foreach (string item in arrayConn)
                 {
                     if (item.Trim().ToLowerInvariant().StartsWith("data source"))
                     {
-                        accessFlag = item.Split('=');
-                        if (System.IO.File.Exists(accessFlag[1].Trim()))
+                        dataSourceParts = item.Split('=');
+                        if (System.IO.File.Exists(dataSourceParts[1].Trim()))
                             return DataType.Access;                        
                         else
                             break;

@@ -433,7 +433,7 @@ namespace OBMEVAN.ConfigManager
                     string tempvalue;
                     foreach (KeyValuePair<string, string> v in m_dic)
                     {
-                        tempvalue = initLang.GetAddNodeValueByName(v.Key.ToString(), showMsgInfosRoot);
+                        tempvalue = initLang.GetAddNodeValueByName(v.Key, showMsgInfosRoot);
                         // A non-empty value from the language file replaces the built-in text. A
                         // missing or empty value keeps the default and writes it into the file, so
                         // the file ends up listing every key for translators.
@@ -444,7 +444,7 @@ namespace OBMEVAN.ConfigManager
                         else
                         {
                             dic.Add(v.Key, v.Value);
-                            initLang.SetAddNodeValue(v.Key.ToString(), v.Value, showMsgInfosRoot);
+                            initLang.SetAddNodeValue(v.Key, v.Value, showMsgInfosRoot);
                         }
                     }
                     // The file is saved once, after all missing keys have been added, rather than
@@ -510,8 +510,7 @@ namespace OBMEVAN.ConfigManager
         /// </summary>
         public static string GetInfo(string key)
         {
-            string value = GetInfo(key, "");
-            return value;
+            return GetInfo(key, "");
         }
         #endregion
 

@@ -1382,16 +1382,16 @@ namespace OBMEVAN.ConfigManager
         /// <param name="langtable"></param>
         private static void SetToolStripDropDownButton(FieldInfo field, object form, Hashtable langtable)
         {
-            ToolStripDropDownButton sociButton = (ToolStripDropDownButton)field.GetValue(form);
-            if (sociButton != null)
+            ToolStripDropDownButton dropDownButton = (ToolStripDropDownButton)field.GetValue(form);
+            if (dropDownButton != null)
             {
-                if (langtable.ContainsKey(sociButton.Name.ToLower()))
+                if (langtable.ContainsKey(dropDownButton.Name.ToLower()))
                 {
-                    string strText = (string)langtable[sociButton.Name.ToLower()];
+                    string strText = (string)langtable[dropDownButton.Name.ToLower()];
                     if (!string.IsNullOrEmpty(strText))
                     {
-                        sociButton.Font = Operater.DefaultFont;
-                        sociButton.Text = strText;
+                        dropDownButton.Font = Operater.DefaultFont;
+                        dropDownButton.Text = strText;
                     }
                 }
             }
@@ -1554,8 +1554,7 @@ namespace OBMEVAN.ConfigManager
 
                     // The skin option is read again for every field. Option 1 restyles each field.
                     // 0 and any other value leave the look as it is.
-                    int GroupBoxSking = SkinParameters.SkinOption;
-                    switch (GroupBoxSking)
+                    switch (SkinParameters.SkinOption)
                     {
                         case 1: //亮肤
                             {
@@ -1571,8 +1570,7 @@ namespace OBMEVAN.ConfigManager
 
                 #region 根据皮肤参数设置界面
 
-                int SkinOption = SkinParameters.SkinOption;
-                switch (SkinOption)
+                switch (SkinParameters.SkinOption)
                 {
                     case 1: //亮肤
                         {
@@ -1630,8 +1628,8 @@ namespace OBMEVAN.ConfigManager
         private static void ChangeSkin(FieldInfo fi, object form)
         {
             // Fields that are not yet created are skipped.
-            object objForm = fi.GetValue(form);
-            if (objForm == null)
+            object fieldValue = fi.GetValue(form);
+            if (fieldValue == null)
             {
                 return;
             }
@@ -1641,28 +1639,28 @@ namespace OBMEVAN.ConfigManager
             Control ctrl = fi.GetValue(form) as Control;
             if (ctrl != null) //fi該元素是Control
             {
-                if ((objForm is Label) ||
-                    (objForm is System.Windows.Forms.Button) ||
-                    (objForm is System.Windows.Forms.ToolStrip) ||
-                    (objForm is LabelX) ||
-                    (objForm is System.Windows.Forms.CheckBox) ||
-                    (objForm is System.Windows.Forms.RadioButton) ||
-                    (objForm is System.Windows.Forms.GroupBox)
+                if ((fieldValue is Label) ||
+                    (fieldValue is System.Windows.Forms.Button) ||
+                    (fieldValue is System.Windows.Forms.ToolStrip) ||
+                    (fieldValue is LabelX) ||
+                    (fieldValue is System.Windows.Forms.CheckBox) ||
+                    (fieldValue is System.Windows.Forms.RadioButton) ||
+                    (fieldValue is System.Windows.Forms.GroupBox)
                    )
                 {
 
                     ctrl.ForeColor = SkinParameters.TextColor;
                 }
-                else if (objForm is DevComponents.DotNetBar.ButtonX)
+                else if (fieldValue is DevComponents.DotNetBar.ButtonX)
                 {
-                    ButtonX btn = objForm as ButtonX;
+                    ButtonX btn = fieldValue as ButtonX;
                     if (btn != null)
                         btn.ForeColor = SkinParameters.TextColor;
                 }
-                else if (objForm is PanelEx)
+                else if (fieldValue is PanelEx)
                 {
 
-                    PanelEx pnl = objForm as PanelEx;
+                    PanelEx pnl = fieldValue as PanelEx;
                     if (pnl != null)
                         pnl.Style.ForeColor.Color = SkinParameters.TextColor;
                 }
@@ -1670,38 +1668,38 @@ namespace OBMEVAN.ConfigManager
 
                 // Labels and check controls get a transparent background so the form colour shows
                 // through.
-                if ((objForm is Label) || (objForm is System.Windows.Forms.CheckBox) || (objForm is System.Windows.Forms.RadioButton) || (objForm is CheckBoxX) || (objForm is LabelX))
+                if ((fieldValue is Label) || (fieldValue is System.Windows.Forms.CheckBox) || (fieldValue is System.Windows.Forms.RadioButton) || (fieldValue is CheckBoxX) || (fieldValue is LabelX))
                     ctrl.BackColor = Color.Transparent;
-                else if (objForm is ComboBoxEx)
+                else if (fieldValue is ComboBoxEx)
                 {
-                    ComboBoxEx cbo = (objForm as ComboBoxEx);
+                    ComboBoxEx cbo = (fieldValue as ComboBoxEx);
                     cbo.UseCustomBackColor = true; cbo.BackColor = SkinParameters.EditBoxBackColor;
                 }
-                else if ((objForm is TextBox || objForm is ComboBox || objForm is NumericUpDown || (objForm is TreeView)))
+                else if ((fieldValue is TextBox || fieldValue is ComboBox || fieldValue is NumericUpDown || (fieldValue is TreeView)))
                     ctrl.BackColor = SkinParameters.EditBoxBackColor;
-                else if (objForm is PanelEx)
+                else if (fieldValue is PanelEx)
                 {
 
-                    PanelEx pnl = objForm as PanelEx;
+                    PanelEx pnl = fieldValue as PanelEx;
                     if (pnl != null)
                     {
                         pnl.Style.BackColor1.Color = SkinParameters.TitlePanelBackColor1;//未选中标签时panel背景色
                         pnl.Style.BackColor2.Color = SkinParameters.TitlePanelBackColor2;
                     }
                 }
-                else if ((objForm is System.Windows.Forms.Panel) || (objForm is System.Windows.Forms.GroupBox))
+                else if ((fieldValue is System.Windows.Forms.Panel) || (fieldValue is System.Windows.Forms.GroupBox))
                     ctrl.BackColor = (ctrl.Dock == DockStyle.Fill) ? SkinParameters.FormBackColor
                                                                     : System.Drawing.Color.Transparent;
-                else if (objForm is System.Windows.Forms.DateTimePicker)
+                else if (fieldValue is System.Windows.Forms.DateTimePicker)
                 {
-                    System.Windows.Forms.DateTimePicker dtp = objForm as System.Windows.Forms.DateTimePicker;
+                    System.Windows.Forms.DateTimePicker dtp = fieldValue as System.Windows.Forms.DateTimePicker;
                     dtp.BackColor = SkinParameters.EditBoxBackColor;
                     dtp.CalendarMonthBackground = SkinParameters.EditBoxBackColor;
                     dtp.CalendarTitleBackColor = SkinParameters.EditBoxBackColor;
                 }
-                else if (objForm is DevExpress.XtraEditors.DateEdit)
+                else if (fieldValue is DevExpress.XtraEditors.DateEdit)
                 {
-                    DevExpress.XtraEditors.DateEdit dateEdit = objForm as DevExpress.XtraEditors.DateEdit;
+                    DevExpress.XtraEditors.DateEdit dateEdit = fieldValue as DevExpress.XtraEditors.DateEdit;
                     dateEdit.Properties.Appearance.BackColor = SkinParameters.EditBoxBackColor;
                     dateEdit.Properties.AppearanceDropDown.BackColor = SkinParameters.EditBoxBackColor;
                     dateEdit.Properties.AppearanceDropDown.BackColor2 = SkinParameters.EditBoxBackColor;
@@ -1714,14 +1712,14 @@ namespace OBMEVAN.ConfigManager
                         dateEdit.EditValue = DateTime.Now;
                     }
                 }
-                else if (objForm is System.Windows.Forms.ToolStrip)
+                else if (fieldValue is System.Windows.Forms.ToolStrip)
                     ctrl.BackColor = SkinParameters.ToolBarBackColor2;
-                else if (objForm is DevComponents.DotNetBar.ButtonX)
+                else if (fieldValue is DevComponents.DotNetBar.ButtonX)
                 {
                 }
-                else if (objForm is DevExpress.XtraTab.XtraTabControl)
+                else if (fieldValue is DevExpress.XtraTab.XtraTabControl)
                 {
-                    DevExpress.XtraTab.XtraTabControl control = objForm as DevExpress.XtraTab.XtraTabControl;
+                    DevExpress.XtraTab.XtraTabControl control = fieldValue as DevExpress.XtraTab.XtraTabControl;
                     control.LookAndFeel.UseDefaultLookAndFeel = false;
                     control.LookAndFeel.UseWindowsXPTheme = false;
                     control.LookAndFeel.Style = DevExpress.LookAndFeel.LookAndFeelStyle.UltraFlat;
@@ -1750,9 +1748,9 @@ namespace OBMEVAN.ConfigManager
 
                     }
                 }
-                else if (objForm is DevComponents.DotNetBar.TabControl)
+                else if (fieldValue is DevComponents.DotNetBar.TabControl)
                 {
-                    DevComponents.DotNetBar.TabControl tCtrl = (objForm as DevComponents.DotNetBar.TabControl);
+                    DevComponents.DotNetBar.TabControl tCtrl = (fieldValue as DevComponents.DotNetBar.TabControl);
                     tCtrl.ColorScheme.TabBackground = SkinParameters.FormBackColor;
                     tCtrl.ColorScheme.TabBackground2 = SkinParameters.GridBackColor;
                     tCtrl.ColorScheme.TabItemBackground = SkinParameters.FormBackColor;
@@ -1766,21 +1764,21 @@ namespace OBMEVAN.ConfigManager
             else
             {
 
-                if (objForm is DevExpress.XtraGrid.Views.BandedGrid.GridBand)
+                if (fieldValue is DevExpress.XtraGrid.Views.BandedGrid.GridBand)
                 {
-                    DevExpress.XtraGrid.Views.BandedGrid.GridBand band = objForm as DevExpress.XtraGrid.Views.BandedGrid.GridBand;
+                    DevExpress.XtraGrid.Views.BandedGrid.GridBand band = fieldValue as DevExpress.XtraGrid.Views.BandedGrid.GridBand;
                     band.AppearanceHeader.BackColor2 = SkinParameters.ToolBarBackColor2;
                     band.AppearanceHeader.BackColor = SkinParameters.ToolBarBackColor1;//DataGrid列标题标题栏背景色
                     band.AppearanceHeader.ForeColor = SkinParameters.TextColor;
                     band.AppearanceHeader.GradientMode = System.Drawing.Drawing2D.LinearGradientMode.Vertical;
                     band.AppearanceHeader.BorderColor = System.Drawing.Color.Transparent;
                 }
-                else if (objForm is DevExpress.XtraGrid.Views.Grid.GridView)
+                else if (fieldValue is DevExpress.XtraGrid.Views.Grid.GridView)
                 {
 
-                    if (objForm is DevExpress.XtraGrid.Views.BandedGrid.BandedGridView)
+                    if (fieldValue is DevExpress.XtraGrid.Views.BandedGrid.BandedGridView)
                     {
-                        DevExpress.XtraGrid.Views.BandedGrid.BandedGridView gView0 = objForm as DevExpress.XtraGrid.Views.BandedGrid.BandedGridView;
+                        DevExpress.XtraGrid.Views.BandedGrid.BandedGridView gView0 = fieldValue as DevExpress.XtraGrid.Views.BandedGrid.BandedGridView;
                         gView0.Appearance.BandPanel.BackColor = SkinParameters.ToolBarBackColor1;
                         gView0.Appearance.BandPanel.BackColor2 = SkinParameters.ToolBarBackColor2;
                         gView0.Appearance.BandPanel.GradientMode = System.Drawing.Drawing2D.LinearGradientMode.Horizontal;
@@ -1794,7 +1792,7 @@ namespace OBMEVAN.ConfigManager
 
                     // BandedGridView derives from GridView, so banded views receive both the band
                     // styling above and the common grid styling.
-                    DevExpress.XtraGrid.Views.Grid.GridView gView = objForm as DevExpress.XtraGrid.Views.Grid.GridView;
+                    DevExpress.XtraGrid.Views.Grid.GridView gView = fieldValue as DevExpress.XtraGrid.Views.Grid.GridView;
                     gView.PaintStyleName = "UltraFlat";
                     gView.OptionsSelection.EnableAppearanceFocusedCell = false;
                     gView.Appearance.Empty.BackColor = SkinParameters.GridBackColor;
@@ -2020,9 +2018,9 @@ namespace OBMEVAN.ConfigManager
         /// </summary>
         private static void OutToolStripDropDownButton(FieldInfo field, object form, XmlNode node)
         {
-            ToolStripDropDownButton sociButton = (ToolStripDropDownButton)field.GetValue(form);
-            if (sociButton != null)
-                SetControlNodeValue(sociButton.Name, sociButton.Text, node);
+            ToolStripDropDownButton dropDownButton = (ToolStripDropDownButton)field.GetValue(form);
+            if (dropDownButton != null)
+                SetControlNodeValue(dropDownButton.Name, dropDownButton.Text, node);
         }
 
         /// <summary>
@@ -2097,7 +2095,7 @@ namespace OBMEVAN.ConfigManager
             if (node != null)
             {
                 XmlNodeList childs = node.ChildNodes;
-                bool isHaved = false;
+                bool found = false;
                 if (childs != null && childs.Count > 0)
                 {
                     for (int i = 0; i < childs.Count; i++)
@@ -2111,14 +2109,14 @@ namespace OBMEVAN.ConfigManager
                             if (childs[i].Attributes[0].Value.ToLower() == nodeName.ToLower())
                             {
                                 childs[i].Attributes[1].Value = nodeValue;
-                                isHaved = true;
+                                found = true;
                                 break;
                             }
                         }
                     }
                 }
 
-                if (!isHaved)
+                if (!found)
                 {
                     // New entries take the form <Control name="btnOk" text="OK"/>, the
                     // two-attribute layout that ReadResource expects.
@@ -2624,33 +2622,33 @@ namespace OBMEVAN.ConfigManager
 
                             // The literal text is searched for. Keys built from variables or
                             // concatenation are not found.
-                            string Type = "ShowMsgInfos.GetInfo(\"";
-                            string Sound = "\"";
-                            string Type2 = "\"";
+                            string callPrefix = "ShowMsgInfos.GetInfo(\"";
+                            string closingQuote = "\"";
+                            string quote = "\"";
 
-                            int index = content.IndexOf(Type);
+                            int index = content.IndexOf(callPrefix);
                             while (index > 0)
                             {
 
-                                string connectionStr = string.Empty;
+                                string msgKey = string.Empty;
 
-                                int next = content.IndexOf(Sound, index + Type.Length + 1);
+                                int next = content.IndexOf(closingQuote, index + callPrefix.Length + 1);
                                 if (next > 0)
                                 {
                                     // The key is the text between the opening quote and the next
                                     // quote. For GetInfo("Save") that is "Save".
-                                    connectionStr = content.Substring(index + Type.Length, next - index - Type.Length);
+                                    msgKey = content.Substring(index + callPrefix.Length, next - index - callPrefix.Length);
                                     index = next + 3;
 
-                                    next = content.IndexOf(Type2, index);
-                                    if (!string.IsNullOrEmpty(connectionStr))
+                                    next = content.IndexOf(quote, index);
+                                    if (!string.IsNullOrEmpty(msgKey))
                                     {
                                         // The returned text is ignored; the call is made only for
                                         // whatever ShowMsgInfos does with a new key.
-                                        ShowMsgInfos.GetInfo(connectionStr);
+                                        ShowMsgInfos.GetInfo(msgKey);
                                     }
                                 }
-                                index = content.IndexOf(Type, next);
+                                index = content.IndexOf(callPrefix, next);
                             }
 
 
@@ -2867,7 +2865,7 @@ namespace OBMEVAN.ConfigManager
             if (node != null)
             {
                 XmlNodeList childs = node.ChildNodes;
-                bool isHaved = false;
+                bool found = false;
                 if (childs != null && childs.Count > 0)
                 {
                     for (int i = 0; i < childs.Count; i++)
@@ -2879,14 +2877,14 @@ namespace OBMEVAN.ConfigManager
                             if (childs[i].Attributes[0].Value.ToLower() == nodeName.ToLower())
                             {
                                 childs[i].Attributes[1].Value = nodeValue;
-                                isHaved = true;
+                                found = true;
                                 break;
                             }
                         }
                     }
                 }
 
-                if (!isHaved)
+                if (!found)
                 {
                     XmlNode newNode = doc.CreateNode(XmlNodeType.Element, "Add", "");
                     XmlAttribute attr = doc.CreateAttribute("name");
@@ -2908,7 +2906,7 @@ namespace OBMEVAN.ConfigManager
         /// <param name="node">写到哪个节点上</param>
         public static string GetAddNodeValueByName(string nodeName, XmlNode node)
         {
-            string lang = string.Empty;
+            string value = string.Empty;
             if (node != null)
             {
 
@@ -2921,7 +2919,7 @@ namespace OBMEVAN.ConfigManager
                         {
                             if (childs[i].Attributes[0].Value.ToLower() == nodeName.ToLower())
                             {
-                                lang = childs[i].Attributes[1].Value;
+                                value = childs[i].Attributes[1].Value;
                                 break;
                             }
                         }
@@ -2931,7 +2929,7 @@ namespace OBMEVAN.ConfigManager
             }
             // An empty string is returned both when no entry matches and when the entry's value is
             // empty.
-            return lang;
+            return value;
         }
         #endregion
 

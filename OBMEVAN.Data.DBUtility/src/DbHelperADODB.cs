@@ -93,9 +93,7 @@ namespace OBMEVAN.Data.DBUtility
             List<string> lstSql = new List<string>();
             lstSql.Add(strSql);
 
-            var cmd = cmdType;
-
-            return Execute(lstSql, true, false, cmd);
+            return Execute(lstSql, true, false, cmdType);
         }
 
         /// <summary>
@@ -644,15 +642,15 @@ namespace OBMEVAN.Data.DBUtility
             GC.SuppressFinalize(this);
         }
 
-        bool IsDisposing = false;
+        bool isDisposed = false;
 
         private void Dispose(bool freeManagedObjectsAlso)
         {
             // Makes a second Dispose, or the finalizer after an explicit Dispose, do nothing.
-            if (IsDisposing)
+            if (isDisposed)
                 return;
 
-            IsDisposing = true;
+            isDisposed = true;
 
             Close();
             this.batRs = null;
@@ -681,26 +679,26 @@ namespace OBMEVAN.Data.DBUtility
             add
             {
                 SaveDataHandle comparand;
-                SaveDataHandle objA = this.saveDataHandler;
+                SaveDataHandle current = this.saveDataHandler;
                 do
                 {
-                    comparand = objA;
-                    SaveDataHandle value2 = (SaveDataHandle)Delegate.Combine(comparand, value);
-                    objA = System.Threading.Interlocked.CompareExchange<SaveDataHandle>(ref this.saveDataHandler, value2, comparand);
+                    comparand = current;
+                    SaveDataHandle updated = (SaveDataHandle)Delegate.Combine(comparand, value);
+                    current = System.Threading.Interlocked.CompareExchange<SaveDataHandle>(ref this.saveDataHandler, updated, comparand);
                 }
-                while (objA != comparand);
+                while (current != comparand);
             }
             remove
             {
                 SaveDataHandle comparand;
-                SaveDataHandle objA = this.saveDataHandler;
+                SaveDataHandle current = this.saveDataHandler;
                 do
                 {
-                    comparand = objA;
-                    SaveDataHandle value2 = (SaveDataHandle)Delegate.Remove(comparand, value);
-                    objA = System.Threading.Interlocked.CompareExchange<SaveDataHandle>(ref this.saveDataHandler, value2, comparand);
+                    comparand = current;
+                    SaveDataHandle updated = (SaveDataHandle)Delegate.Remove(comparand, value);
+                    current = System.Threading.Interlocked.CompareExchange<SaveDataHandle>(ref this.saveDataHandler, updated, comparand);
                 }
-                while (objA != comparand);
+                while (current != comparand);
 
             }
         }

@@ -45,7 +45,7 @@ namespace OBMEVAN.Interactive
         public static extern int SetDeviceData(IntPtr h, string tableName, string data, string options);
 
         [DllImport("plcommpro.dll", EntryPoint = "GetDeviceData")]
-        public static extern int GetDeviceData(IntPtr h, ref byte buffer, int bufferSize, string tableName, string fileName, string filter, string options);
+        public static extern int GetDeviceData(IntPtr h, ref byte buffer, int bufferSize, string tableName, string fieldNames, string filter, string options);
 
         [DllImport("plcommpro.dll", EntryPoint = "GetDeviceDataCount")]
         public static extern int GetDeviceDataCount(IntPtr h, string tableName, string filter, string options);
@@ -173,7 +173,7 @@ namespace OBMEVAN.Interactive
                 {
                     string connectstr;
                     connectstr = "protocol=USB,timeout=5000,passwd=" + pwd;
-                    h = Connect(connectstr.ToString());//relink server
+                    h = Connect(connectstr);//relink server
                 }
                 catch
                 {
@@ -181,7 +181,7 @@ namespace OBMEVAN.Interactive
 
                 if (h != (IntPtr)0)
                 {
-                    m_LastErrorCode = ((IntPtr)h).ToInt32();
+                    m_LastErrorCode = h.ToInt32();
                     if (!held) m_isLocked = false; 
                     return m_LastErrorCode;
                 }
@@ -199,7 +199,7 @@ namespace OBMEVAN.Interactive
                 }
 
             }
-            m_LastErrorCode = ((IntPtr)h).ToInt32();
+            m_LastErrorCode = h.ToInt32();
             if (!held) m_isLocked = false;
             return m_LastErrorCode; 
         }
@@ -312,7 +312,7 @@ namespace OBMEVAN.Interactive
             return m_OutTime;
         }
 
-        public static int GetDeviceData(ref byte buffer, int bufferSize, string tableName, string fileName, string filter, string options)
+        public static int GetDeviceData(ref byte buffer, int bufferSize, string tableName, string fieldNames, string filter, string options)
         {
             if (Wait())
             {
@@ -323,7 +323,7 @@ namespace OBMEVAN.Interactive
                 m_isLocked = true;
                 if ((IntPtr)0 != h)
                 {
-                    int ret = GetDeviceData(h, ref buffer, bufferSize, tableName, fileName, filter, options);
+                    int ret = GetDeviceData(h, ref buffer, bufferSize, tableName, fieldNames, filter, options);
                     m_isLocked = false;
                     return ret;
                 }
@@ -408,14 +408,12 @@ namespace OBMEVAN.Interactive
         /// </summary>
         public static int SearchDevice(string commType, string address, ref byte buffer)
         {
-            int iRet = SearchDevicebySDK(commType, address, ref buffer);
-            return iRet;
+            return SearchDevicebySDK(commType, address, ref buffer);
         }
 
         public static int ModifyIPAddress(string commType, string address, string buffer)
         {
-            int iRet = ModifyIPAddressbySDK(commType, address, buffer);
-            return iRet;
+            return ModifyIPAddressbySDK(commType, address, buffer);
         }
 
         public static int PullLastErrorCode()

@@ -7,7 +7,7 @@ namespace OBMEVAN.Interactive
     public class GPRadioSDK
     {
         private static int m_LastErrCode;
-        private static bool m_Connecting;
+        private static bool m_Connected;
 
         [DllImport("RadioLib.dll", EntryPoint="Radio_Card_GetData")]
         public static extern int Radio_Card_GetData(byte[] bufdata, out int buffLen);
@@ -38,7 +38,7 @@ namespace OBMEVAN.Interactive
         {
             get
             {
-                return m_Connecting;
+                return m_Connected;
             }
         }
 
@@ -46,17 +46,17 @@ namespace OBMEVAN.Interactive
         {
             m_LastErrCode = Radio_Port_Open();
             // The connected flag is set only when the open call returns 0.
-            return (m_Connecting = m_LastErrCode == 0);
+            return (m_Connected = m_LastErrCode == 0);
         }
 
         public static bool Disconnect()
         {
             // Close is skipped when no connection was made, and that case counts as success.
-            if (m_Connecting)
+            if (m_Connected)
             {
                 Thread.Sleep(200);
                 m_LastErrCode = Radio_Port_Close();
-                m_Connecting = false;
+                m_Connected = false;
                 return (m_LastErrCode == 0);
             }
             return true;
@@ -77,7 +77,7 @@ namespace OBMEVAN.Interactive
                     return -1;
                 }
                 // The first line is the header "device,route". Each record then adds one
-                // "card,dirtime" line.
+                // "card,yy-MM-dd HH:mm:ss" line.
                 strRecord = iDeviceID + "," + iRouteID + "\r\n";
                 for (int i = 0; i < iCount; i++)
                 {
@@ -91,16 +91,17 @@ namespace OBMEVAN.Interactive
                     {
                         break;
                     }
-                    // The byte at offset 4 is the direction, written as two hex digits.
-                    string sDir = buffer[iStartIndex + 4].ToString("X2");
-                    // Bytes 5 to 8 hold the timestamp as a decimal number with digits in
-                    // MMDDhhmmss order. No year is stored.
+                    // The byte at offset 4 is the two-digit year in BCD, so its two hex digits are
+                    // the year's decimal digits.
+                    string sYear = buffer[iStartIndex + 4].ToString("X2");
+                    // Bytes 5 to 8 hold the rest of the timestamp as a decimal number with digits
+                    // in MMDDhhmmss order.
                     uint dwDate = BytesToUInt32(buffer, iStartIndex + 5);
                     // Padding keeps a leading zero month intact. For example, 0102030405 becomes
-                    // "-01-02 03:04:05", which is appended straight after the direction.
+                    // "-01-02 03:04:05", which is appended straight after the year.
                     str = dwDate.ToString().PadLeft(10, '0');
                     string strTime = "-" + str.Substring(0, 2) + "-" + str.Substring(2, 2) + " " + str.Substring(4, 2) + ":" + str.Substring(6, 2) + ":" + str.Substring(8, 2);
-                    strRecord = strRecord + dwID + "," + sDir + strTime + "\r\n";
+                    strRecord = strRecord + dwID + "," + sYear + strTime + "\r\n";
                 }
             }
             return iCount;

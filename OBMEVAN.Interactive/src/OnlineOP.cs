@@ -190,7 +190,7 @@ namespace OBMEVAN.Interactive
         private static int GetUserTemplate(int Pin, int FingerID, ref string Template)
         {
             string tableName = "template";
-            string fileName = "Size\tTemplate";
+            string fieldNames = "Size\tTemplate";
             string filter = "PIN="+Pin.ToString()+"\tFingerID="+FingerID.ToString();
             string options = "";
 
@@ -201,7 +201,7 @@ namespace OBMEVAN.Interactive
             byte[] buffer = new Byte[bufferSize];
 
             //Get Data from device
-            int iDataRet = GetDeviceData(ref buffer[0], bufferSize, tableName, fileName, filter, options);
+            int iDataRet = GetDeviceData(ref buffer[0], bufferSize, tableName, fieldNames, filter, options);
             if(iDataRet >= 0 )
             {
                 string szBuffer = Encoding.UTF8.GetString(GetDataBuffer(buffer));
@@ -568,11 +568,7 @@ namespace OBMEVAN.Interactive
             // Every month counts as 31 days and every year as 12*31 = 372 days, with two-digit
             // years. For example, month 3, day 2 at 00:00:00 in a year ending 00 gives
             // ((2*31)+1)*86400 = 5443200.
-            int iEncodeResult = 0;
-
-            iEncodeResult = (((t.Year % 100) * 12 * 31 + ((t.Month - 1) * 31) + t.Day - 1) * (24 * 60 * 60)) + (t.Hour * 60 + t.Minute) * 60 + t.Second;
-
-            return iEncodeResult;
+            return (((t.Year % 100) * 12 * 31 + ((t.Month - 1) * 31) + t.Day - 1) * (24 * 60 * 60)) + (t.Hour * 60 + t.Minute) * 60 + t.Second;
         }
 
 
@@ -774,9 +770,7 @@ namespace OBMEVAN.Interactive
                 // USB devices take the clock as one integer in the EncodeDateTime format, set
                 // through the DateTime parameter.
                 string EDateTime = "DateTime=";
-                DateTime t = new DateTime();
-                t = DateTime.Now;
-                EDateTime += EncodeDateTime(t).ToString();
+                EDateTime += EncodeDateTime(DateTime.Now).ToString();
                 return GPPullSDK.SetDeviceParam(EDateTime) == 0;
             }
 
@@ -832,14 +826,12 @@ namespace OBMEVAN.Interactive
 
         public static int SetDeviceData(string tableName, string data, string options)
         {
-            int ret = GPPullSDK.SetDeviceData(tableName, data, options);
-            return ret;
+            return GPPullSDK.SetDeviceData(tableName, data, options);
         }
 
-        public static int GetDeviceData(ref byte buffer, int bufferSize, string tableName, string fileName, string filter, string options)
+        public static int GetDeviceData(ref byte buffer, int bufferSize, string tableName, string fieldNames, string filter, string options)
         {
-            int ret = GPPullSDK.GetDeviceData( ref buffer, bufferSize, tableName, fileName, filter, options);
-            return ret;
+            return GPPullSDK.GetDeviceData( ref buffer, bufferSize, tableName, fieldNames, filter, options);
         }
 
         /// <summary>
@@ -863,15 +855,15 @@ namespace OBMEVAN.Interactive
         /// The argument selects which table set the device loads into memory. Attempts repeat up to
         /// m_Times (3) while the result is negative.
         /// </summary>
-        public static bool LoadDataToDevMemo(int ret)
+        public static bool LoadDataToDevMemo(int tableSet)
         {
             int times = 1;
-            int lRet = GPPullSDK.ControlDevice( cmd_LoadingDevTab, ret, 0, 0, 0, "");
+            int lRet = GPPullSDK.ControlDevice( cmd_LoadingDevTab, tableSet, 0, 0, 0, "");
             while (lRet < 0 && times < m_Times)
             {
                 times++;
                 Wait(100);
-                lRet = GPPullSDK.ControlDevice( cmd_LoadingDevTab, ret, 0, 0, 0, "");
+                lRet = GPPullSDK.ControlDevice( cmd_LoadingDevTab, tableSet, 0, 0, 0, "");
             }
             return lRet == 0;
         }
