@@ -48,42 +48,41 @@ namespace OBMEVAN.Patrol
         }
 
         /// <summary>
-        /// Keeps a dropped item on the map, measured at its centre. num and num2 are half the width
-        /// and height, rounded up, so a width of 31 gives 16. If the item would lie wholly outside
-        /// the panel, it goes back to where it stood at mouse-down. Otherwise a centre past an edge
-        /// is pulled back onto that edge. For example, with width 20 and PanelX 400, a centre at
-        /// 410 gives ps.X = 390.
+        /// Keeps a dropped item on the map, measured at its centre. halfWidth and halfHeight are
+        /// half the width and height, rounded up, so a width of 31 gives 16. If the item would lie
+        /// wholly outside the panel, it goes back to where it stood at mouse-down. Otherwise a
+        /// centre past an edge is pulled back onto that edge. For example, with width 20 and PanelX
+        /// 400, a centre at 410 gives ps.X = 390.
         /// </summary>
-        private Point CaclLocation(Point locate, Point e, int CtrlX, int CtrlY, int PanelX, int PanelY)
+        private Point CalcLocation(Point locate, Point e, int CtrlX, int CtrlY, int PanelX, int PanelY)
         {
-            int num = (CtrlX + 1) / 2;
-            int num2 = (CtrlY + 1) / 2;
-            int x = locate.X + (e.X - this.eBasePoint.X) + num;
-            int y = locate.Y + (e.Y - this.eBasePoint.Y) + num2;
+            int halfWidth = (CtrlX + 1) / 2;
+            int halfHeight = (CtrlY + 1) / 2;
+            int x = locate.X + (e.X - this.eBasePoint.X) + halfWidth;
+            int y = locate.Y + (e.Y - this.eBasePoint.Y) + halfHeight;
             Point ps = locate;
             // This is true only when some part of the item still overlaps the panel.
-            if (!(((x + num) <= 0) || (((x - num) >= PanelX) || (((y + num2) <= 0) || ((y - num2) >= PanelY)))))
+            if (!(((x + halfWidth) <= 0) || (((x - halfWidth) >= PanelX) || (((y + halfHeight) <= 0) || ((y - halfHeight) >= PanelY)))))
             {
                 if (x < 0)
                 {
-                    ps.X = -num;
+                    ps.X = -halfWidth;
                 }
                 else if (x > PanelX)
                 {
-                    ps.X = PanelX - num;
+                    ps.X = PanelX - halfWidth;
                 }
                 if (y < 0)
                 {
-                    ps.Y = -num2;
+                    ps.Y = -halfHeight;
                 }
                 else if (y > PanelY)
                 {
-                    ps.Y = PanelY - num2;
+                    ps.Y = PanelY - halfHeight;
                 }
                 return ps;
             }
-            ps = this.ctrlBasePoint;
-            return ps;
+            return this.ctrlBasePoint;
         }
 
         private void DrawLine(Control ctrl, int X1, int Y1, int X2, int Y2)
@@ -133,18 +132,18 @@ namespace OBMEVAN.Patrol
         /// </summary>
         private void MouseEnter(object sender, EventArgs e)
         {
-            int num;
+            int tagID;
             if (sender is SimpleShape)
             {
-                num = int.Parse(((SimpleShape)sender).Tag.ToString());
+                tagID = int.Parse(((SimpleShape)sender).Tag.ToString());
             }
             else
             {
-                num = int.Parse(((Control)sender).Tag.ToString());
+                tagID = int.Parse(((Control)sender).Tag.ToString());
             }
-            this.m_Maps.LabSite.Text = this.m_Maps.Sites[num].SiteName;
-            this.m_Maps.LabUser.Text = this.m_Maps.Sites[num].LastUser;
-            this.m_Maps.LabTime.Text = this.m_Maps.Sites[num].LastTime;
+            this.m_Maps.LabSite.Text = this.m_Maps.Sites[tagID].SiteName;
+            this.m_Maps.LabUser.Text = this.m_Maps.Sites[tagID].LastUser;
+            this.m_Maps.LabTime.Text = this.m_Maps.Sites[tagID].LastTime;
             this.ShowLabel(true);
         }
 
@@ -191,7 +190,7 @@ namespace OBMEVAN.Patrol
                     Point location = shape.Location;
                     // For a SimpleShape the parent is its shape container, so the bounds come from
                     // the container's own parent, the map surface that holds the container.
-                    shape.Location = this.CaclLocation(location, e.Location, shape.Width, shape.Height, ((Control)shape.Parent).Parent.Width, ((Control)shape.Parent).Parent.Height);
+                    shape.Location = this.CalcLocation(location, e.Location, shape.Width, shape.Height, ((Control)shape.Parent).Parent.Width, ((Control)shape.Parent).Parent.Height);
                     // Companions are shifted only by the correction the drop made. The drag steps
                     // already moved them the rest of the way.
                     if ((location.X != shape.Location.X) || (location.Y != shape.Location.Y))
@@ -202,11 +201,11 @@ namespace OBMEVAN.Patrol
                 else
                 {
                     Control control = (Control)sender;
-                    Point point2 = control.Location;
-                    control.Location = this.CaclLocation(point2, e.Location, control.Width, control.Height, control.Parent.Width, control.Parent.Height);
-                    if ((point2.X != control.Location.X) || (point2.Y != control.Location.Y))
+                    Point location = control.Location;
+                    control.Location = this.CalcLocation(location, e.Location, control.Width, control.Height, control.Parent.Width, control.Parent.Height);
+                    if ((location.X != control.Location.X) || (location.Y != control.Location.Y))
                     {
-                        this.MoveOtherControl(int.Parse(control.Tag.ToString()), control.Left - point2.X, control.Top - point2.Y);
+                        this.MoveOtherControl(int.Parse(control.Tag.ToString()), control.Left - location.X, control.Top - location.Y);
                     }
                 }
                 // The drag state is cleared only on a left-button release. Other buttons leave it
@@ -218,31 +217,31 @@ namespace OBMEVAN.Patrol
         private void MouseUp_old(object sender, MouseEventArgs e)
         {
             Control control = (Control)sender;
-            int num = (control.Width + 1) / 2;
-            int num2 = (control.Height + 1) / 2;
-            int num3 = control.Left + ((e.X - this.eBasePoint.X) + num);
-            int num4 = control.Top + ((e.Y - this.eBasePoint.Y) + num2);
-            if (((num3 + num) <= 0) || (((num3 - num) >= control.Parent.Width) || (((num4 + num2) <= 0) || ((num4 - num2) >= control.Parent.Height))))
+            int halfWidth = (control.Width + 1) / 2;
+            int halfHeight = (control.Height + 1) / 2;
+            int x = control.Left + ((e.X - this.eBasePoint.X) + halfWidth);
+            int y = control.Top + ((e.Y - this.eBasePoint.Y) + halfHeight);
+            if (((x + halfWidth) <= 0) || (((x - halfWidth) >= control.Parent.Width) || (((y + halfHeight) <= 0) || ((y - halfHeight) >= control.Parent.Height))))
             {
                 control.Location = this.ctrlBasePoint;
             }
             else
             {
-                if (num3 < 0)
+                if (x < 0)
                 {
-                    control.Left = -num;
+                    control.Left = -halfWidth;
                 }
-                else if (num3 > control.Parent.Width)
+                else if (x > control.Parent.Width)
                 {
-                    control.Left = control.Parent.Width - num;
+                    control.Left = control.Parent.Width - halfWidth;
                 }
-                if (num4 < 0)
+                if (y < 0)
                 {
-                    control.Top = -num2;
+                    control.Top = -halfHeight;
                 }
-                else if (num4 > control.Parent.Height)
+                else if (y > control.Parent.Height)
                 {
-                    control.Top = control.Parent.Height - num2;
+                    control.Top = control.Parent.Height - halfHeight;
                 }
             }
         }
@@ -272,10 +271,10 @@ namespace OBMEVAN.Patrol
             {
                 for (int j = 0; j < site.Ends.Count; j++)
                 {
-                    int num4 = site.Ends[j];
-                    LineShape shape2 = this.m_Maps.Lines[num4].Line;
-                    shape2.X2 += x;
-                    shape2.Y2 += y;
+                    int lineID = site.Ends[j];
+                    LineShape shape = this.m_Maps.Lines[lineID].Line;
+                    shape.X2 += x;
+                    shape.Y2 += y;
                 }
             }
         }

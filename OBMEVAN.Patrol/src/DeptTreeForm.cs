@@ -20,7 +20,7 @@ namespace OBMEVAN.Patrol
         /// <summary>
         /// 保存被删除的部门id
         /// </summary>
-        System.Collections.Generic.List<int> deptIdNO = new List<int>();
+        System.Collections.Generic.List<int> m_deleteDeptIds = new List<int>();
         OBMEVAN.Data.GPBLL.DepartmentsBll bll = new OBMEVAN.Data.GPBLL.DepartmentsBll(OBMEVAN.Patrol.MainForm._ia);
         public DeptTreeForm()
         {
@@ -220,7 +220,7 @@ namespace OBMEVAN.Patrol
                 int deleteId = 0;
                 // Starts each delete with an empty list, so ids from an earlier attempt cannot be
                 // deleted too.
-                deptIdNO.Clear();
+                m_deleteDeptIds.Clear();
                 if (tview_department.Nodes.Count > 0)
                 {
                     if (this.tview_department.SelectedNode == null)
@@ -247,9 +247,9 @@ namespace OBMEVAN.Patrol
                         // department and all its sub-departments. The list is only complete
                         // because IsHaveUser ran first, in this same else-if chain, and found no
                         // staff anywhere.
-                        foreach (int Iiid in deptIdNO)
+                        foreach (int deptId in m_deleteDeptIds)
                         {
-                            bll.Delete(Iiid);
+                            bll.Delete(deptId);
                         }
                         // The id is read before the node is removed, while SelectedNode still
                         // points at it.
@@ -317,11 +317,11 @@ namespace OBMEVAN.Patrol
                 // The id is recorded before the staff check. The list is cleared as soon as any
                 // department has staff. So after a walk that returns false, it holds exactly the
                 // ids of the whole subtree.
-                deptIdNO.Add(int.Parse(id.ToString()));
+                m_deleteDeptIds.Add(int.Parse(id.ToString()));
                 OBMEVAN.Data.GPBLL.UserInfoBll bll = new UserInfoBll(OBMEVAN.Patrol.MainForm._ia);
                 if (bll.ExistsDept(int.Parse(id.ToString())))
                 {
-                    deptIdNO.Clear();
+                    m_deleteDeptIds.Clear();
                     return true;
                 }
             }

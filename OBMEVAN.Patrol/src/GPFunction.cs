@@ -76,13 +76,9 @@ namespace OBMEVAN.Patrol
         /// <returns></returns>
         public static int EncodeTime(DateTime t)
         {
-            int result = 0;
-
             // Gives seconds since midnight, in the range 0..86399. Example: 01:02:03 gives
             // (1*60+2)*60+3 = 3723.
-            result = (t.Hour * 60 + t.Minute) * 60 + t.Second;
-
-            return result;
+            return (t.Hour * 60 + t.Minute) * 60 + t.Second;
         }
         /// <summary>
         /// EncodeDateTime
@@ -91,15 +87,11 @@ namespace OBMEVAN.Patrol
         /// <returns></returns>
         public static int EncodeDateTime(DateTime t)
         {
-            int result = 0;
-
             // Packs the date with fixed 31-day months and 12-month years, counted from year 2000
             // (two-digit year). The year is taken modulo 100, so 1999 and 2099 both encode as 99.
             // Example: 2001-02-03 00:00:00 gives ((1*12+1)*31+2)*86400 = 405*86400 = 34992000. The
             // product fits in int only for two-digit years up to about 66.
-            result = ((((t.Year % 100) * 12 + (t.Month - 1)) * 31 + t.Day - 1) * 86400) + ((t.Hour * 60 + t.Minute) * 60 + t.Second);
-
-            return result;
+            return ((((t.Year % 100) * 12 + (t.Month - 1)) * 31 + t.Day - 1) * 86400) + ((t.Hour * 60 + t.Minute) * 60 + t.Second);
         }
 
         /// <summary>
@@ -275,20 +267,19 @@ namespace OBMEVAN.Patrol
         /// <param name="list">数组</param>
         static private void SortDesc(int[] list)
         {
-            // Same selection sort with the comparison reversed. The variable named minindex
-            // actually holds the index of the largest value.
+            // Same selection sort with the comparison reversed.
             for (int i = 0; i < list.Length - 1; i++)
             {
-                int minindex = i;
+                int maxIndex = i;
                 for (int j = i + 1; j < list.Length; j++)
                 {
-                    if (list[j] > list[minindex])
+                    if (list[j] > list[maxIndex])
                     {
-                        minindex = j;//得到最大值的下标
+                        maxIndex = j;//得到最大值的下标
                     }
                 }
-                int temp = list[minindex];//两个数交换位置
-                list[minindex] = list[i];
+                int temp = list[maxIndex];//两个数交换位置
+                list[maxIndex] = list[i];
                 list[i] = temp;
             }
         }
@@ -335,9 +326,9 @@ namespace OBMEVAN.Patrol
             string sCopy = string.Empty;
             if (!string.IsNullOrEmpty(source))
             {
-                // The byte budget is measured on the trimmed text, but the cut at 316 is applied
-                // to the untrimmed source. With leading spaces, the returned prefix is shifted by
-                // that many characters.
+                // The byte budget is measured on the trimmed text, but the cut below
+                // (source.Substring) is applied to the untrimmed source. With leading spaces, the
+                // returned prefix is shifted by that many characters.
                 string sTemp = source.Trim();
 
                 int iLen = 0;
@@ -481,16 +472,16 @@ namespace OBMEVAN.Patrol
                 input = input.ToLower();
                 findstr = findstr.ToLower();
             }
-            int len = 0;
-            int cnt = 0;
+            int count = 0;
+            int index = 0;
             // Matches are counted without overlap, because the search resumes after each hit.
             // Example: "aaaa" with "aa" gives 2. A null input throws unless findstr is empty.
-            while ((cnt = input.IndexOf(findstr, cnt)) >= 0)
+            while ((index = input.IndexOf(findstr, index)) >= 0)
             {
-                len++;
-                cnt += findstr.Length;
+                count++;
+                index += findstr.Length;
             }
-            return len;
+            return count;
         }
         /// <summary>
         /// 深拷贝对象
@@ -685,8 +676,8 @@ namespace OBMEVAN.Patrol
                 GridView gridView = sender as GridView;
                 DataTable dataTable = gridView.GridControl.DataSource as DataTable;
 
-                // gridView is dereferenced at 606 before this null check, so a non-GridView sender
-                // throws there instead of being skipped.
+                // gridView is dereferenced (gridView.GridControl.DataSource above) before this null
+                // check, so a non-GridView sender throws there instead of being skipped.
                 if (gridView != null && gridView.RowCount != 0)
                 {
                     DataRow row;
@@ -829,7 +820,7 @@ namespace OBMEVAN.Patrol
         /// <returns></returns>
         public static int[] GetCheckedRows(object sender, bool bAll = false)
         {
-            List<int> IDList = new List<int>();
+            List<int> rowIndexes = new List<int>();
             string sTagChecked = "Checked";
             GridView gridView = sender as GridView;
 
@@ -848,19 +839,19 @@ namespace OBMEVAN.Patrol
                         // returned. Rows hidden by a filter are never included.
                         if (bAll || sChecked.ToLower() == "true")
                         {
-                            IDList.Add(gridView.GetDataSourceRowIndex(i));
+                            rowIndexes.Add(gridView.GetDataSourceRowIndex(i));
                         }
                     }
                 }
             }
 
-            if (IDList.Count > 0)
+            if (rowIndexes.Count > 0)
             {
-                int[] arrIDList = IDList.ToArray();
+                int[] arrRowIndexes = rowIndexes.ToArray();
                 // Sorted ascending so callers can delete from the end without shifting indexes. An
                 // empty selection returns null rather than an empty array.
-                SortArray(arrIDList);
-                return arrIDList;
+                SortArray(arrRowIndexes);
+                return arrRowIndexes;
             }
 
             return null;
@@ -1032,8 +1023,9 @@ namespace OBMEVAN.Patrol
             {
                 if (gridView.GridControl.Tag != null)
                 {
-                    // The checked count is read before the click and written back at 1035. Tag
-                    // must hold an integer text, or the parse throws.
+                    // The checked count is read before the click and written back at the end
+                    // (gridView.GridControl.Tag = iSelected). Tag must hold an integer text, or the
+                    // parse throws.
                     iSelected = int.Parse(gridView.GridControl.Tag.ToString());
                 }
 

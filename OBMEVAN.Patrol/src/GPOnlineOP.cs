@@ -375,7 +375,7 @@ namespace OBMEVAN.Patrol
         /// <param name="model"></param>
         public string GetRecordModel(string strRow, ref OBMEVAN.Data.GPModel.GP_RecordLog model)
         {
-            string weightMsg = string.Empty;//操作信息
+            string warningMsg = string.Empty;//操作信息
 
             string[] ArrRow = strRow.Split(new Char[] { ',', '\r' });
             # region 1.
@@ -397,8 +397,8 @@ namespace OBMEVAN.Patrol
             {
                 // When the person field is empty, the message shows whatever Pin2 the model
                 // already held, because it has not been overwritten.
-                weightMsg = string.Format("{0}({1})", SysDialogs.GetText("SPersonnel"), model.Pin2);
-                weightMsg = SysDialogs.GetText("SNoneData", weightMsg);
+                warningMsg = string.Format("{0}({1})", SysDialogs.GetText("SPersonnel"), model.Pin2);
+                warningMsg = SysDialogs.GetText("SNoneData", warningMsg);
             }
 
             //3.线路
@@ -471,7 +471,7 @@ namespace OBMEVAN.Patrol
             }
             #endregion
 
-            return weightMsg;
+            return warningMsg;
         }
 
         /// <summary>
@@ -528,7 +528,7 @@ namespace OBMEVAN.Patrol
                     for (int i = 0; i < modeList.Count; i++)
                     {
                         // UserID 0 is skipped, and for duplicate UserIDs the first record is kept.
-                        if (modeList[i].UserID != (int)0 &&
+                        if (modeList[i].UserID != 0 &&
                             !dctPin2Name.ContainsKey(modeList[i].UserID))
                         {
                             CardInfo cardInfo = new CardInfo();

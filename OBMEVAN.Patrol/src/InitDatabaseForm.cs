@@ -94,7 +94,7 @@ namespace OBMEVAN.Patrol
             this.TView_Options.Size = new System.Drawing.Size(304, 229);
             this.TView_Options.TabIndex = 4;
             this.TView_Options.TabStop = false;
-            this.TView_Options.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.TView_device_AfterCheck);
+            this.TView_Options.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.TView_Options_AfterCheck);
             // 
             // btn_cancel
             // 
@@ -160,19 +160,19 @@ namespace OBMEVAN.Patrol
             this.TView_Options.Nodes.Clear();           // 首先清空子节点
             // The shape is All > {System, Patrol > seven groups}. btn_OK_Click reads the root as
             // Nodes[0] and expects System to have no children.
-            TreeNode node = this.TView_Options.Nodes.Add(SysDialogs.GetText("SAll"));
+            TreeNode allNode = this.TView_Options.Nodes.Add(SysDialogs.GetText("SAll"));
 
-            node.Nodes.Add(SysDialogs.GetText("SSystem"));
+            allNode.Nodes.Add(SysDialogs.GetText("SSystem"));
 
-            TreeNode node0 = node.Nodes.Add(SysDialogs.GetText("SPatrol"));
+            TreeNode patrolNode = allNode.Nodes.Add(SysDialogs.GetText("SPatrol"));
 
-            node0.Nodes.Add(SysDialogs.GetText("SSite"));
-            node0.Nodes.Add(SysDialogs.GetText("SPersonnel"));
-            node0.Nodes.Add(SysDialogs.GetText("SEvent"));
-            node0.Nodes.Add(SysDialogs.GetText("SRoute"));
-            node0.Nodes.Add(SysDialogs.GetText("STask"));
-            node0.Nodes.Add(SysDialogs.GetText("SRecord"));
-            node0.Nodes.Add(SysDialogs.GetText("SOther"));
+            patrolNode.Nodes.Add(SysDialogs.GetText("SSite"));
+            patrolNode.Nodes.Add(SysDialogs.GetText("SPersonnel"));
+            patrolNode.Nodes.Add(SysDialogs.GetText("SEvent"));
+            patrolNode.Nodes.Add(SysDialogs.GetText("SRoute"));
+            patrolNode.Nodes.Add(SysDialogs.GetText("STask"));
+            patrolNode.Nodes.Add(SysDialogs.GetText("SRecord"));
+            patrolNode.Nodes.Add(SysDialogs.GetText("SOther"));
 
             TView_Options.ExpandAll();
         }
@@ -236,7 +236,7 @@ namespace OBMEVAN.Patrol
         //工具树选择节点
         private bool m_ischecking = false;
         // 工具树选择节点触发事件
-        private void TView_device_AfterCheck(object sender, TreeViewEventArgs e)
+        private void TView_Options_AfterCheck(object sender, TreeViewEventArgs e)
         {
             if (!m_ischecking)
             {
@@ -244,7 +244,7 @@ namespace OBMEVAN.Patrol
                 // Setting Checked inside CheckUp and CheckDown raises AfterCheck again, so the
                 // handler is detached and m_ischecking is set while it walks the tree. Both must
                 // be restored afterwards, or later clicks would stop propagating.
-                TView_Options.AfterCheck -= new TreeViewEventHandler(TView_device_AfterCheck);
+                TView_Options.AfterCheck -= new TreeViewEventHandler(TView_Options_AfterCheck);
                 if (e != null && e.Node != null)
                 {
                     //父节点
@@ -252,7 +252,7 @@ namespace OBMEVAN.Patrol
                     //子节点
                     CheckDown(e.Node);
                 }
-                TView_Options.AfterCheck += new TreeViewEventHandler(TView_device_AfterCheck);
+                TView_Options.AfterCheck += new TreeViewEventHandler(TView_Options_AfterCheck);
                 m_ischecking = false;
             }
         }

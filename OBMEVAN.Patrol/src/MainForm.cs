@@ -856,12 +856,12 @@ namespace OBMEVAN.Patrol
             AttParamBll api = new AttParamBll(_ia);
             try
             {
-                AttParam dd = null;
-                dd = api.GetModel("IsECardTong");
-                if (dd != null)
+                AttParam param = null;
+                param = api.GetModel("IsECardTong");
+                if (param != null)
                 {
 
-                    return int.Parse(dd.PARAVALUE);
+                    return int.Parse(param.PARAVALUE);
                 }
                 else
                     return 0;
@@ -1071,8 +1071,7 @@ namespace OBMEVAN.Patrol
         }
         private void navigationUserControl_ClickEvent(int id)
         {
-            int index = id;
-            switch (index)
+            switch (id)
             {
                 case 1: //人员
                     // The menu item is passed as the sender, so the shared flag and the item's own
@@ -1255,24 +1254,24 @@ namespace OBMEVAN.Patrol
             try
             {
                 string dataBaseType = AppSite.Instance.GetNodeValueByName("data");
-                OpenFileDialog ttt = new OpenFileDialog();
+                OpenFileDialog dlg = new OpenFileDialog();
 
                 // The type check is case-insensitive; a type other than access or sqlserver does
                 // nothing once the dialog closes.
                 if (dataBaseType.ToLower() == "access")
                 {
-                    ttt.Filter = "MDB files (*.mdb)|*.mdb";
-                    if (ttt.ShowDialog() == DialogResult.OK)
+                    dlg.Filter = "MDB files (*.mdb)|*.mdb";
+                    if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        string urlName = ttt.FileName;
-                        string strSelectType = string.Empty;
+                        string fileName = dlg.FileName;
+                        string dbFile = string.Empty;
                         string connStr = _ia.ConnectionString;
                         if (connStr != "")
                         {
-                            DataHelper.GetAccessConnectStringInfo(connStr, ref strSelectType);
+                            DataHelper.GetAccessConnectStringInfo(connStr, ref dbFile);
                             // Restoring from the file that the current Access connection already
                             // uses is refused, however either path writes its separators.
-                            if (Path.GetFullPath(urlName) == Path.GetFullPath(strSelectType))
+                            if (Path.GetFullPath(fileName) == Path.GetFullPath(dbFile))
                             {
                                 SysDialogs.Warning("SRestoreDBFileWrong");
                                 return;
@@ -1282,7 +1281,7 @@ namespace OBMEVAN.Patrol
                         // is applied after restart; declining the restart keeps the request
                         // stored.
                         AppSite.Instance.SetNodeValue("IsRestoreDB", "1");
-                        AppSite.Instance.SetNodeValue("RestoreDBPath", urlName);
+                        AppSite.Instance.SetNodeValue("RestoreDBPath", fileName);
                         OperationLog.SaveOperationLog(SysDialogs.GetText("SRestoreDB"), 5, "system");
                         //写"数据库还原恢复"的操作日志
                         if (SysDialogs.Quese("SOperationSuccessRestart"))
@@ -1294,12 +1293,12 @@ namespace OBMEVAN.Patrol
                 if (dataBaseType.ToLower() == "sqlserver")
                 {
                     // Only .bak files are offered here, although the filter label reads MDB.
-                    ttt.Filter = "MDB files (*.bak)|*.bak";
-                    if (ttt.ShowDialog() == DialogResult.OK)
+                    dlg.Filter = "MDB files (*.bak)|*.bak";
+                    if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        string urlName = ttt.FileName;
+                        string fileName = dlg.FileName;
                         AppSite.Instance.SetNodeValue("IsRestoreDB", "1");
-                        AppSite.Instance.SetNodeValue("RestoreDBPath", urlName);
+                        AppSite.Instance.SetNodeValue("RestoreDBPath", fileName);
                         OperationLog.SaveOperationLog(SysDialogs.GetText("SRestoreDB"), 5, "system");
                         //写"数据库还原恢复"的操作日志
                         if (SysDialogs.Quese("SOperationSuccessRestart"))
@@ -1390,11 +1389,11 @@ namespace OBMEVAN.Patrol
                 return;
             }
             enbaled(sender, false);
-            DeptUC DeptUC2 = new DeptUC();
-            switchover(DeptUC2);
-            DeptUC2.MenuPanelEx.Parent = MenuPanelEx;
-            DeptUC2.pnl_dept.Parent = pnl_type;
-            DeptUC2.MenuPanelEx.Show();
+            DeptUC deptUC = new DeptUC();
+            switchover(deptUC);
+            deptUC.MenuPanelEx.Parent = MenuPanelEx;
+            deptUC.pnl_dept.Parent = pnl_type;
+            deptUC.MenuPanelEx.Show();
             enbaled(sender, true);
         }
 
@@ -1485,11 +1484,11 @@ namespace OBMEVAN.Patrol
                 return;
             }
             enbaled(sender, false);
-            GP_TaskUC cs = new GP_TaskUC();
-            switchover(cs);
-            cs.MenuPanelEx.Parent = MenuPanelEx;
-            cs.pnl_Interlock.Parent = pnl_type;
-            cs.MenuPanelEx.Show();
+            GP_TaskUC gp_task = new GP_TaskUC();
+            switchover(gp_task);
+            gp_task.MenuPanelEx.Parent = MenuPanelEx;
+            gp_task.pnl_Interlock.Parent = pnl_type;
+            gp_task.MenuPanelEx.Show();
             enbaled(sender, true);
         }
 
@@ -1502,11 +1501,11 @@ namespace OBMEVAN.Patrol
             }
             enbaled(sender, false);
             // The statistics view is constructed with the "all" argument.
-            GP.GP_RecordLog cs = new GP.GP_RecordLog("all");
-            switchover(cs);
-            cs.MenuPanelEx.Parent = MenuPanelEx;
-            cs.pnl_Interlock.Parent = pnl_type;
-            cs.MenuPanelEx.Show();
+            GP.GP_RecordLog gp_stat = new GP.GP_RecordLog("all");
+            switchover(gp_stat);
+            gp_stat.MenuPanelEx.Parent = MenuPanelEx;
+            gp_stat.pnl_Interlock.Parent = pnl_type;
+            gp_stat.MenuPanelEx.Show();
             enbaled(sender, true);
         }
 
@@ -1518,11 +1517,11 @@ namespace OBMEVAN.Patrol
                 return;
             }
             enbaled(sender, false);
-            GP_MapUC gp_device = new GP_MapUC();
-            switchover(gp_device);
-            gp_device.MenuPanelEx.Parent = MenuPanelEx;
-            gp_device.pnl_Interlock.Parent = pnl_type;
-            gp_device.MenuPanelEx.Show();
+            GP_MapUC gp_map = new GP_MapUC();
+            switchover(gp_map);
+            gp_map.MenuPanelEx.Parent = MenuPanelEx;
+            gp_map.pnl_Interlock.Parent = pnl_type;
+            gp_map.MenuPanelEx.Show();
             enbaled(sender, true);
         }
 

@@ -178,8 +178,7 @@ namespace OBMEVAN.Patrol
             #endregion
 
             #region ApplicationInstance , Init Plug
-            ServerApplication ia = new ServerApplication() as ServerApplication;
-            MainForm._ia = ia;
+            MainForm._ia = new ServerApplication();
             InitPlug(MainForm._ia);
             #endregion
 

@@ -33,7 +33,7 @@ namespace OBMEVAN.Patrol
 
                 InitDataTableSet();
                 //再加载新数据
-                LoadDaba();
+                LoadData();
 
                 DataView.SelectAll();
             }
@@ -63,22 +63,22 @@ namespace OBMEVAN.Patrol
             }
             else
             {
-                int canOper = 0;
+                int checkedCount = 0;
                 if (this.grd_DataView.Tag != null)
-                    canOper = int.Parse(this.grd_DataView.Tag.ToString());
+                    checkedCount = int.Parse(this.grd_DataView.Tag.ToString());
 
                 this.btn_add.Enabled = true;
                 bool canEdit = false;
-                // Edit needs canOper to be exactly 1 and a checked row that is not the
-                // administrator role; delete accepts any canOper above 0.
-                if (m_datatable.Rows.Count > 0 && canOper == 1)
+                // Edit needs checkedCount to be exactly 1 and a checked row that is not the
+                // administrator role; delete accepts any checkedCount above 0.
+                if (m_datatable.Rows.Count > 0 && checkedCount == 1)
                 {
                     int index = GPFunction.GetCheckedRowID(DataView);
                     if (index >= 0)
                         canEdit = int.Parse(m_datatable.Rows[index][0].ToString()) != OBMEVAN.ConfigManager.Operater.AdminRoleID;//更新时用角色ID。
                 }
                 this.btn_edit.Enabled = canEdit;
-                this.btn_del.Enabled = m_datatable.Rows.Count > 0 && canOper > 0;
+                this.btn_del.Enabled = m_datatable.Rows.Count > 0 && checkedCount > 0;
             }
 
             // The context menu mirrors the toolbar so both paths obey the same permission state.
@@ -114,7 +114,7 @@ namespace OBMEVAN.Patrol
         /// <summary>
         /// 加载行数据
         /// </summary>
-        private void LoadDaba()
+        private void LoadData()
         {
             try
             {

@@ -183,11 +183,11 @@ namespace OBMEVAN.Patrol
             this.DataView.OptionsSelection.MultiSelect = true;
             this.DataView.OptionsView.ShowGroupPanel = false;
             this.DataView.PaintStyleName = "Office2003";
-            this.DataView.CustomDrawColumnHeader += new DevExpress.XtraGrid.Views.Grid.ColumnHeaderCustomDrawEventHandler(this.DtatView_CustomDrawColumnHeader);
-            this.DataView.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.DtatView_CustomDrawCell);
-            this.DataView.ColumnFilterChanged += new System.EventHandler(this.DtatView_ColumnFilterChanged);
-            this.DataView.Click += new System.EventHandler(this.DtatView_Click);
-            this.DataView.DoubleClick += new System.EventHandler(this.DtatView_DoubleClick);
+            this.DataView.CustomDrawColumnHeader += new DevExpress.XtraGrid.Views.Grid.ColumnHeaderCustomDrawEventHandler(this.DataView_CustomDrawColumnHeader);
+            this.DataView.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.DataView_CustomDrawCell);
+            this.DataView.ColumnFilterChanged += new System.EventHandler(this.DataView_ColumnFilterChanged);
+            this.DataView.Click += new System.EventHandler(this.DataView_Click);
+            this.DataView.DoubleClick += new System.EventHandler(this.DataView_DoubleClick);
             // 
             // column_id
             // 

@@ -13,7 +13,7 @@ namespace OBMEVAN.Patrol
     {
         private AuthUserBll bll = new AuthUserBll(MainForm._ia);
         private DataTable m_datatable = new DataTable();
-        private Dictionary<int, AuthGroup> mlist = new Dictionary<int, AuthGroup>();
+        private Dictionary<int, AuthGroup> m_roles = new Dictionary<int, AuthGroup>();
 
         public UserUC()
         {
@@ -27,7 +27,7 @@ namespace OBMEVAN.Patrol
                 //初始化,将checkbox放在第一列
                 DevExpressHelper.InitImageList(DataView, "column_check");
                 // InitGroup must run before LoadData, because ConvertToRow looks up role names in
-                // mlist.
+                // m_roles.
                 InitDataTableSet();
                 InitGroup();
                 LoadData();
@@ -52,38 +52,38 @@ namespace OBMEVAN.Patrol
                 btn_edit.Enabled = false;
                 btn_del.Enabled = false;
 
-                // Unhooks double-click editing for users without permission. DtatView_DoubleClick
+                // Unhooks double-click editing for users without permission. DataView_DoubleClick
                 // also re-checks permission on its own.
-                this.DataView.DoubleClick -= new EventHandler(DtatView_DoubleClick);
+                this.DataView.DoubleClick -= new EventHandler(DataView_DoubleClick);
             }
             else
             {
-                int cnt = 0;
+                int checkedCount = 0;
                 if (this.grd_DataView.Tag != null)
                 {
-                    // Edit needs exactly one checked row (cnt == 1), while delete accepts any
-                    // count above zero.
-                    cnt = int.Parse(this.grd_DataView.Tag.ToString());
+                    // Edit needs exactly one checked row (checkedCount == 1), while delete accepts
+                    // any count above zero.
+                    checkedCount = int.Parse(this.grd_DataView.Tag.ToString());
                 }
 
                 btn_add.Enabled = true;
-                bool flag = false;
-                if (m_datatable.Rows.Count > 0 && cnt == 1)
+                bool canEdit = false;
+                if (m_datatable.Rows.Count > 0 && checkedCount == 1)
                 {
-                    int id = GPFunction.GetCheckedRowID(DataView);
-                    if (id >= 0)
+                    int rowIndex = GPFunction.GetCheckedRowID(DataView);
+                    if (rowIndex >= 0)
                     {
                         // Column 1 is "name", following the column order in InitDataTableSet.
-                        string name = m_datatable.Rows[id][1].ToString().ToLower();
+                        string name = m_datatable.Rows[rowIndex][1].ToString().ToLower();
 
                         // The built-in "admin" account and the current user's own account are
                         // never editable. Both are compared case-insensitively, so "Admin" is
                         // blocked too.
-                        flag = (name != "admin" && name != Operater.SysUserInfo.username.ToLower());
+                        canEdit = (name != "admin" && name != Operater.SysUserInfo.username.ToLower());
                     }
                 }
-                btn_edit.Enabled = flag ;
-                btn_del.Enabled = m_datatable.Rows.Count > 0 && cnt > 0;
+                btn_edit.Enabled = canEdit ;
+                btn_del.Enabled = m_datatable.Rows.Count > 0 && checkedCount > 0;
             }
 
             // The context menu always mirrors the toolbar buttons.
@@ -122,7 +122,7 @@ namespace OBMEVAN.Patrol
         {
             try
             {
-                mlist.Clear();
+                m_roles.Clear();
                 AuthGroupBll gbll = new AuthGroupBll(MainForm._ia);
                 List<AuthGroup> list = gbll.GetModelList("");
                 //默认时
@@ -144,9 +144,9 @@ namespace OBMEVAN.Patrol
                     for (int i = 0; i < list.Count; i++)
                     {
                         // When ids repeat, the first role with that id is kept.
-                        if (mlist.ContainsKey(list[i].id) == false)
+                        if (m_roles.ContainsKey(list[i].id) == false)
                         {
-                            mlist.Add(list[i].id, list[i]);
+                            m_roles.Add(list[i].id, list[i]);
                         }
                     }
                 }
@@ -215,9 +215,9 @@ namespace OBMEVAN.Patrol
             }
 
             // An unknown RoleID leaves the role cell empty instead of failing.
-            if (mlist.ContainsKey(model.RoleID))
+            if (m_roles.ContainsKey(model.RoleID))
             {
-                row[3] = mlist[model.RoleID].name;
+                row[3] = m_roles[model.RoleID].name;
             }
 
             row[4] = model.last_login.HasValue ? (object)model.last_login.Value : DBNull.Value;
@@ -337,7 +337,7 @@ namespace OBMEVAN.Patrol
         //双击编辑
         private bool isDouble = false;//标识当前是双击事件
 
-        private void DtatView_DoubleClick(object sender, EventArgs e)
+        private void DataView_DoubleClick(object sender, EventArgs e)
         {
             if (!Permission.IsOwerControlPermission(Permission.SysUser))
             {
@@ -366,24 +366,24 @@ namespace OBMEVAN.Patrol
         }
 
         //GridViw单击操作
-        private void DtatView_Click(object sender, EventArgs e)
+        private void DataView_Click(object sender, EventArgs e)
         {
             GPFunction.DevGridViewClick(sender);
             CheckPermission();
         }
 
         //筛选字段
-        private void DtatView_ColumnFilterChanged(object sender, EventArgs e)
+        private void DataView_ColumnFilterChanged(object sender, EventArgs e)
         {
             GPFunction.ColumnFilterChanged(sender);
             CheckPermission();
         }
 
-        private void DtatView_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
+        private void DataView_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
         {
         }
 
-        private void DtatView_CustomDrawColumnHeader(object sender, DevExpress.XtraGrid.Views.Grid.ColumnHeaderCustomDrawEventArgs e)
+        private void DataView_CustomDrawColumnHeader(object sender, DevExpress.XtraGrid.Views.Grid.ColumnHeaderCustomDrawEventArgs e)
         {
         }
     }
