@@ -306,7 +306,7 @@ namespace OBMEVAN.Patrol.GP
 
                          // 读取机号
                          int nReaderID = 0;
-                         string sBackup = "000";
+                         string deleteResult = "000";
                          string sDevNumber = OnlineOP.GetDeviceParam("~SerialNumber");
 
                             // 读取该记录绑定的设备Machine
@@ -337,20 +337,17 @@ namespace OBMEVAN.Patrol.GP
                                          // Log code is one digit per table in the order route,
                                          // user, record; "111" means all three went in a single
                                          // DeleteAll call.
-                                         sBackup = "111";
+                                         deleteResult = "111";
                                      }
                                  }
                                  else
                                  {
-                                     int k;
-              
                                       // The call order route, user, record fixes the digit order
-                                      // of sBackup and the progress sequence. Example: only route
+                                      // of deleteResult and the progress sequence. Example: only route
                                       // and record succeed gives "1" + "0" + "1" = "101".
-                                      k = GPFunction.ifthen(DeleteRoute(), 1, 0);
-                                     sBackup = k.ToString();
-                                     sBackup += GPFunction.ifthen(DeleteUser(), 1, 0);
-                                     sBackup += GPFunction.ifthen(DeleteRecord(), 1, 0);
+                                     deleteResult = GPFunction.ifthen(DeleteRoute(), 1, 0).ToString();
+                                     deleteResult += GPFunction.ifthen(DeleteUser(), 1, 0);
+                                     deleteResult += GPFunction.ifthen(DeleteRecord(), 1, 0);
                                    
                                  }
                              }
@@ -370,9 +367,9 @@ namespace OBMEVAN.Patrol.GP
                          ShowMsgInfo(GetMsgInfo("SDeleteDataEnd"));
 
                          // 将删除信息保存到操作日志
-                         if (sBackup != "000")
+                         if (deleteResult != "000")
                          {
-                             string sOpInfo = string.Format("{0}:{1}({2})", nReaderID, string.Format(GetMsgInfo("SDelData"), "").Trim(), sBackup);
+                             string sOpInfo = string.Format("{0}:{1}({2})", nReaderID, string.Format(GetMsgInfo("SDelData"), "").Trim(), deleteResult);
                              OperationLog.SaveOperationLog(sOpInfo, Operater.delete, "GP_Online");
                          }
                      }
@@ -443,7 +440,7 @@ namespace OBMEVAN.Patrol.GP
             if (!m_isStop)
             {
                 // Each step sets its progress and returns false when its box is unchecked, so the
-                // sBackup digit becomes 0 for skipped tables as well as failed ones.
+                // deleteResult digit becomes 0 for skipped tables as well as failed ones.
                 ShowProgress(6);
                 if (chk_User.Checked)
                 {

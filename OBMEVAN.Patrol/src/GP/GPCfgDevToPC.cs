@@ -576,9 +576,9 @@ namespace OBMEVAN.Patrol.GP
             // m_online.GetRecordModel. The event caches are cleared so GetRemarkFromEvents reloads
             // them for this batch.
             int lines = bufOut.Length - 1;
-            int maxrecord = 0;
-            int minrecord = 0;
-            int eventrecord = 0;
+            int patrolCount = 0;
+            int logCount = 0;
+            int attendCount = 0;
             int existrecord = 0;
             int failedrecord = 0;
             ShowProgress(59);
@@ -667,15 +667,15 @@ namespace OBMEVAN.Patrol.GP
                     // summary below reports.
                     if (record.Flag == 0)
                     {
-                        maxrecord++;
+                        patrolCount++;
                     }
                     else if (record.Flag == 1)
                     {
-                        minrecord++;
+                        logCount++;
                     }
                     else
                     {
-                        eventrecord++;
+                        attendCount++;
                     }
                 }
                 catch (Exception ex)
@@ -685,22 +685,22 @@ namespace OBMEVAN.Patrol.GP
                 }
                 // Only successful saves advance the bar, across 69..99, so failed rows leave it
                 // short of 99.
-                ShowProgress(69 + ((maxrecord + eventrecord + minrecord) * 30) / recordCount);
+                ShowProgress(69 + ((patrolCount + attendCount + logCount) * 30) / recordCount);
             }
 
             ShowMsgInfo(GetMsgInfo("SSaveDataFinish"));
-            ShowMsgInfo(string.Format("{0}:{1}", GetMsgInfo("SRecordCount"), (eventrecord + maxrecord + minrecord + existrecord + failedrecord)));
-            if (maxrecord != 0)
+            ShowMsgInfo(string.Format("{0}:{1}", GetMsgInfo("SRecordCount"), (attendCount + patrolCount + logCount + existrecord + failedrecord)));
+            if (patrolCount != 0)
             {
-                ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SPatrolRecord"), maxrecord));
+                ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SPatrolRecord"), patrolCount));
             }
-            if (eventrecord != 0)
+            if (attendCount != 0)
             {
-                ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SAttendRecord"), eventrecord));
+                ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SAttendRecord"), attendCount));
             }
-            if (minrecord != 0)
+            if (logCount != 0)
             {
-                ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SLogRecord"), minrecord));
+                ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SLogRecord"), logCount));
             }
             if (existrecord != 0)
             {
@@ -711,7 +711,7 @@ namespace OBMEVAN.Patrol.GP
                 ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SFailedRecord"), failedrecord));
             }
             // Only Flag 0 rows go into the count written to the log.
-            m_RecordCount = maxrecord;
+            m_RecordCount = patrolCount;
             return lstRecord;
         }
         #endregion #region 机器一体机数据处理
@@ -1077,7 +1077,7 @@ namespace OBMEVAN.Patrol.GP
                 string[] values = Events.Split(',');
                 for (int i = 0; i < values.Length; i++)
                 {
-                    int iEventID = int.Parse(values[i].ToString());
+                    int iEventID = int.Parse(values[i]);
 
                     HisModel tmp = m_EventDict[iEventID];
                     // A cached period that ended at or before the read time is swapped for a later
@@ -1308,9 +1308,9 @@ namespace OBMEVAN.Patrol.GP
             // the piece after the final '\n' is skipped. Reads are handled in order because a tag
             // read takes its person from the latest person read before it, and an event read
             // attaches to the record just before it.
-            int maxrecord = 0;
-            int minrecord = 0;
-            int eventrecord = 0;
+            int patrolCount = 0;
+            int logCount = 0;
+            int eventCount = 0;
             int existrecord = 0;
             int failedrecord = 0;
             // Stays true until a person is known. If the first tag read has no person in the batch
@@ -1413,11 +1413,11 @@ namespace OBMEVAN.Patrol.GP
                             // An event read changes the last list entry only when that entry is a
                             // tag record. IDs are joined with "," and names with " + ", so events
                             // 3 then 7 give Events "3,7" and Remark "name3 + name7". It counts in
-                            // eventrecord but adds no row of its own.
+                            // eventCount but adds no row of its own.
                             int lastRecordNO = lstRecord.Count - 1;
                             if (lastRecordNO >= 0 && lstRecord[lastRecordNO].TagID != 0)
                             {
-                                eventrecord++;
+                                eventCount++;
                                 record = lstRecord[lastRecordNO];
                                 if (string.IsNullOrEmpty(record.Events))
                                 {
@@ -1450,7 +1450,7 @@ namespace OBMEVAN.Patrol.GP
             // on the table for AddNew.
             rs.Open("GP_Record", conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, (int)CommandTypeEnum.adCmdTable);
             int recordCount = lstRecord.Count;
-            int OKrecord = 0;
+            int processedCount = 0;
             ShowMsgInfo(GetMsgInfo("SSavingData"));
             foreach (OBMEVAN.Data.GPModel.GP_RecordLog record in lstRecord)
             {
@@ -1468,16 +1468,16 @@ namespace OBMEVAN.Patrol.GP
                     rs.Fields["VSReal"].Value = record.VSReal;
                     rs.Fields["PlanID"].Value = 0;
                     // Flag 1 marks a person record (TagID 0) and 0 marks a tag record, which
-                    // matches the minrecord and maxrecord counts below.
+                    // matches the logCount and patrolCount counts below.
                     rs.Fields["Flag"].Value = GPFunction.ifthen(record.TagID == 0, 1, 0);
                     rs.Update(missing, missing);//保存
                     if (record.TagID == 0)
                     {
-                        minrecord++;
+                        logCount++;
                     }
                     else
                     {
-                        maxrecord++;
+                        patrolCount++;
                     }
                 }
                 catch (Exception ex)
@@ -1487,25 +1487,25 @@ namespace OBMEVAN.Patrol.GP
                 }
                 // Saved and failed rows both count here, so the bar ends at 49 + 50 = 99.
                 // recordCount is at least 1 inside the loop.
-                OKrecord++;
-                ShowProgress(49 + (OKrecord * 50) / recordCount);
+                processedCount++;
+                ShowProgress(49 + (processedCount * 50) / recordCount);
             }
             ShowMsgInfo(GetMsgInfo("SSaveDataFinish"));
 
             // This total is every input line, including failed and existing ones, not the sum of
             // the categories.
             ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SRecordCount"), lines));
-            if (maxrecord != 0)
+            if (patrolCount != 0)
             {
-                ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SPatrolRecord"), maxrecord));
+                ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SPatrolRecord"), patrolCount));
             }
-            if (minrecord != 0)
+            if (logCount != 0)
             {
-                ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SLogRecord"), minrecord));
+                ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SLogRecord"), logCount));
             }
-            if (eventrecord != 0)
+            if (eventCount != 0)
             {
-                ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SEventRecord"), eventrecord));
+                ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SEventRecord"), eventCount));
             }
             if (existrecord != 0)
             {
@@ -1516,7 +1516,7 @@ namespace OBMEVAN.Patrol.GP
                 ShowMsgInfo(String.Format("{0}:{1}", GetMsgInfo("SFailedRecord"), failedrecord));
             }
             // This is the count written to the operation log in MachineTOPC.
-            m_RecordCount = maxrecord + minrecord;
+            m_RecordCount = patrolCount + logCount;
             return lstRecord;
         }
         #endregion #region 通用设备处理

@@ -340,8 +340,7 @@ namespace OBMEVAN.Patrol.GP
 
                     if (!string.IsNullOrEmpty(strRecord))
                     {
-                        string mstr = strRecord;
-                        string[] mList = mstr.Split('\n');
+                        string[] mList = strRecord.Split('\n');
                         // The reply is split on '\n'. Index 0 is the header line, and the final
                         // element (after the trailing newline) is skipped by the loop bound, so
                         // only indices 1 .. Length-2 are rows.

@@ -225,7 +225,7 @@ namespace OBMEVAN.Patrol.GP
                 txt_Dormancy.Tag = model.IdleMinute;
                 cmb_DateFmt.SelectedIndex = model.DateFmt;
                 cmb_DateFmt.Tag = model.DateFmt;
-                chk_Validate.Checked = (bool)model.VSSite;
+                chk_Validate.Checked = model.VSSite;
                 chk_Validate.Tag = chk_Validate.Checked ? "0" : "1";
                 chk_Param.Tag = 0;
             }
@@ -425,9 +425,7 @@ namespace OBMEVAN.Patrol.GP
 
         private bool IsMoreRoute(string @var)
         {
-            bool ret = false;
-            ret = true;
-            return ret;
+            return true;
         }
 
         #region  委托
@@ -663,7 +661,7 @@ namespace OBMEVAN.Patrol.GP
                         // count. Reordering these names shifts every index read below.
                         string para = "~SerialNumber,DeviceID,~IsOnlyRFMachine,Mainver,~MaxUserCount,~MaxFingerCount";
                         para = OBMEVAN.Interactive.OnlineOP.GetDeviceParam(para);
-                        OBMEVAN.Data.GPModel.GP_Config devcie = new OBMEVAN.Data.GPModel.GP_Config();
+                        OBMEVAN.Data.GPModel.GP_Config device = new OBMEVAN.Data.GPModel.GP_Config();
                         int iMaxUserCount = 0;
                         int iMaxTempCount = 0;
 
@@ -687,7 +685,7 @@ namespace OBMEVAN.Patrol.GP
                             {
                                 if (OBMEVAN.Interactive.OnlineOP.ConnectStyle == 1)
                                 {
-                                    devcie.ReaderID = int.Parse(FP700Params[1]);
+                                    device.ReaderID = int.Parse(FP700Params[1]);
                                     iOnlyRF = int.Parse(FP700Params[2]);
                                     // On a device whose only-RF flag is non-zero, any verification
                                     // mode except index 1 (card only) stops the whole upload
@@ -708,10 +706,10 @@ namespace OBMEVAN.Patrol.GP
                                 {
                                     if (IsStarted)
                                     {
-                                        devcie = GetDeviceModel(devcie.ReaderID, sn, iOnlyRF);
+                                        device = GetDeviceModel(device.ReaderID, sn, iOnlyRF);
                                         // The upload goes ahead only when a positive ReaderID was
                                         // found or created for this serial number.
-                                        IsStarted = devcie.ReaderID > 0;
+                                        IsStarted = device.ReaderID > 0;
                                     }
                                 }
                             }
@@ -723,16 +721,16 @@ namespace OBMEVAN.Patrol.GP
                             ShowProgress(10);
 
                             /////1.[参数设置]
-                            errorlog += SetDevParam(ref devcie).ToString();
+                            errorlog += SetDevParam(ref device).ToString();
                             /////2.[设备时间]
                             errorlog += SyncDatetime().ToString();
                             /////3.[人员信息]
                             errorlog += SyncUserInfo(iOnlyRF != 0, iMaxUserCount, iMaxTempCount).ToString();
                             ShowProgress(70);
                             /////4.[巡更路线]
-                            errorlog += SyncRouteInfo(ref devcie).ToString();
+                            errorlog += SyncRouteInfo(ref device).ToString();
                             ShowProgress(96);
-                            UpdateToFace(this, null, devcie.ReaderID, devcie);
+                            UpdateToFace(this, null, device.ReaderID, device);
 
                             #endregion
                         }
@@ -742,7 +740,7 @@ namespace OBMEVAN.Patrol.GP
                             ShowMsgInfo(GetMsgInfo("SDisconnectFailed", true));
                         ShowMsgInfo(GetMsgInfo("SUploadDataEnd"));
 
-                        string eventlog = string.Format("{0}:{1}({2})", devcie.ReaderID, GetMsgInfo("SSyncData"), errorlog);
+                        string eventlog = string.Format("{0}:{1}({2})", device.ReaderID, GetMsgInfo("SSyncData"), errorlog);
                         OperationLog.SaveOperationLog(eventlog, 4, "GP_Online");
                     }
                 }
@@ -1028,7 +1026,7 @@ namespace OBMEVAN.Patrol.GP
                 {
                     string Routes = GetRoutes(DataView, OBMEVAN.Interactive.OnlineOP.ConnectStyle);//目标路线需判断有效索引
                     List<RouteInfo> RouteList = new List<RouteInfo>();
-                    int flag = SaveRouteToDB(Routes, ref RouteList);
+                    int flag = LoadSyncRoutes(Routes, ref RouteList);
 
                     ShowProgress(75);
                     if (flag < 0)
@@ -1179,7 +1177,7 @@ namespace OBMEVAN.Patrol.GP
         /// and 1 when at least one route has events. RouteList is filled in every case where rows
         /// exist.
         /// </summary>
-        private int SaveRouteToDB(string Routes, ref List<RouteInfo> RouteList)
+        private int LoadSyncRoutes(string Routes, ref List<RouteInfo> RouteList)
         {
             int retVal = -1;
             DataSet dsRoute = ConfigBll.GetSyncRouteList(Routes,"");

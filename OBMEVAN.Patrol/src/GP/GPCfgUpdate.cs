@@ -293,8 +293,7 @@ namespace OBMEVAN.Patrol.GP
                         ShowMsgInfo(GetMsgInfo("SConnectSuccess"));
                        
                         ShowMsgInfo(GetMsgInfo("SUploadingFirmware"));
-                        bool IsSuccess = OnlineOP.SyncDeviceFile(arr, Path.GetFileName(strfile));
-                        if (IsSuccess == true)
+                        if (OnlineOP.SyncDeviceFile(arr, Path.GetFileName(strfile)))
                         {
                             // Only a successful upload writes to the operation log; failures
                             // appear only in the message box.
@@ -308,8 +307,7 @@ namespace OBMEVAN.Patrol.GP
 
                         // Disconnect runs whether the upload succeeded or failed, but only when
                         // the connect succeeded.
-                        bool Issuccess = OnlineOP.Disconnect();
-                        if (Issuccess == true)
+                        if (OnlineOP.Disconnect())
                         {
                             ShowMsgInfo(GetMsgInfo("SDisconnectSuccessed"));
                         }

@@ -22,11 +22,11 @@ namespace OBMEVAN.Patrol.GP
     {
         public event GPEventHandler RefreshDataEvent
         {
-            add { h += value; }
-            remove { h -= value; }
+            add { refreshDataHandlers += value; }
+            remove { refreshDataHandlers -= value; }
         }
         private int m_id;
-        private GPEventHandler h;
+        private GPEventHandler refreshDataHandlers;
         private System.ComponentModel.IContainer components = null;
         private DevComponents.DotNetBar.ButtonX btn_cancel;
         private DevComponents.DotNetBar.ButtonX btn_OK;
@@ -197,11 +197,11 @@ namespace OBMEVAN.Patrol.GP
                 model.EventID = EventBll.GetID("EventName", model.EventName);
                 Desc = "ID:" + model.EventID.ToString();
                 OperationLog.SaveOperationLog(Desc, EnumLog.Add, "GP_Event");
-                if (h != null)
+                if (refreshDataHandlers != null)
                 {
                     // Listeners get the m_id the dialog was opened with (0 when adding) and the
                     // saved model. They can use this to tell an add from an edit.
-                    h(this,null, m_id, model);
+                    refreshDataHandlers(this,null, m_id, model);
                 }
                 return true;
             }
@@ -243,9 +243,9 @@ namespace OBMEVAN.Patrol.GP
                 {
                     Desc = "ID:" + model.EventID.ToString();
                     OperationLog.SaveOperationLog(Desc, EnumLog.Edit, "GP_Event");
-                    if (h != null)
+                    if (refreshDataHandlers != null)
                     {
-                        h(this,null, m_id, model);
+                        refreshDataHandlers(this,null, m_id, model);
                     }
                 }
                 else

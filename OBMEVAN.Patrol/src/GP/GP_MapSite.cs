@@ -102,15 +102,15 @@ namespace OBMEVAN.Patrol.GP
         /// </summary>
         private void CheckPermission()
         {
-            int iFun = 0;
+            int checkedCount = 0;
             if (this.grd_DataView.Tag != null)
             {
                 // Tag is set to the int 0 in LoadTags, so parsing its text gives 0 and OK starts
                 // disabled until a grid click or filter change resets the Tag.
-                iFun = int.Parse(this.grd_DataView.Tag.ToString());
+                checkedCount = int.Parse(this.grd_DataView.Tag.ToString());
             }
             //确定
-            this.btn_OK.Enabled = iFun > 0;
+            this.btn_OK.Enabled = checkedCount > 0;
         }
 
         /// <summary>
@@ -330,11 +330,11 @@ namespace OBMEVAN.Patrol.GP
             int index = iStart + 1;
             while (true)
             {
-                // A map narrower than 112 px gives row 0, and the divide below throws
+                // A map narrower than 112 px gives slotsPerRow 0, and the divide below throws
                 // DivideByZeroException.
-                int row = model.Map.width / 112;
-                int rowIndex = index / row;
-                int colIndex = index % row;
+                int slotsPerRow = model.Map.width / 112;
+                int rowIndex = index / slotsPerRow;
+                int colIndex = index % slotsPerRow;
                 int va_PX = colIndex * 112;
                 int va_PY = rowIndex * 48;
 

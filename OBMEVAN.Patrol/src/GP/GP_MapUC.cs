@@ -179,10 +179,9 @@ namespace OBMEVAN.Patrol.GP
                 {
                     // Image.FromFile keeps the file open for as long as the image is in use.
                     map.Style.BackgroundImage = Image.FromFile(fileName);
-                    Size siz = new Size(map.Style.BackgroundImage.Width, map.Style.BackgroundImage.Height);
                     // The scroll area is set to the image size so the whole map can be scrolled
                     // into view. Any load error leaves the panel without a background.
-                    map.AutoScrollMinSize = siz;
+                    map.AutoScrollMinSize = new Size(map.Style.BackgroundImage.Width, map.Style.BackgroundImage.Height);
                     map.Refresh();
                 }
                 catch { }

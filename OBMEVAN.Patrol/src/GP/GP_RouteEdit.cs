@@ -685,8 +685,7 @@ namespace OBMEVAN.Patrol.GP
             RadioButton radioButton = sender as RadioButton;
             if (radioButton.Checked)
             {
-                string name = radioButton.Name;
-                switch (name)
+                switch (radioButton.Name)
                 {
                     case "rbt_NoOrder":
                     case "rbt_First":

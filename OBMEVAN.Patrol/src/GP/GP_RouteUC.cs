@@ -56,16 +56,16 @@ namespace OBMEVAN.Patrol.GP
             }
             else
             {
-                int checkedRowID = 0;
+                int checkedCount = 0;
                 if (grd_DataView.Tag != null)
                 {
-                    checkedRowID = int.Parse(grd_DataView.Tag.ToString());
+                    checkedCount = int.Parse(grd_DataView.Tag.ToString());
                 }
                 this.btn_add.Enabled = true;
                 // grd_DataView.Tag holds the checked-row count as an int. Edit needs exactly one
                 // checked row, delete needs at least one, and both need a non-empty table.
-                this.btn_edit.Enabled = (m_datatable.Rows.Count > 0 && checkedRowID == 1);
-                this.btn_delete.Enabled = (m_datatable.Rows.Count > 0 && checkedRowID > 0);
+                this.btn_edit.Enabled = (m_datatable.Rows.Count > 0 && checkedCount == 1);
+                this.btn_delete.Enabled = (m_datatable.Rows.Count > 0 && checkedCount > 0);
                 this.btn_Export.Enabled = m_datatable.Rows.Count > 0;
             }
 

@@ -242,8 +242,8 @@ namespace OBMEVAN.Patrol.GP
                             return false;
                         }
 
-                        OBMEVAN.Data.GPBLL.GP_Event bllDoor = new OBMEVAN.Data.GPBLL.GP_Event(MainForm._ia);
-                        if (bllDoor.GetID("EventCard", TagSN) > 0)
+                        OBMEVAN.Data.GPBLL.GP_Event eventBll = new OBMEVAN.Data.GPBLL.GP_Event(MainForm._ia);
+                        if (eventBll.GetID("EventCard", TagSN) > 0)
                         {
                             SysDialogs.WarningEx("SDataHaved", "SCardNo");
                             txt_SN.Focus();

@@ -81,17 +81,17 @@ namespace OBMEVAN.Patrol.GP
             }
             else
             {
-                int enableState = 0;
+                int checkedCount = 0;
                 if(grd_DataView.Tag != null)
                 {
                     // Parse throws if Tag holds anything other than integer text. Edit needs
                     // exactly 1 and delete accepts any positive value, so edit stays off when
                     // several rows are marked.
-                    enableState = int.Parse(grd_DataView.Tag.ToString());
+                    checkedCount = int.Parse(grd_DataView.Tag.ToString());
                 }
                 this.btn_add.Enabled = true;
-                this.btn_edit.Enabled = m_datatable.Rows.Count > 0 && enableState == 1;
-                this.btn_delete.Enabled = m_datatable.Rows.Count > 0 && enableState > 0;
+                this.btn_edit.Enabled = m_datatable.Rows.Count > 0 && checkedCount == 1;
+                this.btn_delete.Enabled = m_datatable.Rows.Count > 0 && checkedCount > 0;
                 this.btn_Export.Enabled = m_datatable.Rows.Count > 0;
             }
             // The context menu mirrors the toolbar, so these must run after the button states are
@@ -193,7 +193,7 @@ namespace OBMEVAN.Patrol.GP
             row[2] = model.TagName;
             row[3] = model.TagSN;
             row[4] = model.Style.ToString();
-            switch (int.Parse(model.Style.ToString()))
+            switch (model.Style)
             {
                 case 0:
                     row[5] = OBMEVAN.Utils.SysDialogs.GetText("SAddressCard");

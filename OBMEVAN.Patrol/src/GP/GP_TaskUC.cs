@@ -60,14 +60,14 @@ namespace OBMEVAN.Patrol.GP
             }
             else
             {
-                int key = 0;
+                int checkedCount = 0;
                 // The grid Tag is parsed as an integer. Edit is enabled only when it equals 1 and
                 // delete only when it is above 0. LoadData resets it to 0, so both stay off until
                 // rows are checked.
-                if (this.grd_DataView.Tag != null) key = int.Parse(this.grd_DataView.Tag.ToString());
+                if (this.grd_DataView.Tag != null) checkedCount = int.Parse(this.grd_DataView.Tag.ToString());
                 this.btn_Add.Enabled = true;
-                this.btn_Edit.Enabled = (m_datatable.Rows.Count > 0 && key == 1);
-                this.btn_Delete.Enabled = (m_datatable.Rows.Count > 0 && key > 0);
+                this.btn_Edit.Enabled = (m_datatable.Rows.Count > 0 && checkedCount == 1);
+                this.btn_Delete.Enabled = (m_datatable.Rows.Count > 0 && checkedCount > 0);
                 this.btn_Export.Enabled = (m_datatable.Rows.Count > 0);
             }
             this.menu_add.Enabled = this.btn_Add.Enabled;

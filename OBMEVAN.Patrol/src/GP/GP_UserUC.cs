@@ -65,18 +65,18 @@ namespace OBMEVAN.Patrol.GP
             }
             else
             {
-                int ViewColumnValue = 0;
+                int checkedCount = 0;
                 if (grd_DataView.Tag != null)
                 {
                     // Tag is parsed as an integer, so anything stored there must be numeric or
                     // this throws. LoadData resets it to 0 on a full reload.
-                    ViewColumnValue = int.Parse(grd_DataView.Tag.ToString());
+                    checkedCount = int.Parse(grd_DataView.Tag.ToString());
                 }
 
                 btn_add.Enabled = true;
-                btn_edit.Enabled = (m_datatable.Rows.Count > 0) && (ViewColumnValue == 1);
+                btn_edit.Enabled = (m_datatable.Rows.Count > 0) && (checkedCount == 1);
                 btn_Select.Enabled = true;
-                btn_delete.Enabled = (m_datatable.Rows.Count > 0) && (ViewColumnValue > 0);
+                btn_delete.Enabled = (m_datatable.Rows.Count > 0) && (checkedCount > 0);
                 btn_Export.Enabled = (m_datatable.Rows.Count > 0);
             }
 
@@ -129,7 +129,7 @@ namespace OBMEVAN.Patrol.GP
                         for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                         {
                             DataRow dr = m_datatable.NewRow();
-                            dr["Checked"] = (bool)false;
+                            dr["Checked"] = false;
                             // The string is converted to the Int32 column type. A non-numeric
                             // value throws.
                             dr["Pin2"] = ds.Tables[0].Rows[i]["Pin2"].ToString();
@@ -330,8 +330,8 @@ namespace OBMEVAN.Patrol.GP
             try
             {
                 // The badge may be stored with leading zeros ("0012"), so the person is found as the list found them.
-                int CheckdeRowID = int.Parse(UserBll.GetPatrolList(Pin2.ToString()).Tables[0].Rows[0]["UserID"].ToString());
-                PersonnelManagementForm fm = new PersonnelManagementForm(CheckdeRowID, tempcnt);
+                int userId = int.Parse(UserBll.GetPatrolList(Pin2.ToString()).Tables[0].Rows[0]["UserID"].ToString());
+                PersonnelManagementForm fm = new PersonnelManagementForm(userId, tempcnt);
                 fm.refreshDataEvent += new EventHandler(frmInterlock_EditDataEvent);
                 fm.ShowDialog();
                 fm.refreshDataEvent -= frmInterlock_EditDataEvent;

@@ -1935,12 +1935,12 @@ namespace OBMEVAN.Patrol.GP
                     else
                     {
                         // TagIndex is below TagArray.Length here, so indexing is in range.
-                        int RecordTagID = int.Parse(CurPlan.TagArray[CurPlan.TagIndex]);
-                        int UnwantID = int.Parse(mt_PatrolPlan.Rows[pRow]["TagID"].ToString());
+                        int expectedTagID = int.Parse(CurPlan.TagArray[CurPlan.TagIndex]);
+                        int readTagID = int.Parse(mt_PatrolPlan.Rows[pRow]["TagID"].ToString());
                         DateTime RecordTime = DateTime.Parse(mt_PatrolPlan.Rows[pRow]["ReadingTime"].ToString());
 
                         // 出现异常
-                        if (RecordTagID != UnwantID)
+                        if (expectedTagID != readTagID)
                         {
                             int nIndex = 0, nGroupIndex;
                             // Scans forward from the expected position for the first tag that was
@@ -1948,10 +1948,10 @@ namespace OBMEVAN.Patrol.GP
                             // missed tag with its own detail row.
                             for (int j = CurPlan.TagIndex; j < CurPlan.TagArray.Length; j++)
                             {
-                                RecordTagID = int.Parse(CurPlan.TagArray[j]);
+                                expectedTagID = int.Parse(CurPlan.TagArray[j]);
 
                                 // 检测快照中是否有相同实巡点
-                                if (CurPlan.RealDict.ContainsKey(RecordTagID))
+                                if (CurPlan.RealDict.ContainsKey(expectedTagID))
                                 {
                                     // 定位到当前巡更点
                                     CurPlan.TagIndex = j;
@@ -1971,7 +1971,7 @@ namespace OBMEVAN.Patrol.GP
                                     CurPlan.RealUsers[nGroupIndex].LeakPoint = true;
                                 }
 
-                                // 异常点仍然继续,则发现Unwant点为多点异常
+                                // 异常点仍然继续,则发现readTagID点为多点异常
                                 if (j == CurPlan.TagArray.Length - 1)
                                 {
                                     // The scan reached the last tag without finding any tag that
@@ -1998,18 +1998,18 @@ namespace OBMEVAN.Patrol.GP
                                 break;
                             }
 
-                            // 测试Unwant是否为有效记录,若无效记录,则丢弃
-                            if (IsValidRecord(pRow, UnwantID))
+                            // 测试readTagID是否为有效记录,若无效记录,则丢弃
+                            if (IsValidRecord(pRow, readTagID))
                             {
                                 // The reading is accepted at the current position but flagged as a
                                 // wrong tag. This happens even when skipped tags ended the scan on
                                 // this same tag.
                                 m_TagStatus[(int)StatusIndex.ErrPoint] = "SErrPoint";
-                                // Unwant 有效,则添加到当前的巡更记录快照中
-                                AssignedPlanUser(pRow, UnwantID, RecordTime);
+                                // readTagID 有效,则添加到当前的巡更记录快照中
+                                AssignedPlanUser(pRow, readTagID, RecordTime);
                                 // Marks the snapshot valid only after assignment. Later calls to
                                 // IsValidRecord then treat this reading as already accepted.
-                                EditToDictSnap(pRow, UnwantID, true);
+                                EditToDictSnap(pRow, readTagID, true);
                                 if (!CurPlan.RealUsers[CurPlan.GroupIndex].ErrPoint)
                                 {
                                     CurPlan.RealUsers[CurPlan.GroupIndex].ErrPoint = true;
@@ -2017,7 +2017,7 @@ namespace OBMEVAN.Patrol.GP
                             }
                             else
                             {
-                                // Unwant 无效,则为多点异常
+                                // readTagID 无效,则为多点异常
                                 m_TagStatus[(int)StatusIndex.MorePoint] = "SMorePoint";
                                 // 显示检测到的异常点
                                 AppendShowRecord(pRow);
@@ -2034,8 +2034,8 @@ namespace OBMEVAN.Patrol.GP
                         {
                             // The deferred reading turned out to match the expected tag, so it is
                             // assigned as a normal reading.
-                            AssignedPlanUser(pRow, UnwantID, RecordTime);
-                            EditToDictSnap(pRow, UnwantID, true);
+                            AssignedPlanUser(pRow, readTagID, RecordTime);
+                            EditToDictSnap(pRow, readTagID, true);
                         }
                     }
                 }
