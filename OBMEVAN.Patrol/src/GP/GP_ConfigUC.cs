@@ -160,9 +160,9 @@ namespace OBMEVAN.Patrol.GP
                     GPCfgPCToDev dev = new GPCfgPCToDev(snNum);
                     // The handler is attached only while the modal dialog is open, so reopening it
                     // never stacks subscriptions on this panel.
-                    dev.RefreshDataEvent += new GPEventHandler(this.frmInterlock_RefreshDataEvent);
+                    dev.RefreshDataEvent += new GPEventHandler(this.dev_RefreshDataEvent);
                     dev.ShowDialog();
-                    dev.RefreshDataEvent -= new GPEventHandler(this.frmInterlock_RefreshDataEvent);
+                    dev.RefreshDataEvent -= new GPEventHandler(this.dev_RefreshDataEvent);
                     base.Cursor = Cursors.Default;
                 }
                 catch (Exception exception)
@@ -250,7 +250,7 @@ namespace OBMEVAN.Patrol.GP
         }
 
         /// <summary>
-        /// This fills every displayed column from the model. Both LoadData and RefreshDataEvent
+        /// This fills every displayed column from the model. Both LoadData and RefreshData
         /// rely on it to write the same text forms.
         /// </summary>
         private void ConvertToRow(OBMEVAN.Data.GPModel.GP_Config model, ref DataRow row)
@@ -386,7 +386,7 @@ namespace OBMEVAN.Patrol.GP
             this.clm_Record_IdleMinute.FieldName = "IdleMinute";
             this.clm_Record_OnlyCard.FieldName = "IsOnlyRFMachine";
             DataColumn[] columnArray1 = new DataColumn[] { this.m_datatable.Columns["ReaderID"] };
-            // ReaderID is the key that RefreshDataEvent uses with Rows.Find. Adding a second row
+            // ReaderID is the key that RefreshData uses with Rows.Find. Adding a second row
             // with the same ReaderID throws a ConstraintException.
             this.m_datatable.PrimaryKey = columnArray1;
         }
@@ -717,7 +717,7 @@ namespace OBMEVAN.Patrol.GP
         /// An id above 0 updates the row whose ReaderID equals id, and nothing happens if no such
         /// row is present. An id of 0 or less adds a new row.
         /// </summary>
-        private void RefreshDataEvent(int id, object obj)
+        private void RefreshData(int id, object obj)
         {
             try
             {
@@ -759,12 +759,12 @@ namespace OBMEVAN.Patrol.GP
             }
         }
         /// <summary>
-        /// Adapts the dialog's GPEventHandler signature to RefreshDataEvent and drops the sender
+        /// Adapts the dialog's GPEventHandler signature to RefreshData and drops the sender
         /// and event args.
         /// </summary>
-        private void frmInterlock_RefreshDataEvent(object sender, EventArgs e, int id, object obj)
+        private void dev_RefreshDataEvent(object sender, EventArgs e, int id, object obj)
         {
-            this.RefreshDataEvent(id, obj);
+            this.RefreshData(id, obj);
         }
 
     }

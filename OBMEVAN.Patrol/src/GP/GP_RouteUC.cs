@@ -239,7 +239,7 @@ namespace OBMEVAN.Patrol.GP
 
         #endregion
 
-        private void frmInterlock_RefreshDataEvent(object sender, EventArgs e, int id, object obj)
+        private void frm_RefreshDataEvent(object sender, EventArgs e, int id, object obj)
         {
             RefreshData(id, obj);
         }
@@ -248,11 +248,11 @@ namespace OBMEVAN.Patrol.GP
         {
             try
             {
-                GP_RouteEdit sendTempAddForm = new GP_RouteEdit(id, Cap);
-                sendTempAddForm.RefreshDataEvent += new GPEventHandler(frmInterlock_RefreshDataEvent);
-                sendTempAddForm.ShowDialog();
+                GP_RouteEdit frm = new GP_RouteEdit(id, Cap);
+                frm.RefreshDataEvent += new GPEventHandler(frm_RefreshDataEvent);
+                frm.ShowDialog();
                 // The refresh event is handled only while the modal dialog is open.
-                sendTempAddForm.RefreshDataEvent -= new GPEventHandler(frmInterlock_RefreshDataEvent);
+                frm.RefreshDataEvent -= new GPEventHandler(frm_RefreshDataEvent);
             }
             catch (Exception ex)
             {
@@ -343,8 +343,8 @@ namespace OBMEVAN.Patrol.GP
             if (this.frmSub) return;
             this.frmSub = true;
             
-            LogsInfoForm sendTempAddForm = new LogsInfoForm("GP_Route");
-            sendTempAddForm.ShowDialog();
+            LogsInfoForm frm = new LogsInfoForm("GP_Route");
+            frm.ShowDialog();
 
             this.frmSub = false;
         }

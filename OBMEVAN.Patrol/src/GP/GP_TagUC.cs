@@ -266,7 +266,7 @@ namespace OBMEVAN.Patrol.GP
         }
 
 
-        private void frmInterlock_RefreshDataEvent(object sender, EventArgs e, int id,object obj)
+        private void frm_RefreshDataEvent(object sender, EventArgs e, int id,object obj)
         {
             RefreshData(id, obj);
         }
@@ -278,9 +278,9 @@ namespace OBMEVAN.Patrol.GP
                 GP_TagEdit frm = new GP_TagEdit(id,Cap);
                 // ShowDialog blocks until the editor closes, so the handler is only attached while
                 // the dialog is open.
-                frm.RefreshDataEvent+=new GPEventHandler(frmInterlock_RefreshDataEvent);
+                frm.RefreshDataEvent+=new GPEventHandler(frm_RefreshDataEvent);
                 frm.ShowDialog();
-                frm.RefreshDataEvent-=new GPEventHandler(frmInterlock_RefreshDataEvent);
+                frm.RefreshDataEvent-=new GPEventHandler(frm_RefreshDataEvent);
             }
             catch(Exception ex)
             {

@@ -174,7 +174,7 @@ namespace OBMEVAN.Patrol.GP
             this.frmSub = false;
         }
 
-        private void frmInterlock_EditDataEvent(object sender, EventArgs e, int id, object obj)
+        private void frm_EditDataEvent(object sender, EventArgs e, int id, object obj)
         {
             // An id of -1 asks for a full reload of the route's tasks. Any other id patches a
             // single row in place.
@@ -273,9 +273,9 @@ namespace OBMEVAN.Patrol.GP
                 GP_TaskEdit frm = new GP_TaskEdit(id, cap, itm);
                 // Subscribed only for the lifetime of the modal dialog. The unsubscription after
                 // ShowDialog matches it because delegates compare equal by target and method.
-                frm.RefreshDataEvent += new GPEventHandler(frmInterlock_EditDataEvent);
+                frm.RefreshDataEvent += new GPEventHandler(frm_EditDataEvent);
                 frm.ShowDialog();
-                frm.RefreshDataEvent -= new GPEventHandler(frmInterlock_EditDataEvent);
+                frm.RefreshDataEvent -= new GPEventHandler(frm_EditDataEvent);
             }
             catch (Exception err)
             {

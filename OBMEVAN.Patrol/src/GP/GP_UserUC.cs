@@ -168,7 +168,7 @@ namespace OBMEVAN.Patrol.GP
         }
 
         //刷新人员列表中数据
-        void frmInterlock_RefreshDataEvent(string Pins)
+        void frmSelect_RefreshDataEvent(string Pins)
         {
             // An empty value would make LoadData clear and reload everything, so nothing is done.
             if (string.IsNullOrEmpty(Pins))
@@ -188,7 +188,7 @@ namespace OBMEVAN.Patrol.GP
         }
 
         //刷新人员列表中数据
-        void frmInterlock_RefreshDataEvent(object sender, EventArgs e)
+        void frmPersonnel_RefreshDataEvent(object sender, EventArgs e)
         {
             // The sender must be a PersonnelManagementForm. Any other sender gives a null
             // reference.
@@ -204,7 +204,7 @@ namespace OBMEVAN.Patrol.GP
         }
 
         //更新数据
-        void frmInterlock_EditDataEvent(object sender, EventArgs e)
+        void fm_EditDataEvent(object sender, EventArgs e)
         {
             try
             {
@@ -251,12 +251,12 @@ namespace OBMEVAN.Patrol.GP
 
             try
             {
-                PersonnelManagementForm frmInterlock = new PersonnelManagementForm(0, 0);
+                PersonnelManagementForm frmPersonnel = new PersonnelManagementForm(0, 0);
                 // The handler is attached only while the dialog is shown, so a later dialog cannot
                 // update this list.
-                frmInterlock.refreshDataEvent += new EventHandler(frmInterlock_RefreshDataEvent);
-                frmInterlock.ShowDialog();
-                frmInterlock.refreshDataEvent -= frmInterlock_RefreshDataEvent;
+                frmPersonnel.refreshDataEvent += new EventHandler(frmPersonnel_RefreshDataEvent);
+                frmPersonnel.ShowDialog();
+                frmPersonnel.refreshDataEvent -= frmPersonnel_RefreshDataEvent;
             }
             catch (System.IO.FileNotFoundException ee)
             {
@@ -302,9 +302,9 @@ namespace OBMEVAN.Patrol.GP
             try
             {
                 GP_UserSelect frmSelect = new GP_UserSelect(1, btn_Select.Text);
-                frmSelect.RefreshDataEvent += new GPSelectUserHandle(frmInterlock_RefreshDataEvent);
+                frmSelect.RefreshDataEvent += new GPSelectUserHandle(frmSelect_RefreshDataEvent);
                 frmSelect.ShowDialog();
-                frmSelect.RefreshDataEvent -= frmInterlock_RefreshDataEvent;
+                frmSelect.RefreshDataEvent -= frmSelect_RefreshDataEvent;
             }
             catch (Exception ee)
             {
@@ -332,9 +332,9 @@ namespace OBMEVAN.Patrol.GP
                 // The badge may be stored with leading zeros ("0012"), so the person is found as the list found them.
                 int userId = int.Parse(UserBll.GetPatrolList(Pin2.ToString()).Tables[0].Rows[0]["UserID"].ToString());
                 PersonnelManagementForm fm = new PersonnelManagementForm(userId, tempcnt);
-                fm.refreshDataEvent += new EventHandler(frmInterlock_EditDataEvent);
+                fm.refreshDataEvent += new EventHandler(fm_EditDataEvent);
                 fm.ShowDialog();
-                fm.refreshDataEvent -= frmInterlock_EditDataEvent;
+                fm.refreshDataEvent -= fm_EditDataEvent;
             }
             catch (System.IO.FileNotFoundException ee)
             {

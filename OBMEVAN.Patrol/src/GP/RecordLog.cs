@@ -589,10 +589,10 @@ namespace OBMEVAN.Patrol.GP
                 // text box content.
                 string strPin2 = GPFunction.TrimNoDigit(txt_Pin2.Text.Trim());
                 GP_UserSelect frm = new GP_UserSelect(2, strPin2);
-                frm.RefreshDataEvent += new GPSelectUserHandle(frmInterlock_RefreshDataEvent);
+                frm.RefreshDataEvent += new GPSelectUserHandle(frm_RefreshDataEvent);
                 frm.ShowDialog();
                 // Unsubscribes so the dialog holds no reference to this control.
-                frm.RefreshDataEvent -= new GPSelectUserHandle(frmInterlock_RefreshDataEvent);
+                frm.RefreshDataEvent -= new GPSelectUserHandle(frm_RefreshDataEvent);
             }
             catch (Exception ex)
             {
@@ -600,7 +600,7 @@ namespace OBMEVAN.Patrol.GP
             }
         }
 
-        private void frmInterlock_RefreshDataEvent(string Pins)
+        private void frm_RefreshDataEvent(string Pins)
         {
             txt_Pin2.Text = Pins;
         }
