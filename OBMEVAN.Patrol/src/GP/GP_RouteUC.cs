@@ -56,16 +56,16 @@ namespace OBMEVAN.Patrol.GP
             }
             else
             {
-                int checkedRowID = 0;
+                int checkedCount = 0;
                 if (grd_DataView.Tag != null)
                 {
-                    checkedRowID = int.Parse(grd_DataView.Tag.ToString());
+                    checkedCount = int.Parse(grd_DataView.Tag.ToString());
                 }
                 this.btn_add.Enabled = true;
                 // grd_DataView.Tag holds the checked-row count as an int. Edit needs exactly one
                 // checked row, delete needs at least one, and both need a non-empty table.
-                this.btn_edit.Enabled = (m_datatable.Rows.Count > 0 && checkedRowID == 1);
-                this.btn_delete.Enabled = (m_datatable.Rows.Count > 0 && checkedRowID > 0);
+                this.btn_edit.Enabled = (m_datatable.Rows.Count > 0 && checkedCount == 1);
+                this.btn_delete.Enabled = (m_datatable.Rows.Count > 0 && checkedCount > 0);
                 this.btn_Export.Enabled = m_datatable.Rows.Count > 0;
             }
 
@@ -239,7 +239,7 @@ namespace OBMEVAN.Patrol.GP
 
         #endregion
 
-        private void frmInterlock_RefreshDataEvent(object sender, EventArgs e, int id, object obj)
+        private void frm_RefreshDataEvent(object sender, EventArgs e, int id, object obj)
         {
             RefreshData(id, obj);
         }
@@ -248,11 +248,11 @@ namespace OBMEVAN.Patrol.GP
         {
             try
             {
-                GP_RouteEdit sendTempAddForm = new GP_RouteEdit(id, Cap);
-                sendTempAddForm.RefreshDataEvent += new GPEventHandler(frmInterlock_RefreshDataEvent);
-                sendTempAddForm.ShowDialog();
+                GP_RouteEdit frm = new GP_RouteEdit(id, Cap);
+                frm.RefreshDataEvent += new GPEventHandler(frm_RefreshDataEvent);
+                frm.ShowDialog();
                 // The refresh event is handled only while the modal dialog is open.
-                sendTempAddForm.RefreshDataEvent -= new GPEventHandler(frmInterlock_RefreshDataEvent);
+                frm.RefreshDataEvent -= new GPEventHandler(frm_RefreshDataEvent);
             }
             catch (Exception ex)
             {
@@ -343,8 +343,8 @@ namespace OBMEVAN.Patrol.GP
             if (this.frmSub) return;
             this.frmSub = true;
             
-            LogsInfoForm sendTempAddForm = new LogsInfoForm("GP_Route");
-            sendTempAddForm.ShowDialog();
+            LogsInfoForm frm = new LogsInfoForm("GP_Route");
+            frm.ShowDialog();
 
             this.frmSub = false;
         }

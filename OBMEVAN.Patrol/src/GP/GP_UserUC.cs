@@ -65,18 +65,18 @@ namespace OBMEVAN.Patrol.GP
             }
             else
             {
-                int ViewColumnValue = 0;
+                int checkedCount = 0;
                 if (grd_DataView.Tag != null)
                 {
                     // Tag is parsed as an integer, so anything stored there must be numeric or
                     // this throws. LoadData resets it to 0 on a full reload.
-                    ViewColumnValue = int.Parse(grd_DataView.Tag.ToString());
+                    checkedCount = int.Parse(grd_DataView.Tag.ToString());
                 }
 
                 btn_add.Enabled = true;
-                btn_edit.Enabled = (m_datatable.Rows.Count > 0) && (ViewColumnValue == 1);
+                btn_edit.Enabled = (m_datatable.Rows.Count > 0) && (checkedCount == 1);
                 btn_Select.Enabled = true;
-                btn_delete.Enabled = (m_datatable.Rows.Count > 0) && (ViewColumnValue > 0);
+                btn_delete.Enabled = (m_datatable.Rows.Count > 0) && (checkedCount > 0);
                 btn_Export.Enabled = (m_datatable.Rows.Count > 0);
             }
 
@@ -129,7 +129,7 @@ namespace OBMEVAN.Patrol.GP
                         for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                         {
                             DataRow dr = m_datatable.NewRow();
-                            dr["Checked"] = (bool)false;
+                            dr["Checked"] = false;
                             // The string is converted to the Int32 column type. A non-numeric
                             // value throws.
                             dr["Pin2"] = ds.Tables[0].Rows[i]["Pin2"].ToString();
@@ -168,7 +168,7 @@ namespace OBMEVAN.Patrol.GP
         }
 
         //刷新人员列表中数据
-        void frmInterlock_RefreshDataEvent(string Pins)
+        void frmSelect_RefreshDataEvent(string Pins)
         {
             // An empty value would make LoadData clear and reload everything, so nothing is done.
             if (string.IsNullOrEmpty(Pins))
@@ -188,7 +188,7 @@ namespace OBMEVAN.Patrol.GP
         }
 
         //刷新人员列表中数据
-        void frmInterlock_RefreshDataEvent(object sender, EventArgs e)
+        void frmPersonnel_RefreshDataEvent(object sender, EventArgs e)
         {
             // The sender must be a PersonnelManagementForm. Any other sender gives a null
             // reference.
@@ -204,7 +204,7 @@ namespace OBMEVAN.Patrol.GP
         }
 
         //更新数据
-        void frmInterlock_EditDataEvent(object sender, EventArgs e)
+        void fm_EditDataEvent(object sender, EventArgs e)
         {
             try
             {
@@ -251,12 +251,12 @@ namespace OBMEVAN.Patrol.GP
 
             try
             {
-                PersonnelManagementForm frmInterlock = new PersonnelManagementForm(0, 0);
+                PersonnelManagementForm frmPersonnel = new PersonnelManagementForm(0, 0);
                 // The handler is attached only while the dialog is shown, so a later dialog cannot
                 // update this list.
-                frmInterlock.refreshDataEvent += new EventHandler(frmInterlock_RefreshDataEvent);
-                frmInterlock.ShowDialog();
-                frmInterlock.refreshDataEvent -= frmInterlock_RefreshDataEvent;
+                frmPersonnel.refreshDataEvent += new EventHandler(frmPersonnel_RefreshDataEvent);
+                frmPersonnel.ShowDialog();
+                frmPersonnel.refreshDataEvent -= frmPersonnel_RefreshDataEvent;
             }
             catch (System.IO.FileNotFoundException ee)
             {
@@ -302,9 +302,9 @@ namespace OBMEVAN.Patrol.GP
             try
             {
                 GP_UserSelect frmSelect = new GP_UserSelect(1, btn_Select.Text);
-                frmSelect.RefreshDataEvent += new GPSelectUserHandle(frmInterlock_RefreshDataEvent);
+                frmSelect.RefreshDataEvent += new GPSelectUserHandle(frmSelect_RefreshDataEvent);
                 frmSelect.ShowDialog();
-                frmSelect.RefreshDataEvent -= frmInterlock_RefreshDataEvent;
+                frmSelect.RefreshDataEvent -= frmSelect_RefreshDataEvent;
             }
             catch (Exception ee)
             {
@@ -330,11 +330,11 @@ namespace OBMEVAN.Patrol.GP
             try
             {
                 // The badge may be stored with leading zeros ("0012"), so the person is found as the list found them.
-                int CheckdeRowID = int.Parse(UserBll.GetPatrolList(Pin2.ToString()).Tables[0].Rows[0]["UserID"].ToString());
-                PersonnelManagementForm fm = new PersonnelManagementForm(CheckdeRowID, tempcnt);
-                fm.refreshDataEvent += new EventHandler(frmInterlock_EditDataEvent);
+                int userId = int.Parse(UserBll.GetPatrolList(Pin2.ToString()).Tables[0].Rows[0]["UserID"].ToString());
+                PersonnelManagementForm fm = new PersonnelManagementForm(userId, tempcnt);
+                fm.refreshDataEvent += new EventHandler(fm_EditDataEvent);
                 fm.ShowDialog();
-                fm.refreshDataEvent -= frmInterlock_EditDataEvent;
+                fm.refreshDataEvent -= fm_EditDataEvent;
             }
             catch (System.IO.FileNotFoundException ee)
             {

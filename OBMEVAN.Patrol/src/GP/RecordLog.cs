@@ -589,10 +589,10 @@ namespace OBMEVAN.Patrol.GP
                 // text box content.
                 string strPin2 = GPFunction.TrimNoDigit(txt_Pin2.Text.Trim());
                 GP_UserSelect frm = new GP_UserSelect(2, strPin2);
-                frm.RefreshDataEvent += new GPSelectUserHandle(frmInterlock_RefreshDataEvent);
+                frm.RefreshDataEvent += new GPSelectUserHandle(frm_RefreshDataEvent);
                 frm.ShowDialog();
                 // Unsubscribes so the dialog holds no reference to this control.
-                frm.RefreshDataEvent -= new GPSelectUserHandle(frmInterlock_RefreshDataEvent);
+                frm.RefreshDataEvent -= new GPSelectUserHandle(frm_RefreshDataEvent);
             }
             catch (Exception ex)
             {
@@ -600,7 +600,7 @@ namespace OBMEVAN.Patrol.GP
             }
         }
 
-        private void frmInterlock_RefreshDataEvent(string Pins)
+        private void frm_RefreshDataEvent(string Pins)
         {
             txt_Pin2.Text = Pins;
         }
@@ -1385,36 +1385,36 @@ namespace OBMEVAN.Patrol.GP
                     {
                         if (CurPlan.RealUsers[i].LeakPoint)
                         {
-                            if (string.IsNullOrEmpty(strMsgs[0]))
+                            if (string.IsNullOrEmpty(strMsgs[(int)StatusIndex.LeakPoint]))
                             {
-                                strMsgs[0] = SysDialogs.GetText("SLeakPoint");
+                                strMsgs[(int)StatusIndex.LeakPoint] = SysDialogs.GetText("SLeakPoint");
                             }
                             strField = AppendField(strField, "LeakPoint");
                         }
 
                         if (CurPlan.RealUsers[i].ErrPoint)
                         {
-                            if (string.IsNullOrEmpty(strMsgs[1]))
+                            if (string.IsNullOrEmpty(strMsgs[(int)StatusIndex.ErrPoint]))
                             {
-                                strMsgs[1] = SysDialogs.GetText("SErrPoint");
+                                strMsgs[(int)StatusIndex.ErrPoint] = SysDialogs.GetText("SErrPoint");
                             }
                             strField = AppendField(strField, "ErrPoint");
                         }
 
                         if (CurPlan.RealUsers[i].MorePoint)
                         {
-                            if (string.IsNullOrEmpty(strMsgs[2]))
+                            if (string.IsNullOrEmpty(strMsgs[(int)StatusIndex.MorePoint]))
                             {
-                                strMsgs[2] = SysDialogs.GetText("SMorePoint");
+                                strMsgs[(int)StatusIndex.MorePoint] = SysDialogs.GetText("SMorePoint");
                             }
                             strField = AppendField(strField, "MorePoint");
                         }
 
                         if (CurPlan.RealUsers[i].RepPatrol)
                         {
-                            if (string.IsNullOrEmpty(strMsgs[3]))
+                            if (string.IsNullOrEmpty(strMsgs[(int)StatusIndex.RepPatrol]))
                             {
-                                strMsgs[3] = SysDialogs.GetText("SRepPatrol");
+                                strMsgs[(int)StatusIndex.RepPatrol] = SysDialogs.GetText("SRepPatrol");
                             }
 
                             strField = AppendField(strField, "RepPatrol");
@@ -1422,18 +1422,18 @@ namespace OBMEVAN.Patrol.GP
 
                         if (CurPlan.RealUsers[i].OverTime)
                         {
-                            if (string.IsNullOrEmpty(strMsgs[4]))
+                            if (string.IsNullOrEmpty(strMsgs[(int)StatusIndex.OverTime]))
                             {
-                                strMsgs[4] = SysDialogs.GetText("SOverTime");
+                                strMsgs[(int)StatusIndex.OverTime] = SysDialogs.GetText("SOverTime");
                             }
                             strField = AppendField(strField, "OverTime");
                         }
 
                         if (!CurPlan.RealUsers[i].VSOK)
                         {
-                            if (string.IsNullOrEmpty(strMsgs[5]))
+                            if (string.IsNullOrEmpty(strMsgs[(int)StatusIndex.VSFailed]))
                             {
-                                strMsgs[5] = SysDialogs.GetText("SVSFailed");
+                                strMsgs[(int)StatusIndex.VSFailed] = SysDialogs.GetText("SVSFailed");
                             }
                             strField = AppendField(strField, "VSFailed");
                         }
@@ -1924,10 +1924,10 @@ namespace OBMEVAN.Patrol.GP
                     // 当前值为多巡
                     if (CurPlan.TagIndex >= CurPlan.TagArray.Length)
                     {
-                        // Slot 2 is the one AppendShowRecord checks to decide whether a scheduled
-                        // tag exists for the row. Setting it keeps TagArray from being indexed
-                        // past its end.
-                        m_TagStatus[2] = "SMorePoint";
+                        // The MorePoint slot is the one AppendShowRecord checks to decide whether a
+                        // scheduled tag exists for the row. Setting it keeps TagArray from being
+                        // indexed past its end.
+                        m_TagStatus[(int)StatusIndex.MorePoint] = "SMorePoint";
                         // 显示检测到的异常点
                         AppendShowRecord(pRow);
                     }
@@ -1935,12 +1935,12 @@ namespace OBMEVAN.Patrol.GP
                     else
                     {
                         // TagIndex is below TagArray.Length here, so indexing is in range.
-                        int RecordTagID = int.Parse(CurPlan.TagArray[CurPlan.TagIndex]);
-                        int UnwantID = int.Parse(mt_PatrolPlan.Rows[pRow]["TagID"].ToString());
+                        int expectedTagID = int.Parse(CurPlan.TagArray[CurPlan.TagIndex]);
+                        int readTagID = int.Parse(mt_PatrolPlan.Rows[pRow]["TagID"].ToString());
                         DateTime RecordTime = DateTime.Parse(mt_PatrolPlan.Rows[pRow]["ReadingTime"].ToString());
 
                         // 出现异常
-                        if (RecordTagID != UnwantID)
+                        if (expectedTagID != readTagID)
                         {
                             int nIndex = 0, nGroupIndex;
                             // Scans forward from the expected position for the first tag that was
@@ -1948,10 +1948,10 @@ namespace OBMEVAN.Patrol.GP
                             // missed tag with its own detail row.
                             for (int j = CurPlan.TagIndex; j < CurPlan.TagArray.Length; j++)
                             {
-                                RecordTagID = int.Parse(CurPlan.TagArray[j]);
+                                expectedTagID = int.Parse(CurPlan.TagArray[j]);
 
                                 // 检测快照中是否有相同实巡点
-                                if (CurPlan.RealDict.ContainsKey(RecordTagID))
+                                if (CurPlan.RealDict.ContainsKey(expectedTagID))
                                 {
                                     // 定位到当前巡更点
                                     CurPlan.TagIndex = j;
@@ -1971,13 +1971,13 @@ namespace OBMEVAN.Patrol.GP
                                     CurPlan.RealUsers[nGroupIndex].LeakPoint = true;
                                 }
 
-                                // 异常点仍然继续,则发现Unwant点为多点异常
+                                // 异常点仍然继续,则发现readTagID点为多点异常
                                 if (j == CurPlan.TagArray.Length - 1)
                                 {
                                     // The scan reached the last tag without finding any tag that
                                     // was read. The deferred reading is then extra, and TagIndex
                                     // is pushed past the end.
-                                    m_TagStatus[2] = "SMorePoint";
+                                    m_TagStatus[(int)StatusIndex.MorePoint] = "SMorePoint";
                                     // 显示检测到的异常点
                                     AppendShowRecord(pRow);
                                     // 计数一个异常点
@@ -1998,18 +1998,18 @@ namespace OBMEVAN.Patrol.GP
                                 break;
                             }
 
-                            // 测试Unwant是否为有效记录,若无效记录,则丢弃
-                            if (IsValidRecord(pRow, UnwantID))
+                            // 测试readTagID是否为有效记录,若无效记录,则丢弃
+                            if (IsValidRecord(pRow, readTagID))
                             {
                                 // The reading is accepted at the current position but flagged as a
                                 // wrong tag. This happens even when skipped tags ended the scan on
                                 // this same tag.
                                 m_TagStatus[(int)StatusIndex.ErrPoint] = "SErrPoint";
-                                // Unwant 有效,则添加到当前的巡更记录快照中
-                                AssignedPlanUser(pRow, UnwantID, RecordTime);
+                                // readTagID 有效,则添加到当前的巡更记录快照中
+                                AssignedPlanUser(pRow, readTagID, RecordTime);
                                 // Marks the snapshot valid only after assignment. Later calls to
                                 // IsValidRecord then treat this reading as already accepted.
-                                EditToDictSnap(pRow, UnwantID, true);
+                                EditToDictSnap(pRow, readTagID, true);
                                 if (!CurPlan.RealUsers[CurPlan.GroupIndex].ErrPoint)
                                 {
                                     CurPlan.RealUsers[CurPlan.GroupIndex].ErrPoint = true;
@@ -2017,8 +2017,8 @@ namespace OBMEVAN.Patrol.GP
                             }
                             else
                             {
-                                // Unwant 无效,则为多点异常
-                                m_TagStatus[2] = "SMorePoint";
+                                // readTagID 无效,则为多点异常
+                                m_TagStatus[(int)StatusIndex.MorePoint] = "SMorePoint";
                                 // 显示检测到的异常点
                                 AppendShowRecord(pRow);
                                 // 计数一个异常点
@@ -2034,8 +2034,8 @@ namespace OBMEVAN.Patrol.GP
                         {
                             // The deferred reading turned out to match the expected tag, so it is
                             // assigned as a normal reading.
-                            AssignedPlanUser(pRow, UnwantID, RecordTime);
-                            EditToDictSnap(pRow, UnwantID, true);
+                            AssignedPlanUser(pRow, readTagID, RecordTime);
+                            EditToDictSnap(pRow, readTagID, true);
                         }
                     }
                 }
@@ -2412,19 +2412,20 @@ namespace OBMEVAN.Patrol.GP
 
             int TagID;
             // 应巡点不存在
-            if (string.IsNullOrEmpty(m_TagStatus[2]))
+            if (string.IsNullOrEmpty(m_TagStatus[(int)StatusIndex.MorePoint]))
             {
-                // When slot 2 is empty, the row shows the scheduled tag at TagIndex. TagIndex must
-                // then be inside TagArray.
+                // When the MorePoint slot is empty, the row shows the scheduled tag at TagIndex.
+                // TagIndex must then be inside TagArray.
                 TagID = int.Parse(CurPlan.TagArray[CurPlan.TagIndex]);
                 dr["TagID"] = TagID;
                 dr["TagName"] = GetShouldName(TagID);
             }
 
             // 实巡点存在
-            if (string.IsNullOrEmpty(m_TagStatus[0] + m_TagStatus[6]))
+            if (string.IsNullOrEmpty(m_TagStatus[(int)StatusIndex.LeakPoint] + m_TagStatus[(int)StatusIndex.Remain]))
             {
-                // The reading's own columns are filled only when slots 0 and 6 are both empty.
+                // The reading's own columns are filled only when the LeakPoint and Remain slots
+                // are both empty.
                 dr["RealID"] = mt_PatrolPlan.Rows[pRow]["TagID"];
                 dr["RealTag"] = mt_PatrolPlan.Rows[pRow]["TagName"];
                 dr["ReadingTime"] = mt_PatrolPlan.Rows[pRow]["ReadingTime"];
