@@ -171,9 +171,8 @@ namespace OBMEVAN.Interactive
                     }
                     catch (Exception)
                     {
-                        // Any exception during polling or cleanup is reported with the same empty
-                        // "ret" as success.
-                        m_EnrollInfo.ret = "";		// success
+                        // An exception during polling or cleanup is a failure, not a capture.
+                        m_EnrollInfo.ret = "SUnknownError";
                     }
                 }
                 else
@@ -295,7 +294,7 @@ namespace OBMEVAN.Interactive
                     }
                     catch (Exception)
                     {
-                        m_EnrollInfo.ret = "";	// success
+                        m_EnrollInfo.ret = "SUnknownError";
                     }
                 }
                 else
