@@ -883,7 +883,7 @@ namespace OBMEVAN.Data.GPOleDbDAL
                         if (string.IsNullOrEmpty(Events))
                         {
                             Events = ds.Tables[0].Rows[i]["Events"].ToString();
-                            Tags = ds.Tables[0].Rows[i]["Tags"].ToString();
+                            Tags = string.IsNullOrEmpty(Tags) ? ds.Tables[0].Rows[i]["Tags"].ToString() : Tags + "," + ds.Tables[0].Rows[i]["Tags"].ToString();
                         }
                         else
                         {

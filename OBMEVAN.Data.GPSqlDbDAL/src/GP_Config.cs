@@ -793,7 +793,7 @@ namespace OBMEVAN.Data.GPSqlDbDAL
                         if (string.IsNullOrEmpty(strEvents))
                         {
                             strEvents = ds.Tables[0].Rows[i]["Events"].ToString();
-                            strTags = ds.Tables[0].Rows[i]["Tags"].ToString();
+                            strTags = string.IsNullOrEmpty(strTags) ? ds.Tables[0].Rows[i]["Tags"].ToString() : strTags + "," + ds.Tables[0].Rows[i]["Tags"].ToString();
                         }
                         else
                         {

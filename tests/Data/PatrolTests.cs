@@ -117,6 +117,17 @@ namespace OBMEVAN.Tests.Data
             Assert.Contains(Rows(records.GetHisTagList(Today.AddDays(-1), Today.AddDays(1))), r => Convert.ToInt32(r["TagID"]) == tag);
             Assert.DoesNotContain(Rows(records.GetHisTagList(Today.AddDays(-9), Today.AddDays(-8))), r => Convert.ToInt32(r["TagID"]) == tag);
 
+            // Routes without events uploaded together put the tags of every route in the history.
+            var tags = new B.GP_Tag(db.App);
+            var routes = new B.GP_Route(db.App);
+            foreach (string card in new[] { "5211", "5212" })
+            {
+                tags.Add(new M.GP_Tag { TagName = "T" + card, TagSN = card, Active = true });
+                routes.Add(new M.GP_Route { RouteName = "Pair" + card, Tags = tags.GetID("TagSN", card).ToString(), Events = "", BeforeMin = 10, AfterMin = 10 });
+            }
+            new B.GP_Config(db.App).GetSyncRouteList(routes.GetID("RouteName", "Pair5211") + "," + routes.GetID("RouteName", "Pair5212"));
+            Assert.Contains(Rows(records.GetHisTagList(Today.AddDays(-1), Today.AddDays(1))), r => Convert.ToInt32(r["TagID"]) == tags.GetID("TagSN", "5211"));
+
             var events = new B.GP_Event(db.App);
             events.Add(new M.GP_Event { EventName = "Leak", EventCard = "5299" });
             int ev = events.GetID("EventName", "Leak");
