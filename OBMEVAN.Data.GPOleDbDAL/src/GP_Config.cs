@@ -423,9 +423,15 @@ namespace OBMEVAN.Data.GPOleDbDAL
             int k = IDlist.Count;
             for (int i = 0; i < k; i++)
             {
-                strSqlList.Add("delete from personnel_issuecard Where UserID_id in (select UserID from UserInfo Where Int(Badgenumber) in (" + IDlist[i] + "))");
-                strSqlList.Add("delete from TEMPLATE Where UserID in (select UserID from UserInfo Where Int(Badgenumber) in (" + IDlist[i] + "))");
-                strSqlList.Add("delete from USERINFO Where Int(Badgenumber) in (" + IDlist[i] + ")");
+                // The condition is on GP_Personnel, so the other tables lose only the Pin2s it keeps.
+                string pins = IDlist[i];
+                if (strWhere.Trim() != "")
+                {
+                    pins = "select Pin2 from GP_Personnel Where Pin2 in (" + IDlist[i] + ") and " + strWhere;
+                }
+                strSqlList.Add("delete from personnel_issuecard Where UserID_id in (select UserID from UserInfo Where Int(Badgenumber) in (" + pins + "))");
+                strSqlList.Add("delete from TEMPLATE Where UserID in (select UserID from UserInfo Where Int(Badgenumber) in (" + pins + "))");
+                strSqlList.Add("delete from USERINFO Where Int(Badgenumber) in (" + pins + ")");
                 strSql.Append("delete from GP_Personnel Where Pin2 in (" + IDlist[i] + ")");
                 if (strWhere.Trim() != "")
                 {

@@ -317,9 +317,15 @@ namespace OBMEVAN.Data.GPSqlDbDAL
             List<string> lstSql = new List<string>();
             for (int i = 0; i < IDlist.Count; i++)
             {
-                lstSql.Add("delete from personnel_issuecard Where UserID_id in (select UserID from UserInfo Where  Convert(Int,Badgenumber) in (" + IDlist[i] + "))");
-                lstSql.Add("delete from TEMPLATE Where UserID in (select UserID from UserInfo Where Convert(Int,Badgenumber) in (" + IDlist[i] + "))");
-                lstSql.Add("delete from USERINFO Where Convert(Int,Badgenumber) in (" + IDlist[i] + ")");
+                // The condition is on GP_Personnel, so the other tables lose only the Pin2s it keeps.
+                string pins = IDlist[i];
+                if (strWhere.Trim() != "")
+                {
+                    pins = "select Pin2 from GP_Personnel Where Pin2 in (" + IDlist[i] + ") and " + strWhere;
+                }
+                lstSql.Add("delete from personnel_issuecard Where UserID_id in (select UserID from UserInfo Where  Convert(Int,Badgenumber) in (" + pins + "))");
+                lstSql.Add("delete from TEMPLATE Where UserID in (select UserID from UserInfo Where Convert(Int,Badgenumber) in (" + pins + "))");
+                lstSql.Add("delete from USERINFO Where Convert(Int,Badgenumber) in (" + pins + ")");
                 
                 strSql.Append("delete from GP_Personnel Where Pin2 in (" + IDlist[i] + ")");
                 if (strWhere.Trim() != "")

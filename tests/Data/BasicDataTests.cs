@@ -32,6 +32,13 @@ namespace OBMEVAN.Tests.Data
             Assert.True(tags.Exists(tag));
             Assert.True(config.DeleteList("GP_Tag", "TagID", new List<string> { tag.ToString() }, ""));
             Assert.False(tags.Exists(tag));
+
+            // A condition that no staff row meets deletes none of the person's rows either.
+            var users = new B.UserInfoBll(db.App);
+            users.Add(new M.UserInfo { Badgenumber = "7202", Name = "Wu" });
+            Assert.True(new B.GP_User(db.App).AddPatrol(7202));
+            config.DeleteList("GP_Personnel", "Pin2", new List<string> { "7202" }, "UserType = 2");
+            Assert.True(users.GetUserID("7202") > 0);
         }
 
         [Fact]
