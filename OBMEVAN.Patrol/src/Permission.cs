@@ -162,7 +162,7 @@ namespace OBMEVAN.Patrol
                         {
                             // A list position is not the character position in the permission
                             // code. Position 0 reads character 1, positions 1 and 2 read
-                            // characters 6 and 7, and positions 3 and up move by 9, so TagManager
+                            // characters 6 and 7, and positions 3 and up move by 9, so PatrolPersonnel
                             // (3) reads character 12 and ElectronicMap (9) reads character 18.
                             if (permissionIndex == 0)
                             {
@@ -175,6 +175,11 @@ namespace OBMEVAN.Patrol
                             else if (permissionIndex >= 3)
                             {
                                 permissionIndex = permissionIndex + 9;
+                            }
+                            // A code too short for the character gives no rights.
+                            if (Operater.UserPermission.Length <= permissionIndex)
+                            {
+                                return 0;
                             }
                             string permissionChar = Operater.UserPermission.Substring(permissionIndex, 1);
                             // Each permission level is one decimal digit in the code, so a level

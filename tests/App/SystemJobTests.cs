@@ -148,13 +148,20 @@ namespace OBMEVAN.Tests.App
             new B.AuthUserBll(MainForm._ia).Add(new M.AuthUser { username = "guard", password = "abcd", RoleID = role, last_login = DateTime.Now });
             // A role that an operator holds is in use, so the role list refuses to delete it.
             Assert.Equal(1, new B.GP_Config(MainForm._ia).GetExistsCount("auth_group", role, ""));
+            string[] granted = { "menuItem_Role", "menuItem_SysUser", "menuItem_InitSystem", "menuItem_Language", "menuItem_Dept", "menuItem_Tag",
+                "menuItem_Person", "menuItem_Event", "menuItem_Route", "menuItem_Task", "menuItem_Online", "menuItem_Stat", "menuItem_Map" };
             using (MainForm main = LoggedIn("guard", "abcd"))
             {
                 MenuStrip menu = Get<MenuStrip>(main, "menu_Main");
-                string[] granted = { "menuItem_Role", "menuItem_SysUser", "menuItem_InitSystem", "menuItem_Language", "menuItem_Dept", "menuItem_Tag",
-                    "menuItem_Person", "menuItem_Event", "menuItem_Route", "menuItem_Task", "menuItem_Online", "menuItem_Stat", "menuItem_Map" };
                 Assert.Equal(new[] { "menuItem_Dept", "menuItem_Event", "menuItem_Person" }, Items(menu.Items).Where(i => i.Available && granted.Contains(i.Name)).Select(i => i.Name).OrderBy(n => n));
             }
+            // A code too short for a right's character gives no such right.
+            var groups = new B.AuthGroupBll(MainForm._ia);
+            M.AuthGroup guards = groups.GetModel(role);
+            guards.Permission = "0333333";
+            Assert.True(groups.Update(guards));
+            using (MainForm main = LoggedIn("guard", "abcd"))
+                Assert.Equal(new[] { "menuItem_InitSystem", "menuItem_Language", "menuItem_Role", "menuItem_SysUser" }, Items(Get<MenuStrip>(main, "menu_Main").Items).Where(i => i.Available && granted.Contains(i.Name)).Select(i => i.Name).OrderBy(n => n));
         }
 
         [Fact]
